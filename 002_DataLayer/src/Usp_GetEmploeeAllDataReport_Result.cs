@@ -1,0 +1,178 @@
+namespace DataLayer
+{
+    using System;
+    using System.Data.Objects.DataClasses;
+
+    public partial class Usp_GetEmploeeAllDataReport_Result
+    {
+
+        /// <summary>
+        /// This is one flat report row. Only Emp_ID is non-nullable, and every other column can be
+        /// null.
+        /// </summary>
+        public long Emp_ID { get; set; }
+
+        public string Emp_Code { get; set; }
+
+        public string Emp_Name_Ar { get; set; }
+
+        public string Emp_Name_En { get; set; }
+
+        public string Emp_NickName { get; set; }
+
+        public Nullable<int> FK_Marital_Status { get; set; }
+
+        public Nullable<long> Dept_ID { get; set; }
+
+        public string Dept_Name { get; set; }
+
+        public string Position_Name { get; set; }
+
+        public Nullable<bool> Emp_Position_Status { get; set; }
+
+        public string JobTitle_Name { get; set; }
+
+        /// <summary>
+        /// Each allowance is a separate nullable decimal. Lifted addition makes 500m + null + 200m
+        /// equal null, while summing GetValueOrDefault() of each gives 700.
+        /// </summary>
+        public Nullable<decimal> Allowance_Pup { get; set; }
+
+        public Nullable<decimal> Allowance_Food { get; set; }
+
+        public Nullable<decimal> Allowance_Trans { get; set; }
+
+        public Nullable<decimal> Allowance_Contacts { get; set; }
+
+        public Nullable<decimal> Allowance_Others { get; set; }
+
+        public Nullable<decimal> Allowance_Mang { get; set; }
+
+        public Nullable<decimal> Allowance_Vac { get; set; }
+
+        public Nullable<decimal> Allowance_RNW { get; set; }
+
+        public Nullable<decimal> Contract_Base_Salary { get; set; }
+
+        public Nullable<System.DateTime> Contract_EndDate { get; set; }
+
+        public Nullable<System.DateTime> Contract_StartDate { get; set; }
+
+        public string Mobile { get; set; }
+
+        public string OriginalPhone { get; set; }
+
+        public string ADDRESS { get; set; }
+
+        public string Emp_NickNameEn { get; set; }
+
+        public Nullable<int> FK_Emp_Nationality_ID { get; set; }
+
+        public string Emp_Gender { get; set; }
+
+        public Nullable<System.DateTime> Emp_DOB { get; set; }
+
+        public string Emp_NID { get; set; }
+
+        public string Emp_Passport_No { get; set; }
+
+        /// <summary>
+        /// Comparing a null expiry date with a DateTime yields false, so a filter such as d &lt;
+        /// DateTime.Today never selects rows that have no date.
+        /// </summary>
+        public Nullable<System.DateTime> Emp_Passport_Expiration_Date { get; set; }
+
+        public string Emp_Driving_License_No { get; set; }
+
+        public Nullable<System.DateTime> Emp_Driving_License_Expiration_Date { get; set; }
+
+        public string Emp_Iqama_No { get; set; }
+
+        public Nullable<System.DateTime> Emp_Iqama_Expiration_Date { get; set; }
+
+        public Nullable<int> FK_Emp_Salutation_ID { get; set; }
+
+        public string Emp_Visa_No { get; set; }
+
+        public Nullable<System.DateTime> Emp_Visa_Expiration_Date { get; set; }
+
+        public Nullable<int> FK_Emp_Academic_Grade_ID { get; set; }
+
+        public Nullable<bool> Emp_IsUnderTraining { get; set; }
+
+        public string Emp_PhotoPath { get; set; }
+
+        public Nullable<int> Emp_VacationDays { get; set; }
+
+        public Nullable<long> FK_Org_ID { get; set; }
+
+        public Nullable<bool> Emp_IsUnderTesting { get; set; }
+
+        public Nullable<bool> Emp_IsHRDF { get; set; }
+
+        public string Emp_MinistryofHealthNum { get; set; }
+
+        public Nullable<System.DateTime> Emp_DoctorLicExpireDate { get; set; }
+
+        public Nullable<bool> Emp_IsStudent { get; set; }
+
+        public Nullable<System.DateTime> Emp_BordersEntryDate { get; set; }
+
+        public string Emp_Relegion { get; set; }
+
+        /// <summary>
+        /// Emp_Status is a nullable bool. Testing it with == true excludes both null and false.
+        /// </summary>
+        public Nullable<bool> Emp_Status { get; set; }
+
+        public string Emp_BankAccountNo { get; set; }
+
+        public string Emp_RiskInsuranceNo { get; set; }
+
+        public Nullable<System.DateTime> Emp_RiskInsuranceExpire { get; set; }
+
+        public Nullable<System.DateTime> Emp_AuthCardExpire { get; set; }
+
+        /// <summary>
+        /// Emp_Vac_Balance and Emp_VacationDays are separate columns, and nothing here keeps them
+        /// in step.
+        /// </summary>
+        public Nullable<int> Emp_Vac_Balance { get; set; }
+
+        public Nullable<System.DateTime> Emp_FirstWorkDay { get; set; }
+
+        public Nullable<long> FK_Branch_ID { get; set; }
+
+        public Nullable<System.DateTime> Emp_PassportIssueDate { get; set; }
+
+        public string Emp_PassportIssuePalce { get; set; }
+
+        public Nullable<int> Emp_EntityType { get; set; }
+
+        public string Emp_Entityname { get; set; }
+
+        public string Emp_BordersEntryNo { get; set; }
+
+        public string Nat_Name { get; set; }
+
+        public Nullable<System.DateTime> HRDF_Period_From { get; set; }
+
+        public Nullable<System.DateTime> HRDF_Period_To { get; set; }
+
+        public string InsuranceNumber { get; set; }
+
+        public Nullable<System.DateTime> Emp_IDNumber_Expiration_Date { get; set; }
+
+        /// <summary>
+        /// Emp_Code is a string and sorts as text, so "10" comes before "9". NumericFrac_EmpCode is
+        /// a long? and sorts numerically.
+        /// </summary>
+        public Nullable<long> NumericFrac_EmpCode { get; set; }
+
+        public string Branch_Name { get; set; }
+
+        public Nullable<System.DateTime> Emp_LastWorkDay { get; set; }
+
+    }
+
+}
