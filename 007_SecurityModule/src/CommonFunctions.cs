@@ -77,7 +77,7 @@ namespace SecurityModule
             UserActivated = System.Web.Configuration.WebConfigurationManager.AppSettings["UserActivated"].ToString();
             urlString = System.Web.Configuration.WebConfigurationManager.AppSettings["urlString"].ToString();
 
-            string url = "http://hisms.ws/api.php";
+            string url = urlString;
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
             request = (HttpWebRequest)WebRequest.Create(url + "?send_sms&username=" + UserName + "&password=" + UserPassword
                                     + "&numbers=" + sendSMSMobNo + "&sender=" + Sender + "&message=" + Uri.EscapeDataString(sendSMSText ?? string.Empty));

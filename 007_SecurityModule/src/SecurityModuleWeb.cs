@@ -9,7 +9,7 @@ using BusinessController;
 using SecurityHash;
 using Action = SecurityModule.BusinessClasses.Action;
 using Application = SecurityModule.BusinessClasses.Application;
-using CommonFunctions = DBLayerCommonFunctions.CommonFunctions;
+using CommonFunctions = SecurityModule.CommonFunctions;
 namespace SecurityModule
 {   
     public class SecurityModuleWeb : IDisposable
