@@ -1,16 +1,18 @@
 namespace DataLayer
 {
+    using System;
     using System.Data.Entity;
+    using System.Data.Entity.Core.Objects;
     using System.Data.Entity.Infrastructure;
     
-public partial class TAA4Entities : DbContext
+public partial class HRMSNewEntities : DbContext
 {
     /// <summary>
-    /// Resolves the connection string by the name TAA4Entities from the application config file, so
+    /// Resolves the connection string by the name HRMSNewEntities from the application config file, so
     /// the host project's config must contain that entry or the first query fails.
     /// </summary>
-    public TAA4Entities()
-        : base("name=TAA4Entities")
+    public HRMSNewEntities()
+        : base("name=HRMSNewEntities")
     {
     } 
     /// <summary>
@@ -33,7 +35,7 @@ public partial class TAA4Entities : DbContext
     public virtual DbSet<Employee> Employees { get; set; }
     public virtual DbSet<Candidate> Candidates { get; set; }
     public virtual DbSet<Candidate_Position> Candidate_Position { get; set; }
-    public virtual DbSet<Candidate_Status> Candidate_Status { get; set; }
+    public virtual DbSet<Candidate_Status_Type> Candidate_Status { get; set; }
     public virtual DbSet<Contract> Contracts { get; set; }
     public virtual DbSet<Contract_Merit> Contract_Merit { get; set; }
     public virtual DbSet<Contract_Reign> Contract_Reign { get; set; }
@@ -105,6 +107,51 @@ public partial class TAA4Entities : DbContext
     /// through it depend on the view being updatable.
     /// </summary>
     public virtual DbSet<UVW_EmploeeAllDataReport> UVW_EmploeeAllDataReport { get; set; }
+    public virtual DbSet<Absense> Absenses { get; set; }
+    public virtual DbSet<Absense_Procdure_Type> Absense_Procdure_Type { get; set; }
+    public virtual DbSet<Absense_Procedure> Absense_Procedure { get; set; }
+    public virtual DbSet<Addition_Type> Addition_Type { get; set; }
+    public virtual DbSet<Allowance_Type> Allowance_Type { get; set; }
+    public virtual DbSet<Branch_Holiday> Branch_Holiday { get; set; }
+    public virtual DbSet<Branch_Setting> Branch_Setting { get; set; }
+    public virtual DbSet<Certification> Certifications { get; set; }
+    public virtual DbSet<City> Cities { get; set; }
+    public virtual DbSet<Contact_Type> Contact_Type { get; set; }
+    public virtual DbSet<Contract_NonMonthlyAllowances> Contract_NonMonthlyAllowances { get; set; }
+    public virtual DbSet<Contract_Position> Contract_Position { get; set; }
+    public virtual DbSet<Deduction_Type> Deduction_Type { get; set; }
+    public virtual DbSet<Department_Head> Department_Head { get; set; }
+    public virtual DbSet<Department> Departments { get; set; }
+    public virtual DbSet<Emp_Request_Attachment> Emp_Request_Attachment { get; set; }
+    public virtual DbSet<Employee_Addition_Detail> Employee_Addition_Detail { get; set; }
+    public virtual DbSet<Employee_Address> Employee_Address { get; set; }
+    public virtual DbSet<Employee_Certification> Employee_Certification { get; set; }
+    public virtual DbSet<Employee_Complaint> Employee_Complaint { get; set; }
+    public virtual DbSet<Employee_Contact> Employee_Contact { get; set; }
+    public virtual DbSet<Employee_Deduction_Detail> Employee_Deduction_Detail { get; set; }
+    public virtual DbSet<Employee_Evacuation> Employee_Evacuation { get; set; }
+    public virtual DbSet<Employee_OverTime> Employee_OverTime { get; set; }
+    public virtual DbSet<File_Type> File_Type { get; set; }
+    public virtual DbSet<File> Files { get; set; }
+    public virtual DbSet<Salutation> Salutations { get; set; }
+    public virtual DbSet<Setting> Settings { get; set; }
+    public virtual DbSet<Shift_Employee> Shift_Employee { get; set; }
+    public virtual DbSet<Shift> Shifts { get; set; }
+    public virtual DbSet<UVW_EmployeeContract> UVW_EmployeeContract { get; set; }
+    public virtual DbSet<UVW_EmployeePayroll> UVW_EmployeePayroll { get; set; }
+    public virtual DbSet<Vacation_Type> Vacation_Type { get; set; }
+    public virtual DbSet<Vacation> Vacations { get; set; }
+    public virtual DbSet<Warning_Type> Warning_Type { get; set; }
+    public virtual DbSet<WorkDirectly> WorkDirectlies { get; set; }
+    public virtual DbSet<WorkHours_Type> WorkHours_Type { get; set; }
+
+    public virtual ObjectResult<GetVacationBalanceByEmployee_New_Result> GetVacationBalanceByEmployee_New(Nullable<long> emp_ID)
+    {
+        var emp_IDParameter = emp_ID.HasValue ?
+            new ObjectParameter("Emp_ID", emp_ID) :
+            new ObjectParameter("Emp_ID", typeof(long));
+        return ((IObjectContextAdapter)this).ObjectContext.ExecuteFunction<GetVacationBalanceByEmployee_New_Result>("GetVacationBalanceByEmployee_New", emp_IDParameter);
+    }
 }
 
 }

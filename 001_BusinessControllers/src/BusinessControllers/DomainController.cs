@@ -82,6 +82,35 @@ namespace BusinessControllers
             // Returns null when absent, but throws if the ID repeats.
             return context.JobTitles.SingleOrDefault(j => j.JobTitle_ID == id);
         }
+        public bool Add(City entity)
+        {
+            try
+            {
+                context.Cities.Add(entity);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+        public bool Update(City entity)
+        {
+            try
+            {
+                var update = context.Cities.FirstOrDefault(c => c.City_ID == entity.City_ID);
+                context.Entry(update).CurrentValues.SetValues(entity);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+        public ICollection<City> SelectAll()
+        {
+            return context.Cities.ToList();
+        }
         public City SelectByID(long id)
         {
             // Throws when the city does not exist.

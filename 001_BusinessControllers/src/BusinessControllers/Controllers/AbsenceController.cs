@@ -26,6 +26,27 @@ namespace BusinessControllers.Controllers
             }
         }
 
+        /// <summary>
+        /// This only queues the entity. It is written when Save is called.
+        /// </summary>
+        public bool Add(Absense entity)
+        {
+            try
+            {
+                context.Absenses.Add(entity);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        public Absense SelectByID(long id)
+        {
+            return context.Absenses.FirstOrDefault(a => a.Abs_ID == id);
+        }
+
         public bool Update(Absense entity)
         {
             try

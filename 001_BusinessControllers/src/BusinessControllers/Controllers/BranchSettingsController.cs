@@ -60,7 +60,7 @@ namespace BusinessControllers.Controllers
         }
         public Branch_Setting SelectByIDNew(long id)
         {
-            long branchID = HRMS.Common.CommonClasses.SessionData.Branch_ID;
+            long branchID = HRMS.Common.CommonClasses.SessionData.Branch_ID.Value;
             // Same lookup as SelectByID but restricted to the session's branch.
             var data = context.Branch_Setting.FirstOrDefault(a => a.FK_Sett_ID == id && a.FK_Branch_ID == branchID);
             return data;

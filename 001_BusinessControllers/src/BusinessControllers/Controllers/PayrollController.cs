@@ -301,7 +301,7 @@ namespace BusinessControllers.Controllers
                     // Detail rows dated in the payroll's month and year and not yet paid. This
                     // filter does not restrict them to the branch's employees. Nothing here marks
                     // them as paid.
-                    var dedDet = context.Employee_Deduction_Detail.Where(dedDet => dedDet.Emp_Ded_Det_Date.Value.Month == payroll.PYRL_Month && dedDet.Emp_Ded_Det_Date.Value.Year == payroll.PYRL_Year && dedDet.Emp_Ded_Det_Payed == false);
+                    var dedDet = context.Employee_Deduction_Detail.Where(det => det.Emp_Ded_Det_Date.Value.Month == payroll.PYRL_Month && det.Emp_Ded_Det_Date.Value.Year == payroll.PYRL_Year && det.Emp_Ded_Det_Payed == false);
 
                     foreach (var ded in dedList)
                     {
@@ -336,7 +336,7 @@ namespace BusinessControllers.Controllers
                     // Same rule as for deductions: only undated additions count as standing
                     // amounts.
                     var addList = context.Employee_Addition.Where(d => employees.Contains(d.FK_Emp_ID.Value) && ((d.Emp_Add_Start == null) && (d.Emp_Add_End == null)));
-                    var addDet = context.Employee_Addition_Detail.Where(dedDet => dedDet.Emp_Add_Det_Date.Value.Month == payroll.PYRL_Month && dedDet.Emp_Add_Det_Date.Value.Year == payroll.PYRL_Year && dedDet.Emp_Add_Det_Payed == false);
+                    var addDet = context.Employee_Addition_Detail.Where(det => det.Emp_Add_Det_Date.Value.Month == payroll.PYRL_Month && det.Emp_Add_Det_Date.Value.Year == payroll.PYRL_Year && det.Emp_Add_Det_Payed == false);
 
                     foreach (var add in addList)
                     {

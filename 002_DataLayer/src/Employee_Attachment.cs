@@ -1,0 +1,10 @@
+namespace DataLayer
+{
+    /// <summary>
+    /// Named only by its set on HRMSNewEntities; no code reads its columns, so it holds its key alone.
+    /// </summary>
+    public partial class Employee_Attachment
+    {
+        public long Employee_Attachment_ID { get; set; }
+    }
+}

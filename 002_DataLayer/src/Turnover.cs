@@ -1,0 +1,10 @@
+namespace DataLayer
+{
+    /// <summary>
+    /// Named only by its set on HRMSNewEntities; no code reads its columns, so it holds its key alone.
+    /// </summary>
+    public partial class Turnover
+    {
+        public long Turnover_ID { get; set; }
+    }
+}
