@@ -1543,3 +1543,35 @@ CREATE TABLE "uvw_EmployeeManagers" (
   "Emp_IsHRDF" BOOLEAN,
   PRIMARY KEY ("Emp_Name_Ar")
 );
+
+-- Stored procedures: the SQL Server stand-in (stubs/SqlServerStandIn) runs a call to one by its body here.
+CREATE TABLE "__Procedures" (
+  "Name" TEXT PRIMARY KEY,
+  "Parameters" TEXT,
+  "Body" TEXT NOT NULL
+);
+
+-- EMP.GetVacationBalanceByEmployee: the vacation days left to an employee from the active contracts before
+-- @Contract_ID (with it too when @withContract is 1): the contracts' vacation days less the days of the active
+-- vacations of deductible types taken on them.
+INSERT INTO "__Procedures" VALUES ('GetVacationBalanceByEmployee', '@Emp_ID, @Contract_ID, @withContract',
+'SELECT CAST(
+   (SELECT IFNULL(SUM(c.Contract_VacationDays), 0) FROM Contract c
+     WHERE c.FK_Emp_ID = @Emp_ID AND c.Contract_Status = 1
+       AND (c.Contract_ID < @Contract_ID OR (@withContract = 1 AND c.Contract_ID = @Contract_ID)))
+ - (SELECT IFNULL(SUM(v.Vac_Duration), 0) FROM Vacation v
+     JOIN Contract c ON c.Contract_ID = v.Fk_Contract_ID
+     JOIN Vacation_Type t ON t.Vac_Type_ID = v.FK_Vac_Type_ID
+     WHERE v.FK_Emp_ID = @Emp_ID AND v.Vac_Status = 1 AND t.Is_Deductible = 1 AND c.Contract_Status = 1
+       AND (c.Contract_ID < @Contract_ID OR (@withContract = 1 AND c.Contract_ID = @Contract_ID)))
+ AS INTEGER)');
+
+-- GetVacationBalanceByEmployee_New: an employee's vacation days from all active contracts (CountractsVacCount),
+-- the days of active vacations of deductible types taken (VacationDays), and what is left (restvac).
+INSERT INTO "__Procedures" VALUES ('GetVacationBalanceByEmployee_New', '@Emp_ID',
+'SELECT CountractsVacCount, CountractsVacCount - VacationDays AS restvac, VacationDays FROM (
+   SELECT CAST((SELECT IFNULL(SUM(c.Contract_VacationDays), 0) FROM Contract c
+                 WHERE c.FK_Emp_ID = @Emp_ID AND c.Contract_Status = 1) AS INTEGER) AS CountractsVacCount,
+          CAST((SELECT IFNULL(SUM(v.Vac_Duration), 0) FROM Vacation v
+                 JOIN Vacation_Type t ON t.Vac_Type_ID = v.FK_Vac_Type_ID
+                 WHERE v.FK_Emp_ID = @Emp_ID AND v.Vac_Status = 1 AND t.Is_Deductible = 1) AS INTEGER) AS VacationDays)');

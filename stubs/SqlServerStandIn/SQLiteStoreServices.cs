@@ -44,14 +44,24 @@ namespace SqlServerStandIn
 
         protected override DbCommandDefinition CreateDbCommandDefinition(DbProviderManifest providerManifest, DbCommandTree commandTree)
         {
-            DbCommand command = Inner.CreateCommandDefinition(((TimeManifest)providerManifest).Inner, commandTree).CreateCommand();
+            var function = commandTree as DbFunctionCommandTree;
+            if (function != null)
+            {
+                // A stored procedure (function import): StandInCommand runs it by its body.
+                var call = new SQLiteCommand(function.EdmFunction.Name);
+                foreach (var parameter in function.Parameters)
+                    call.Parameters.Add(new SQLiteParameter(parameter.Key));
+                return CreateCommandDefinition(new StandInCommand(call) { CommandType = CommandType.StoredProcedure });
+            }
+            var command = (SQLiteCommand)Inner.CreateCommandDefinition(((TimeManifest)providerManifest).Inner, commandTree).CreateCommand();
             command.CommandText = command.CommandText.Replace("last_rows_affected()", "changes()");
-            return CreateCommandDefinition(command);
+            return CreateCommandDefinition(new StandInCommand(command));
         }
 
         protected override string GetDbProviderManifestToken(DbConnection connection)
         {
-            return Inner.GetProviderManifestToken(connection);
+            var standIn = connection as StandInConnection;
+            return Inner.GetProviderManifestToken(standIn == null ? connection : standIn.Inner);
         }
 
         protected override DbProviderManifest GetDbProviderManifest(string manifestToken)

@@ -1,0 +1,34 @@
+using System;
+using BusinessControllers;
+using HRMS.Common.CommonClasses;
+using Xunit;
+
+namespace Tests.HR
+{
+    public class ContractControllerTests
+    {
+        private readonly string db;
+
+        public ContractControllerTests()
+        {
+            db = TestDatabase.Create("hrms.db", "002_DataLayer/Model/hrms-schema.sql");
+            TestDatabase.NewRequest();
+            SessionData.Organization_ID = 1;
+            TestDatabase.Execute(db,
+                "INSERT INTO Employee (Emp_ID, Emp_First_Name, Emp_Status, FK_Org_ID, FK_Branch_ID) VALUES (7, 'Sara', 1, 1, 1);" +
+                "INSERT INTO Vacation_Type (Vac_Type_ID, Vac_Type_Name, Vac_Type_Status, Is_Deductible) VALUES (1, 'Annual', 1, 1), (2, 'Sick', 1, 0);" +
+                "INSERT INTO Contract (Contract_ID, FK_Emp_ID, Contract_Status, Contract_VacationDays) VALUES (1, 7, 1, 30), (2, 7, 1, 21), (3, 7, 1, 25);" +
+                "INSERT INTO Vacation (Vac_ID, FK_Emp_ID, Fk_Contract_ID, FK_Vac_Type_ID, Vac_Duration, Vac_Status, Is_Settelment) VALUES " +
+                "(1, 7, 1, 1, 10, 1, 0), (2, 7, 1, 2, 5, 1, 0), (3, 7, 2, 1, 6, 1, 0), (4, 7, 2, 1, 4, 0, 0);");
+        }
+
+        [Fact]
+        public void RestOfVacationBeforeAndWithTheContract()
+        {
+            var controller = new ContractController();
+            // Contracts 1 and 2 give 51 days; 16 deductible days were taken on them (the sick leave and the cancelled one do not count).
+            Assert.Equal(35, controller.SelectAllPrevContractByEmpIDForAddition(7, 3, false));
+            Assert.Equal(60, controller.SelectAllPrevContractByEmpIDForAddition(7, 3, true));
+        }
+    }
+}
