@@ -1310,25 +1310,6 @@ CREATE TABLE "UVW_EmployeeLicensesDetails" (
   PRIMARY KEY ("Contract_Type_Name")
 );
 
-CREATE TABLE "UVW_EmployeePayroll" (
-  "Emp_Code" TEXT,
-  "Emp_Name_Ar" TEXT,
-  "Emp_Name_En" TEXT,
-  "PYRL_Start_Date" DATETIME,
-  "PYRL_End_Date" DATETIME,
-  "PYRL_IS_Locked" BOOLEAN,
-  "PYRL_ID" INTEGER NOT NULL,
-  "Emp_BankAccountNo" TEXT,
-  "PYRL_Month" INTEGER,
-  "PYRL_Year" INTEGER,
-  "Sum_Of_Additions" DECIMAL,
-  "Add_Type_Name" TEXT,
-  "Ded_TypeName" TEXT,
-  "Sum_Of_Deduction" DECIMAL,
-  "Emp_ID" INTEGER NOT NULL,
-  PRIMARY KEY ("Emp_Code")
-);
-
 CREATE TABLE "UVW_EmployeePayroll2" (
   "PYRL_Year" INTEGER PRIMARY KEY AUTOINCREMENT,
   "PYRL_Month" INTEGER,
@@ -1543,6 +1524,17 @@ CREATE TABLE "uvw_EmployeeManagers" (
   "Emp_IsHRDF" BOOLEAN,
   PRIMARY KEY ("Emp_Name_Ar")
 );
+
+CREATE VIEW "UVW_EmployeePayroll" AS
+SELECT e.Emp_Code, e.Emp_Name_Ar, e.Emp_Name_En, p.PYRL_Start_Date, p.PYRL_End_Date, p.PYRL_IS_Locked, p.PYRL_ID,
+  NULL AS Emp_BankAccountNo, p.PYRL_Month, p.PYRL_Year,
+  (SELECT SUM(a.PYRL_Emp_Add_Amount) FROM Payroll_Employee_Addition a WHERE a.FK_PYRL_ID = p.PYRL_ID AND a.FK_Emp_ID = e.Emp_ID) AS Sum_Of_Additions,
+  NULL AS Add_Type_Name, NULL AS Ded_TypeName,
+  (SELECT SUM(d.PYRL_Emp_Ded_Amount) FROM Payroll_Employee_Deduction d WHERE d.FK_PYRL_ID = p.PYRL_ID AND d.FK_Emp_ID = e.Emp_ID) AS Sum_Of_Deduction,
+  e.Emp_ID
+FROM Payroll p JOIN Employee e ON e.Emp_ID IN (
+  SELECT FK_Emp_ID FROM Payroll_Employee_Addition WHERE FK_PYRL_ID = p.PYRL_ID
+  UNION SELECT FK_Emp_ID FROM Payroll_Employee_Deduction WHERE FK_PYRL_ID = p.PYRL_ID);
 
 -- Stored procedures: the SQL Server stand-in (stubs/SqlServerStandIn) runs a call to one by its body here.
 CREATE TABLE "__Procedures" (

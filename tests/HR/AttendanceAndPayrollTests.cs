@@ -1,0 +1,87 @@
+using System;
+using System.Linq;
+using BusinessControllers;
+using BusinessControllers.Controllers;
+using HRMS.Common.CommonClasses;
+using Xunit;
+
+namespace Tests.HR
+{
+    public class AttendanceAndPayrollTests
+    {
+        private readonly string db;
+
+        public AttendanceAndPayrollTests()
+        {
+            db = TestDatabase.Create("hrms.db", "002_DataLayer/Model/hrms-schema.sql");
+            TestDatabase.NewRequest();
+            SessionData.Organization_ID = 1;
+            SessionData.Branch_ID = 1;
+            TestDatabase.Execute(db,
+                "INSERT INTO Employee (Emp_ID, Emp_Code, Emp_First_Name, Emp_Middle_Name, Emp_Last_Name, Emp_Name_Ar, Emp_Status, FK_Org_ID, FK_Branch_ID) VALUES " +
+                "(7, 'E7', 'Sara', 'M', 'Ali', 'Sara Ali', 1, 1, 1), (8, 'E8', 'Omar', 'K', 'Saleh', 'Omar Saleh', 1, 1, 1);" +
+                "INSERT INTO Machine (Machine_ID, User_Machine_Name, Port) VALUES (1, 'Gate', 4370), (2, 'Store', 4370);" +
+                "INSERT INTO Shift (Shift_ID, Shift_Name, Shift_StartTime, Shift_EndTime) VALUES (1, 'Morning', '08:00:00', '16:00:00');" +
+                "INSERT INTO Attendance (FK_Emp_ID, Attend_Day, Attend_Check_In, Attend_Check_Out, FK_Machine_ID, FK_Shift_ID, FK_Branch_Id) VALUES " +
+                "(7, '2026-12-01 00:00:00', '08:05:00', '16:10:00', 1, 1, 1), (7, '2026-12-02 00:00:00', '07:55:00', '15:30:00', 1, 1, 1), " +
+                "(7, '2026-12-20 00:00:00', '08:00:00', '16:00:00', 1, 1, 1), (7, '2026-12-01 00:00:00', '09:00:00', '10:00:00', 2, 1, 1), " +
+                "(8, '2026-12-01 00:00:00', '08:30:00', '16:30:00', 1, 1, 1);" +
+                "INSERT INTO Addition_Type (Add_Type_ID, Add_Type_Name) VALUES (1, 'Housing');" +
+                "INSERT INTO Employee_Addition (Emp_Add_ID, FK_Emp_ID, FK_Add_Type_ID) VALUES (1, 7, 1);" +
+                "INSERT INTO Payroll (PYRL_ID, PYRL_Name, PYRL_Month, PYRL_Year, FK_Branch_ID, Actual_WorkDays) VALUES (1, 'Nov', 11, 2026, 1, 30), (2, 'Dec', 12, 2026, 1, 30);" +
+                "INSERT INTO Payroll_Employee_Addition (FK_PYRL_ID, FK_Emp_ID, PYRL_Emp_Add_Amount, FK_Emp_Add_ID) VALUES (1, 7, 5000, NULL), (1, 7, 1200, 1), (2, 7, 5000, NULL), (1, 8, 4000, NULL);" +
+                "INSERT INTO Payroll_Employee_Deduction (FK_PYRL_ID, FK_Emp_ID, PYRL_Emp_Ded_Amount) VALUES (1, 7, 300);");
+        }
+
+        [Fact]
+        public void AttendanceLogOfOneMachineAndDateRange()
+        {
+            var log = new AttendanceController().SelectAttendanace(1, new DateTime(2026, 12, 1), new DateTime(2026, 12, 10), 7, 1).ToList();
+
+            Assert.Equal(2, log.Count);
+            Assert.Equal(new TimeSpan(8, 5, 0), log[0].Attend_Check_In);
+            Assert.Equal(new TimeSpan(15, 30, 0), log[1].Attend_Check_Out);
+            Assert.Equal("Gate", log[0].User_Machine_Name);
+            Assert.Equal("Morning", log[0].Shift_Name);
+            Assert.Equal("Sara M Ali", log[0].Emp_Name_Ar);
+        }
+
+        [Fact]
+        public void AllEmployeesWhenNoEmployeeIsGiven()
+        {
+            var log = new AttendanceController().SelectAttendanace(1, new DateTime(2026, 12, 1), new DateTime(2026, 12, 1), 0, 1).ToList();
+            Assert.Equal(new[] { "E7", "E8" }, log.Select(a => a.Emp_Code));
+        }
+
+        [Fact]
+        public void PayslipsOfAnEmployeeWithTheirSums()
+        {
+            var controller = new PayrollController();
+            var slips = controller.SelectPayroll(7).OrderBy(p => p.PYRL_ID).ToList();
+
+            Assert.Equal(new long[] { 1, 2 }, slips.Select(p => p.PYRL_ID));
+            Assert.Equal(6200m, slips[0].Sum_Of_Additions);
+            Assert.Equal(300m, slips[0].Sum_Of_Deduction);
+            Assert.Equal("Sara Ali", slips[0].Emp_Name_Ar);
+
+            var additions = controller.SelectAllPayrollEmployeeAdditionCustom(1, 7).OrderBy(a => a.Amount).ToList();
+            Assert.Equal("Housing", additions[0].AdditionType);
+            Assert.Null(additions[1].AdditionType);
+            Assert.Equal(300m, controller.SelectAllPayrollEmployeeDeductionByPYRLID(1).Single(d => d.FK_Emp_ID == 7).PYRL_Emp_Ded_Amount);
+        }
+
+        [Fact]
+        public void DomainLists()
+        {
+            TestDatabase.Execute(db,
+                "INSERT INTO Nationality (Nat_ID, Nat_Name) VALUES (1, 'Saudi'), (2, 'Egyptian');" +
+                "INSERT INTO Vacation_Type (Vac_Type_ID, Vac_Type_Name, Is_Deductible) VALUES (1, 'Annual', 1);" +
+                "INSERT INTO Warning_Type (War_Type_ID, War_Type_Name) VALUES (1, 'Late');");
+            var domain = new DomainController();
+            Assert.Equal(2, domain.SelectAllNationality().Count);
+            Assert.Equal("Annual", domain.SelectAllVacationType().Single().Vac_Type_Name);
+            Assert.True(domain.CheckVactionType_IsDeductible(1));
+            Assert.Equal("Late", domain.SelectAllWarning_Type().Single().War_Type_Name);
+        }
+    }
+}
