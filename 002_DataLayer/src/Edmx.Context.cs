@@ -131,6 +131,7 @@ public partial class HRMSNewEntities : DbContext
     public virtual DbSet<Employee_Deduction_Detail> Employee_Deduction_Detail { get; set; }
     public virtual DbSet<Employee_Evacuation> Employee_Evacuation { get; set; }
     public virtual DbSet<Employee_OverTime> Employee_OverTime { get; set; }
+    public virtual DbSet<Employee_Warning> Employee_Warning { get; set; }
     public virtual DbSet<File_Type> File_Type { get; set; }
     public virtual DbSet<File> Files { get; set; }
     public virtual DbSet<Salutation> Salutations { get; set; }

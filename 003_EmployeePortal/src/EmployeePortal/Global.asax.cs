@@ -37,7 +37,9 @@ namespace EmployeePortal
         protected void Application_Error(object sender, EventArgs e)
         {
             Exception x = Server.GetLastError();
-            Server.MapPath("~/AdminCP/Error.aspx");
+            // The error page (customErrors' defaultRedirect) shows the details kept here.
+            if (Context.Session != null)
+                Session["ErrorDetails"] = x;
         }
 
 

@@ -3,6 +3,7 @@ using DataLayer;
 using HRMS.BusinessControllers;
 using HRMS_CMS;
 using HRMS.Common;
+using CommonClasses = HRMS.Common.CommonClasses;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -11,7 +12,6 @@ using System.Reflection;
 using System.Web;
 using System.Web.UI;
 using BusinessControllers;
-using BusinessControllers.ATT_Controllers;
 using System.Net;
 using Telerik.Web.UI;
 using SecurityModule;
@@ -330,7 +330,7 @@ namespace EmployeePortal
                     byte[] fileData = request.DownloadData(string.Format("{0}{1}", ftpServerIP, fileName));
 
                     // File.Create overwrites any earlier local copy that has the same name.
-                    using (FileStream file = File.Create(Server.MapPath(outputName)))
+                    using (FileStream file = System.IO.File.Create(Server.MapPath(outputName)))
                         file.Write(fileData, 0, fileData.Length);
                 }
             }
@@ -490,17 +490,17 @@ namespace EmployeePortal
                     }
                     else
                     {
-                        // The message language comes from the HRCulture cookie: "0" shows Arabic
+                        // The message language comes from the Culture cookie: "0" shows Arabic
                         // and "1" shows English. If the cookie is missing or holds another value,
                         // nothing is shown.
-                        HttpCookie code_language = Request.Cookies["HRCulture"];
+                        HttpCookie code_language = Request.Cookies["Culture"];
                         if (code_language != null)
                         {
-                            if (code_language["HRCultureID"] == "0")
+                            if (code_language["CultureID"] == "0")
                             {
                                 ShowNotification("انتباة", "غير مسموح", CommonClasses.NotificationIcon.Warning);
                             }
-                            else if (code_language["HRCultureID"] == "1")
+                            else if (code_language["CultureID"] == "1")
                             {
                                 ShowNotification("attention", "Not allowed extension", CommonClasses.NotificationIcon.Warning);
                             }

@@ -298,21 +298,19 @@ namespace EmployeePortal
                     {
 
 
-                        // The message language here comes from the "HRCulture" cookie and its
-                        // "HRCultureID" key, not the "Culture" cookie the rest of the page uses.
-                        var cookie = HttpContext.Current.Request.Cookies["HRCulture"];
+                        var cookie = HttpContext.Current.Request.Cookies["Culture"];
                         retValue = DrawImage(fileName, ftpServerIP,
                                     _ConfigurationsController.SelectByID(2, HRMS.Common.CommonClasses.SessionData.Branch_ID.Value).Branch_Sett_Value,
                                       _ConfigurationsController.SelectByID(3, HRMS.Common.CommonClasses.SessionData.Branch_ID.Value).Branch_Sett_Value, "~/HR/LocalFiles/" + fileName);
 
                         // null marks a connection failure and false marks a missing file. With no
-                        // HRCulture cookie, neither branch returns, and the image URL below is
+                        // Culture cookie, neither branch returns, and the image URL below is
                         // still set.
                         if (retValue == null)
                         {
                             if (cookie != null)
                             {
-                                string userCulture = Convert.ToString(cookie["HRCultureID"]);
+                                string userCulture = Convert.ToString(cookie["CultureID"]);
 
                                 if (userCulture == "1")
                                 {
@@ -346,7 +344,7 @@ namespace EmployeePortal
                         {
                             if (cookie != null)
                             {
-                                string userCulture = Convert.ToString(cookie["HRCultureID"]);
+                                string userCulture = Convert.ToString(cookie["CultureID"]);
 
                                 if (userCulture == "1")
                                 {
@@ -417,7 +415,7 @@ namespace EmployeePortal
                 {
                     request.Credentials = new NetworkCredential(ftpUserID, ftpPassword);
                     byte[] fileData = request.DownloadData(string.Format("{0}{1}", ftpServerIP, fileName));
-                    using (FileStream file = File.Create(Server.MapPath(outputName)))
+                    using (FileStream file = System.IO.File.Create(Server.MapPath(outputName)))
                     {
                         file.Write(fileData, 0, fileData.Length);
                     }

@@ -120,7 +120,7 @@ namespace EmployeePortal.HR
         private string BuildVacation()
         {
 
-            HttpCookie aCookie = HttpContext.Current.Request.Cookies["HRCulture"];
+            HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
             string IsException = "";
 
             if (this.ViewState["VacationId"] == null)
@@ -194,7 +194,7 @@ namespace EmployeePortal.HR
                 if (aCookie != null)
                 {
 
-                    String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                    String CutureID = Convert.ToString(aCookie["CultureID"]);
                     if (RestTickets < 0)
                     {
 
@@ -249,7 +249,7 @@ namespace EmployeePortal.HR
                     if (aCookie != null)
                     {
 
-                        String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                        String CutureID = Convert.ToString(aCookie["CultureID"]);
                         if (CutureID == "1")
                         {
                             ShowNotification("info", "Please ,Insert No of Tickets more than Zero", NotificationIcon.Error);
@@ -282,7 +282,7 @@ namespace EmployeePortal.HR
                     if (aCookie != null)
                     {
 
-                        String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                        String CutureID = Convert.ToString(aCookie["CultureID"]);
                         if (CutureID == "1")
                         {
                             ShowNotification("info", "Please ,Insert No of Family Tickets more than Zero", NotificationIcon.Error);
@@ -372,7 +372,7 @@ namespace EmployeePortal.HR
                     if (aCookie != null)
                     {
 
-                        String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                        String CutureID = Convert.ToString(aCookie["CultureID"]);
                         if (CutureID == "1")
                         {
                             ShowNotification("info", "Please ,Insert No of Tickets more than Zero", NotificationIcon.Error);
@@ -405,7 +405,7 @@ namespace EmployeePortal.HR
                     if (aCookie != null)
                     {
 
-                        String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                        String CutureID = Convert.ToString(aCookie["CultureID"]);
                         if (CutureID == "1")
                         {
                             ShowNotification("info", "Please ,Insert No of Family Tickets more than Zero", NotificationIcon.Error);
@@ -581,11 +581,11 @@ namespace EmployeePortal.HR
                     if (objVacation.WorkDirectlies.FirstOrDefault().WorkDirectly_ReturnDate != null)
                     {
 
-                        HttpCookie aCookie = HttpContext.Current.Request.Cookies["HRCulture"];
+                        HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
                         if (aCookie != null)
                         {
 
-                            String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                            String CutureID = Convert.ToString(aCookie["CultureID"]);
                             if (CutureID == "1")
                             {
                                 ShowNotification("info", "Sorry, You can't Delete This Vacation Beacause it has been worked directly before", NotificationIcon.Error);
@@ -614,11 +614,11 @@ namespace EmployeePortal.HR
 
                     if (!Boolean.Parse(this.ViewState["Update"].ToString()))
                     {
-                    HttpCookie aCookie = HttpContext.Current.Request.Cookies["HRCulture"];
+                    HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
                     if (aCookie != null)
                     {
 
-                        String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                        String CutureID = Convert.ToString(aCookie["CultureID"]);
                         if (CutureID == "1")
                         {
                             ShowNotification("info", "Vacation Deleted, And " + DaysOfendDate + " has been add to Employee balance ", NotificationIcon.Error);
@@ -661,10 +661,10 @@ namespace EmployeePortal.HR
                 {
                     if (objVacation.WorkDirectlies.FirstOrDefault().WorkDirectly_ReturnDate != null)
                     {
-                        HttpCookie aCookie = HttpContext.Current.Request.Cookies["HRCulture"];
+                        HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
                         if (aCookie != null)
                         {
-                            String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                            String CutureID = Convert.ToString(aCookie["CultureID"]);
                             if (CutureID == "1")
                             {
                                 ShowNotification("info", "Sorry, You can't Delete This Vacation Beacause it has been worked directly before", NotificationIcon.Error);
@@ -692,11 +692,11 @@ namespace EmployeePortal.HR
 
                         if (!Boolean.Parse(this.ViewState["Update"].ToString()))
                         {
-                        HttpCookie aCookie = HttpContext.Current.Request.Cookies["HRCulture"];
+                        HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
                         if (aCookie != null)
                         {
 
-                            String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                            String CutureID = Convert.ToString(aCookie["CultureID"]);
                             if (CutureID == "1")
                             {
                                 ShowNotification("info", "Vacation Deleted, And " + DaysOf + " has been add to Employee balance ", NotificationIcon.Error);
@@ -719,7 +719,7 @@ namespace EmployeePortal.HR
                     }
                     else
                     {
-                        HttpCookie aCookie = HttpContext.Current.Request.Cookies["HRCulture"];
+                        HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
                         SecurityModule.BusinessClasses.Action action = SecurityModule.SecurityModuleWeb.CurrentUser.UserActions
                                                                            .Where(a => a.Action_Name == "EnableUpdateDeleteVacation").FirstOrDefault();
                         if (action.Action_Status == true && action.Action_Status != null )
@@ -732,7 +732,7 @@ namespace EmployeePortal.HR
                             {
                             if (aCookie != null)
                             {
-                                String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                                String CutureID = Convert.ToString(aCookie["CultureID"]);
                                 if (CutureID == "1")
                                 {
                                     ShowNotification("info", "Vacation Deleted, And " + DaysOf + " has been add to Employee balance ", NotificationIcon.Error);
@@ -756,7 +756,7 @@ namespace EmployeePortal.HR
 
                             if (aCookie != null)
                             {
-                                String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                                String CutureID = Convert.ToString(aCookie["CultureID"]);
                                 if (CutureID == "1")
                                 {
                                     ShowNotification("alert", "sorry, you dont have permission to Delete Vacation", NotificationIcon.Alert);
@@ -820,8 +820,8 @@ namespace EmployeePortal.HR
             {
                 this.ViewState["isDisplayFNameAndLName"] = employeeController.getDiplayFnameAndLName();
 
-                HttpCookie aCookie = HttpContext.Current.Request.Cookies["HRCulture"];
-                String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
+                String CutureID = Convert.ToString(aCookie["CultureID"]);
                 if (CutureID == "1")
                 {
                     lblvacationallowance.Text = "The vacation allowance was paid in cash for a number";
@@ -1157,8 +1157,8 @@ namespace EmployeePortal.HR
 
                      XtraReport rpt = new XtraReport();
 
-                     HttpCookie aCookie = HttpContext.Current.Request.Cookies["HRCulture"];
-                     String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                     HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
+                     String CutureID = Convert.ToString(aCookie["CultureID"]);
                      if (CutureID == "1")
                      {
                          rpt .DataSource = employeeController.SelectEmploeeAllDataReport(( int)SessionData.Organization_ID, (long)emp.Emp_ID);
@@ -1210,10 +1210,10 @@ namespace EmployeePortal.HR
                             }
                             else
                             {
-                                HttpCookie aCookieerror = HttpContext.Current.Request.Cookies["HRCulture"];
+                                HttpCookie aCookieerror = HttpContext.Current.Request.Cookies["Culture"];
                                 if (aCookieerror != null)
                                 {
-                                    String CutureIDerror = Convert.ToString(aCookieerror["HRCultureID"]);
+                                    String CutureIDerror = Convert.ToString(aCookieerror["CultureID"]);
                                     if (CutureIDerror == "1")
                                     {
                                         ShowNotification("alert", "please add this vacation to contract ", NotificationIcon.Alert);
@@ -1377,10 +1377,10 @@ namespace EmployeePortal.HR
 
                     if (vac != null)
                     {
-                        HttpCookie aCookieError = HttpContext.Current.Request.Cookies["HRCulture"];
+                        HttpCookie aCookieError = HttpContext.Current.Request.Cookies["Culture"];
                         if (aCookieError != null)
                         {
-                            String CutureIDError = Convert.ToString(aCookieError["HRCultureID"]);
+                            String CutureIDError = Convert.ToString(aCookieError["CultureID"]);
                             if (CutureIDError == "1")
                             {
                                 rpt.Parameters["Emp_Name"].Value = ((vac.Employee != null) ? vac.Employee.Emp_Name_En : "");
@@ -1406,8 +1406,8 @@ namespace EmployeePortal.HR
                 else
                 {
                     XtraReport rpt = new XtraReport();
-                    HttpCookie aCookie = HttpContext.Current.Request.Cookies["HRCulture"];
-                    String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                    HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
+                    String CutureID = Convert.ToString(aCookie["CultureID"]);
                     if (CutureID == "1")
                     {
                         rpt.DataSource = employeeController.SelectEmploeeAllDataReport((int)SessionData.Organization_ID, (long)emp.Emp_ID);
@@ -1459,10 +1459,10 @@ namespace EmployeePortal.HR
                             }
                             else
                             {
-                                HttpCookie aCookieerror = HttpContext.Current.Request.Cookies["HRCulture"];
+                                HttpCookie aCookieerror = HttpContext.Current.Request.Cookies["Culture"];
                                 if (aCookieerror != null)
                                 {
-                                    String CutureIDerror = Convert.ToString(aCookieerror["HRCultureID"]);
+                                    String CutureIDerror = Convert.ToString(aCookieerror["CultureID"]);
                                     if (CutureIDerror == "1")
                                     {
                                         ShowNotification("alert", "please add this vacation to contract ", NotificationIcon.Alert);
@@ -1626,10 +1626,10 @@ namespace EmployeePortal.HR
 
                     if (vac != null)
                     {
-                        HttpCookie aCookieError = HttpContext.Current.Request.Cookies["HRCulture"];
+                        HttpCookie aCookieError = HttpContext.Current.Request.Cookies["Culture"];
                         if (aCookieError != null)
                         {
-                            String CutureIDError = Convert.ToString(aCookieError["HRCultureID"]);
+                            String CutureIDError = Convert.ToString(aCookieError["CultureID"]);
                             if (CutureIDError == "1")
                             {
                                 rpt.Parameters["Emp_Name"].Value = ((vac.Employee != null) ? vac.Employee.Emp_Name_En : "");
@@ -1661,8 +1661,8 @@ namespace EmployeePortal.HR
             else 
             {
                 XtraReport rpt = new XtraReport();
-                HttpCookie aCookie = HttpContext.Current.Request.Cookies["HRCulture"];
-                String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
+                String CutureID = Convert.ToString(aCookie["CultureID"]);
                 if (CutureID == "1")
                 {
                     rpt.DataSource = employeeController.SelectEmploeeAllDataReport((int)SessionData.Organization_ID, (long)emp.Emp_ID);
@@ -1714,10 +1714,10 @@ namespace EmployeePortal.HR
                         }
                         else
                         {
-                            HttpCookie aCookieerror = HttpContext.Current.Request.Cookies["HRCulture"];
+                            HttpCookie aCookieerror = HttpContext.Current.Request.Cookies["Culture"];
                             if (aCookieerror != null)
                             {
-                                String CutureIDerror = Convert.ToString(aCookieerror["HRCultureID"]);
+                                String CutureIDerror = Convert.ToString(aCookieerror["CultureID"]);
                                 if (CutureIDerror == "1")
                                 {
                                     ShowNotification("alert", "please add this vacation to contract ", NotificationIcon.Alert);
@@ -1881,10 +1881,10 @@ namespace EmployeePortal.HR
 
                 if (vac != null)
                 {
-                    HttpCookie aCookieError = HttpContext.Current.Request.Cookies["HRCulture"];
+                    HttpCookie aCookieError = HttpContext.Current.Request.Cookies["Culture"];
                     if (aCookieError != null)
                     {
-                        String CutureIDError = Convert.ToString(aCookieError["HRCultureID"]);
+                        String CutureIDError = Convert.ToString(aCookieError["CultureID"]);
                         if (CutureIDError == "1")
                         {
                             rpt.Parameters["Emp_Name"].Value = ((vac.Employee != null) ? vac.Employee.Emp_Name_En : "");
@@ -1966,7 +1966,7 @@ namespace EmployeePortal.HR
     protected void LinkButton_Save_Click(object sender, EventArgs e)
     {
 
-        HttpCookie aCookie = HttpContext.Current.Request.Cookies["HRCulture"];
+        HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
       
             if (txt_RestVacationTickets.Text == string.Empty)
             {
@@ -1974,7 +1974,7 @@ namespace EmployeePortal.HR
                 if (aCookie != null)
                 {
 
-                    String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                    String CutureID = Convert.ToString(aCookie["CultureID"]);
                     if (CutureID == "1")
                     {
                         ShowNotification("alert", "annual vacation days must be entered in employee registration page ", NotificationIcon.Alert);
@@ -2021,7 +2021,7 @@ namespace EmployeePortal.HR
                 if (aCookie != null)
                 {
 
-                    String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                    String CutureID = Convert.ToString(aCookie["CultureID"]);
                     if (CutureID == "1")
                     {
                         ShowNotification("Alert", " You Must Active Contract For This Employee First, and  Know Remaing Days ", NotificationIcon.Alert);
@@ -2094,11 +2094,11 @@ namespace EmployeePortal.HR
                         _contractControl.Update(objContract);
                         _contractControl.Save();
                     }
-                    HttpCookie aCookie1 = HttpContext.Current.Request.Cookies["HRCulture"];
+                    HttpCookie aCookie1 = HttpContext.Current.Request.Cookies["Culture"];
                     if (aCookie1 != null)
                     {
 
-                        String CutureID = Convert.ToString(aCookie1["HRCultureID"]);
+                        String CutureID = Convert.ToString(aCookie1["CultureID"]);
                         if (CutureID == "1")
                         {
                             ShowNotification("Update", "updated successfully", NotificationIcon.Info);
@@ -2124,11 +2124,11 @@ namespace EmployeePortal.HR
                 }
                 catch (Exception ex)
                 {
-                    HttpCookie aCookie2 = HttpContext.Current.Request.Cookies["HRCulture"];
+                    HttpCookie aCookie2 = HttpContext.Current.Request.Cookies["Culture"];
                     if (aCookie2 != null)
                     {
 
-                        String CutureID = Convert.ToString(aCookie2["HRCultureID"]);
+                        String CutureID = Convert.ToString(aCookie2["CultureID"]);
                         if (CutureID == "1")
                         {
                             ShowNotification("error", "error during update" + ex, NotificationIcon.Delete);
@@ -2206,11 +2206,11 @@ namespace EmployeePortal.HR
 
 
 
-                    HttpCookie aCookie1 = HttpContext.Current.Request.Cookies["HRCulture"];
+                    HttpCookie aCookie1 = HttpContext.Current.Request.Cookies["Culture"];
                     if (aCookie1 != null)
                     {
 
-                        String CutureID = Convert.ToString(aCookie1["HRCultureID"]);
+                        String CutureID = Convert.ToString(aCookie1["CultureID"]);
                         if (CutureID == "1")
                         {
                             ShowNotification("save", "saved successfully", NotificationIcon.Info);
@@ -2239,11 +2239,11 @@ namespace EmployeePortal.HR
                 }
                 catch (Exception ex)
                 {
-                    HttpCookie aCookie2 = HttpContext.Current.Request.Cookies["HRCulture"];
+                    HttpCookie aCookie2 = HttpContext.Current.Request.Cookies["Culture"];
                     if (aCookie2 != null)
                     {
 
-                        String CutureID = Convert.ToString(aCookie2["HRCultureID"]);
+                        String CutureID = Convert.ToString(aCookie2["CultureID"]);
                         if (CutureID == "1")
                         {
                             ShowNotification("error", "error during save" + ex, NotificationIcon.Delete);
@@ -2300,11 +2300,11 @@ namespace EmployeePortal.HR
         if (String.IsNullOrEmpty(txt_RestVacationTickets.Text))
         {
 
-            HttpCookie aCookie = HttpContext.Current.Request.Cookies["HRCulture"];
+            HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
             if (aCookie != null)
             {
 
-                String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                String CutureID = Convert.ToString(aCookie["CultureID"]);
                 if (CutureID == "1")
                 {
                     ShowNotification("Alert", " You Must Active Contract For This Employee First, and  Know Remaing Days ", NotificationIcon.Alert);
@@ -2361,11 +2361,11 @@ namespace EmployeePortal.HR
         }
         else
         {
-            HttpCookie aCookie3 = HttpContext.Current.Request.Cookies["HRCulture"];
+            HttpCookie aCookie3 = HttpContext.Current.Request.Cookies["Culture"];
             if (aCookie3 != null)
             {
 
-                String CutureID = Convert.ToString(aCookie3["HRCultureID"]);
+                String CutureID = Convert.ToString(aCookie3["CultureID"]);
                 if (CutureID == "1")
                 {
                     ShowNotification("error", " Please enter vacation start and end date ", NotificationIcon.Warning);
@@ -2389,11 +2389,11 @@ namespace EmployeePortal.HR
 
         if (vacation.Vac_Date_End < vacation.Vac_Date_Start)
         {
-            HttpCookie aCookie1 = HttpContext.Current.Request.Cookies["HRCulture"];
+            HttpCookie aCookie1 = HttpContext.Current.Request.Cookies["Culture"];
             if (aCookie1 != null)
             {
 
-                String CutureID = Convert.ToString(aCookie1["HRCultureID"]);
+                String CutureID = Convert.ToString(aCookie1["CultureID"]);
                 if (CutureID == "1")
                 {
                     ShowNotification("error", "vacation start date as greater than vacation end date ", NotificationIcon.Warning);
@@ -2424,11 +2424,11 @@ namespace EmployeePortal.HR
         #region check
         if (DropDownList_Employees.SelectedValue == "-1")
         {
-            HttpCookie aCookie = HttpContext.Current.Request.Cookies["HRCulture"];
+            HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
             if (aCookie != null)
             {
 
-                String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                String CutureID = Convert.ToString(aCookie["CultureID"]);
                 if (CutureID == "1")
                 {
                     ShowNotification("Alert", " please choose employee first", NotificationIcon.Alert);
@@ -2469,11 +2469,11 @@ namespace EmployeePortal.HR
         if (Convert.ToInt32(TextBox_Duration.Text) > (Convert.ToInt32(txt_Rest_Vac_Balance.Text) - Convert.ToInt32(Txt_TotalVacations)))
         {
 
-            HttpCookie aCookieError = HttpContext.Current.Request.Cookies["HRCulture"];
+            HttpCookie aCookieError = HttpContext.Current.Request.Cookies["Culture"];
             if (aCookieError != null)
             {
 
-                String CutureIDError = Convert.ToString(aCookieError["HRCultureID"]);
+                String CutureIDError = Convert.ToString(aCookieError["CultureID"]);
                 if (CutureIDError == "1")
                 {
                     ShowNotification("Alert", " requested vacation date is more than remaining vacation balance", NotificationIcon.Alert);
@@ -2581,11 +2581,11 @@ namespace EmployeePortal.HR
         {
 
 
-            HttpCookie aCookie = HttpContext.Current.Request.Cookies["HRCulture"];
+            HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
             if (aCookie != null)
             {
 
-                String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                String CutureID = Convert.ToString(aCookie["CultureID"]);
                 if (CutureID == "1")
                 {
                     ShowNotification("warning", "Sorry , You Must Choose Work Decision Date", NotificationIcon.Alert);
@@ -2630,11 +2630,11 @@ namespace EmployeePortal.HR
 
         if (startdate <= Vac.Vac_Date_Start)
         {
-            HttpCookie aCookie = HttpContext.Current.Request.Cookies["HRCulture"];
+            HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
             if (aCookie != null)
             {
 
-                String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                String CutureID = Convert.ToString(aCookie["CultureID"]);
                 if (CutureID == "1")
                 {
                     ShowNotification("warning", "Sorry , You Work Decision Date Can't Be Before Or Equal To Vaccation End Start", NotificationIcon.Alert);
@@ -2664,11 +2664,11 @@ namespace EmployeePortal.HR
 
         if (IsDublicated == true)
         {
-            HttpCookie aCookie = HttpContext.Current.Request.Cookies["HRCulture"];
+            HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
             if (aCookie != null)
             {
 
-                String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                String CutureID = Convert.ToString(aCookie["CultureID"]);
                 if (CutureID == "1")
                 {
                     ShowNotification("warning", "Sorry , You Make Work Decision For This Vaccination Before That", NotificationIcon.Alert);
@@ -2694,11 +2694,11 @@ namespace EmployeePortal.HR
         employeeController.Save();
 
 
-        HttpCookie aCookie1 = HttpContext.Current.Request.Cookies["HRCulture"];
+        HttpCookie aCookie1 = HttpContext.Current.Request.Cookies["Culture"];
         if (aCookie1 != null)
         {
 
-            String CutureID = Convert.ToString(aCookie1["HRCultureID"]);
+            String CutureID = Convert.ToString(aCookie1["CultureID"]);
             if (CutureID == "1")
             {
                 ShowNotification("save", "Work Decicion Made successfully", NotificationIcon.Info );
@@ -2749,11 +2749,11 @@ namespace EmployeePortal.HR
 
         if (action == null)
         {
-            HttpCookie aCookie = HttpContext.Current.Request.Cookies["HRCulture"];
+            HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
             if (aCookie != null)
             {
 
-                String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                String CutureID = Convert.ToString(aCookie["CultureID"]);
                 if (CutureID == "1")
                 {
                     ShowNotification("alert", "sorry, you dont have permission to Edit vacation Balance", NotificationIcon.Alert);
@@ -2775,11 +2775,11 @@ namespace EmployeePortal.HR
         }
         if (String.IsNullOrEmpty(txt_Rest_Vac_Balance.Text))
         {
-            HttpCookie aCookie = HttpContext.Current.Request.Cookies["HRCulture"];
+            HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
             if (aCookie != null)
             {
 
-                String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                String CutureID = Convert.ToString(aCookie["CultureID"]);
                 if (CutureID == "1")
                 {
                     ShowNotification("alert", "sorry, you Must Enter Vaccation Balance for Employee First", NotificationIcon.Alert);
@@ -2802,11 +2802,11 @@ namespace EmployeePortal.HR
         }
         if (DropDownList_Employees.SelectedValue == "-1")
         {
-            HttpCookie aCookie = HttpContext.Current.Request.Cookies["HRCulture"];
+            HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
             if (aCookie != null)
             {
 
-                String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                String CutureID = Convert.ToString(aCookie["CultureID"]);
                 if (CutureID == "1")
                 {
                     ShowNotification("alert", "sorry, you Must Choose Employee First", NotificationIcon.Alert);
@@ -2836,11 +2836,11 @@ namespace EmployeePortal.HR
         employeeController.Update(emp);
         employeeController.Save();
 
-        HttpCookie aCookie1 = HttpContext.Current.Request.Cookies["HRCulture"];
+        HttpCookie aCookie1 = HttpContext.Current.Request.Cookies["Culture"];
         if (aCookie1 != null)
         {
 
-            String CutureID = Convert.ToString(aCookie1["HRCultureID"]);
+            String CutureID = Convert.ToString(aCookie1["CultureID"]);
             if (CutureID == "1")
             {
                 ShowNotification("save", "Edited successfully", NotificationIcon.Info);
@@ -3043,11 +3043,11 @@ namespace EmployeePortal.HR
     {
         if (DropDownList_Employees.SelectedValue == "-1" && DropDownList_Employees.SelectedValue == "-1")
         {
-            HttpCookie aCookie = HttpContext.Current.Request.Cookies["HRCulture"];
+            HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
             if (aCookie != null)
             {
 
-                String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                String CutureID = Convert.ToString(aCookie["CultureID"]);
                 if (CutureID == "1")
                 {
                     ShowNotification("Alert", "Sorry, You Have to select employee first", NotificationIcon.Alert);
@@ -3173,11 +3173,11 @@ namespace EmployeePortal.HR
         {
             _empControl.Save();
 
-            HttpCookie aCookie = HttpContext.Current.Request.Cookies["HRCulture"];
+            HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
             if (aCookie != null)
             {
 
-                String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                String CutureID = Convert.ToString(aCookie["CultureID"]);
                 if (CutureID == "1")
                 {
                     ShowNotification("saved", "saved successfully ", NotificationIcon.Info);
@@ -3201,11 +3201,11 @@ namespace EmployeePortal.HR
         catch (Exception ex)
         {
 
-            HttpCookie aCookie = HttpContext.Current.Request.Cookies["HRCulture"];
+            HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
             if (aCookie != null)
             {
 
-                String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                String CutureID = Convert.ToString(aCookie["CultureID"]);
                 if (CutureID == "1")
                 {
                     ShowNotification("error", "error during save ", NotificationIcon.Delete);
@@ -3253,7 +3253,7 @@ namespace EmployeePortal.HR
     protected void txt_NoOfTickets_TextChanged(object sender, EventArgs e)
     {
 
-        HttpCookie aCookie = HttpContext.Current.Request.Cookies["HRCulture"];
+        HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
 
         Nullable<int> [] RestTickets = new Nullable<int>[2];
         RestTickets = employeeController.SelectContract_By_Contract_Id(System.Convert.ToInt64(DropDownList_contract.SelectedValue));
@@ -3277,7 +3277,7 @@ namespace EmployeePortal.HR
         {
             if (aCookie != null)
             {
-                String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                String CutureID = Convert.ToString(aCookie["CultureID"]);
                 if (CutureID == "1")
                 {
                     ShowNotification("info", "Please ,Insert No of Tickets more than Zero", NotificationIcon.Error);
@@ -3307,7 +3307,7 @@ namespace EmployeePortal.HR
             if (aCookie != null)
             {
 
-                String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+                String CutureID = Convert.ToString(aCookie["CultureID"]);
                 if (CutureID == "1")
                 {
                     ShowNotification("info", "Please ,Insert No of Family Tickets more than Zero", NotificationIcon.Error);
@@ -3355,7 +3355,7 @@ namespace EmployeePortal.HR
         if (aCookie != null)
         {
 
-            String CutureID = Convert.ToString(aCookie["HRCultureID"]);
+            String CutureID = Convert.ToString(aCookie["CultureID"]);
 
             if (RestTickets1 < 0)
             {

@@ -101,12 +101,12 @@ namespace EmployeePortal.HR
                 date_From = new DateTime?(DateTime.ParseExact(this.HijirCalender_From.getGregorianDateText, "dd/MM/yyyy", (IFormatProvider)new CultureInfo("en-US")));
             else
             {
-                // The HRCulture cookie's HRCultureID picks the message language: "0" gives Arabic;
+                // The Culture cookie's CultureID picks the message language: "0" gives Arabic;
                 // "1", any other value or no cookie gives English.
-                HttpCookie _Culter_cookie = HttpContext.Current.Request.Cookies["HRCulture"];
+                HttpCookie _Culter_cookie = HttpContext.Current.Request.Cookies["Culture"];
                 if (_Culter_cookie != null)
                 {
-                    string Culter = System.Convert.ToString(_Culter_cookie["HRCultureID"]);
+                    string Culter = System.Convert.ToString(_Culter_cookie["CultureID"]);
                     if (Culter == "1")
                         this.ShowNotification("error", "must enter start date", CommonClasses.NotificationIcon.Error);
                     else if (Culter == "0")
@@ -124,10 +124,10 @@ namespace EmployeePortal.HR
                 date_To = new DateTime?(DateTime.ParseExact(this.HijriCalenderDrp_ToDate.getGregorianDateText, "dd/MM/yyyy", (IFormatProvider)new CultureInfo("en-US")));
             else
             {
-                HttpCookie _Culter_cookie = HttpContext.Current.Request.Cookies["HRCulture"];
+                HttpCookie _Culter_cookie = HttpContext.Current.Request.Cookies["Culture"];
                 if (_Culter_cookie != null)
                 {
-                    string Culter = System.Convert.ToString(_Culter_cookie["HRCultureID"]);
+                    string Culter = System.Convert.ToString(_Culter_cookie["CultureID"]);
                     if (Culter == "1")
                         this.ShowNotification("error", "must enter end date ", CommonClasses.NotificationIcon.Error);
                     else if (Culter == "0")
@@ -146,10 +146,10 @@ namespace EmployeePortal.HR
             // dates pass as a one-day range.
             if (nullable1.GetValueOrDefault() < nullable2.GetValueOrDefault() && nullable1.HasValue && nullable2.HasValue)
             {
-                HttpCookie _Culter_cookie = HttpContext.Current.Request.Cookies["HRCulture"];
+                HttpCookie _Culter_cookie = HttpContext.Current.Request.Cookies["Culture"];
                 if (_Culter_cookie != null)
                 {
-                    string Culter = System.Convert.ToString(_Culter_cookie["HRCultureID"]);
+                    string Culter = System.Convert.ToString(_Culter_cookie["CultureID"]);
                     if (Culter == "1")
                         this.ShowNotification("error", "start date is greatr than end date ", CommonClasses.NotificationIcon.Error);
                     else if (Culter == "0")
@@ -230,10 +230,10 @@ namespace EmployeePortal.HR
             // Equal dates pass; only an end before the start is rejected.
             if (nullable1.GetValueOrDefault() < nullable2.GetValueOrDefault() && nullable1.HasValue && nullable2.HasValue)
             {
-                HttpCookie _Culter_cookie = HttpContext.Current.Request.Cookies["HRCulture"];
+                HttpCookie _Culter_cookie = HttpContext.Current.Request.Cookies["Culture"];
                 if (_Culter_cookie != null)
                 {
-                    string Culter = System.Convert.ToString(_Culter_cookie["HRCultureID"]);
+                    string Culter = System.Convert.ToString(_Culter_cookie["CultureID"]);
                     if (Culter == "1")
                         this.ShowNotification("error", "start date is greater than end date ", CommonClasses.NotificationIcon.Error);
                     else if (Culter == "0")

@@ -103,15 +103,15 @@ namespace EmployeePortal.HR
         private void Save()
         {
             ///Take curture
-            HttpCookie cookie = HttpContext.Current.Request.Cookies["HRCulture"];
+            HttpCookie cookie = HttpContext.Current.Request.Cookies["Culture"];
             // Index 0 is the placeholder entry, so nothing is saved until a real type is picked.
-            // HRCultureID "1" gives English text; "0", any other value or a missing cookie gives
+            // CultureID "1" gives English text; "0", any other value or a missing cookie gives
             // Arabic.
             if (DropDownList_EvalType.SelectedIndex == 0)
                 if (cookie != null)
                 {
 
-                    string Culture = System.Convert.ToString(cookie["HRCultureID"]);
+                    string Culture = System.Convert.ToString(cookie["CultureID"]);
 
                     if (Culture == "1")
                     {
@@ -187,10 +187,10 @@ namespace EmployeePortal.HR
 
             #region  Admin_Actions
             ///Take curture
-            HttpCookie cookieAA = HttpContext.Current.Request.Cookies["HRCulture"];
+            HttpCookie cookieAA = HttpContext.Current.Request.Cookies["Culture"];
             if (cookieAA != null)
             {
-                string CultureAA = System.Convert.ToString(cookieAA["HRCultureID"]);
+                string CultureAA = System.Convert.ToString(cookieAA["CultureID"]);
 
                 if (CultureAA == "1")
                 {
@@ -365,10 +365,10 @@ namespace EmployeePortal.HR
 
                 #region  Admin_Actions
                 ///Take curture
-                HttpCookie cookieAA = HttpContext.Current.Request.Cookies["HRCulture"];
+                HttpCookie cookieAA = HttpContext.Current.Request.Cookies["Culture"];
                 if (cookieAA != null)
                 {
-                    string CultureAA = System.Convert.ToString(cookieAA["HRCultureID"]);
+                    string CultureAA = System.Convert.ToString(cookieAA["CultureID"]);
 
                     if (CultureAA == "1")
                     {
@@ -403,10 +403,10 @@ namespace EmployeePortal.HR
             catch (Exception ex)
             {
                 /////Take curture
-                HttpCookie cookieAA = HttpContext.Current.Request.Cookies["HRCulture"];
+                HttpCookie cookieAA = HttpContext.Current.Request.Cookies["Culture"];
                 if (cookieAA != null)
                 {
-                    string CultureAA = System.Convert.ToString(cookieAA["HRCultureID"]);
+                    string CultureAA = System.Convert.ToString(cookieAA["CultureID"]);
 
                     if (CultureAA == "1")
                     {
@@ -530,10 +530,10 @@ namespace EmployeePortal.HR
 
                     #region  Admin_Actions
                     ///Take curture
-                    HttpCookie cookieAA = HttpContext.Current.Request.Cookies["HRCulture"];
+                    HttpCookie cookieAA = HttpContext.Current.Request.Cookies["Culture"];
                     if (cookieAA != null)
                     {
-                        string CultureAA = System.Convert.ToString(cookieAA["HRCultureID"]);
+                        string CultureAA = System.Convert.ToString(cookieAA["CultureID"]);
 
                         if (CultureAA == "1")
                         {
@@ -570,10 +570,10 @@ namespace EmployeePortal.HR
                 catch (Exception ex)
                 {
                     /////Take curture
-                    HttpCookie cookieAA = HttpContext.Current.Request.Cookies["HRCulture"];
+                    HttpCookie cookieAA = HttpContext.Current.Request.Cookies["Culture"];
                     if (cookieAA != null)
                     {
-                        string CultureAA = System.Convert.ToString(cookieAA["HRCultureID"]);
+                        string CultureAA = System.Convert.ToString(cookieAA["CultureID"]);
 
                         if (CultureAA == "1")
                         {

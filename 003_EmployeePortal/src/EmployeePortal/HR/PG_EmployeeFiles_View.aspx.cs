@@ -119,14 +119,14 @@ namespace EmployeePortal.HR
 
                     if (!file_exists)
                     {
-                        var cultureCookie = System.Web.HttpContext.Current.Request.Cookies["HRCulture"];
+                        var cultureCookie = System.Web.HttpContext.Current.Request.Cookies["Culture"];
 
                         successDownload = Download(newFileName, path, _ConfigurationsController.SelectByID((long)(BranchSettings.FTP_User), (long)(SessionData.Branch_ID)).Branch_Sett_Value, _ConfigurationsController.SelectByID((long)(BranchSettings.FTP_Pass), (long)(SessionData.Branch_ID)).Branch_Sett_Value, "~/LocalFiles/" + File_Name);
                         if (successDownload == null)
                         {
                             if (cultureCookie != null)
                             {
-                                var culturID = Convert.ToString(cultureCookie["HRCultureID"]);
+                                var culturID = Convert.ToString(cultureCookie["CultureID"]);
                                 if (culturID == "1")
                                 {
 
@@ -162,7 +162,7 @@ namespace EmployeePortal.HR
                         {
                             if (cultureCookie != null)
                             {
-                                var culturID = Convert.ToString(cultureCookie["HRCultureID"]);
+                                var culturID = Convert.ToString(cultureCookie["CultureID"]);
                                 if (culturID == "1")
                                 {
 
@@ -286,14 +286,14 @@ namespace EmployeePortal.HR
 
                     if (!file_exists)
                     {
-                        var cultureCookie = System.Web.HttpContext.Current.Request.Cookies["HRCulture"];
+                        var cultureCookie = System.Web.HttpContext.Current.Request.Cookies["Culture"];
 
                         successDownload = Download(newFileName, path, _ConfigurationsController.SelectByID((long)(BranchSettings.FTP_User), (long)(SessionData.Branch_ID)).Branch_Sett_Value, _ConfigurationsController.SelectByID((long)(BranchSettings.FTP_Pass), (long)(SessionData.Branch_ID)).Branch_Sett_Value, "~/LocalFiles/" + File_Name);
                         if (successDownload == null)
                         {
                             if (cultureCookie != null)
                             {
-                                var culturID = Convert.ToString(cultureCookie["HRCultureID"]);
+                                var culturID = Convert.ToString(cultureCookie["CultureID"]);
                                 if (culturID == "1")
                                 {
 
@@ -328,7 +328,7 @@ namespace EmployeePortal.HR
                         {
                             if (cultureCookie != null)
                             {
-                                var culturID = Convert.ToString(cultureCookie["HRCultureID"]);
+                                var culturID = Convert.ToString(cultureCookie["CultureID"]);
 
                                 if (culturID == "1")
                                 {

@@ -50,14 +50,14 @@ namespace EmployeePortal.HR
             GridViewRow row = (sender as LinkButton).NamingContainer as GridViewRow;
             rpt_EmpPayslip.EmpCode.Value = ((Label)row.FindControl("Label_Emp_Code")).Text;
 
-            var cultureCookie = Request.Cookies["HRCulture"];
+            var cultureCookie = Request.Cookies["Culture"];
             if (cultureCookie != null)
             {
-                if (cultureCookie["HRCultureID"] == "0")
+                if (cultureCookie["CultureID"] == "0")
                 {
                     rpt_EmpPayslip.EmpName.Value = ((Label)row.FindControl("Label_Emp_Name_Ar")).Text;
                 }
-                else if (cultureCookie["HRCultureID"] == "1")
+                else if (cultureCookie["CultureID"] == "1")
                 {
                     rpt_EmpPayslip.EmpName.Value = ((Label)row.FindControl("Label_Emp_Name_En")).Text;
                 }

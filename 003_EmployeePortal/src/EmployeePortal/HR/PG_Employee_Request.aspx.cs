@@ -360,14 +360,14 @@ namespace EmployeePortal.HR
                     else
                     {
                         HttpCookie myCookie = new HttpCookie("MyCookie");
-                        myCookie = Request.Cookies["HRCulture"];
+                        myCookie = Request.Cookies["Culture"];
                         if (myCookie != null)
                         {
-                            if (myCookie["HRCultureID"] == "0")
+                            if (myCookie["CultureID"] == "0")
                             {
                                 ShowNotification("انتباة", "غير مسموح", CommonClasses.NotificationIcon.Info);
                             }
-                            else if (myCookie["HRCultureID"] == "1")
+                            else if (myCookie["CultureID"] == "1")
                             {
                                 ShowNotification("attention", "Not allowed extension", CommonClasses.NotificationIcon.Info);
                             }

@@ -231,7 +231,7 @@ namespace EmployeePortal.HR
                     #region Download  From Remote Path IF File is not exist...
                     if (!File.Exists(Server.MapPath(f + Name_of_File_Saved)))
                     {
-                        var httpCkie = HttpContext.Current.Request.Cookies["HRCulture"];
+                        var httpCkie = HttpContext.Current.Request.Cookies["Culture"];
 
 
 
@@ -247,7 +247,7 @@ namespace EmployeePortal.HR
                         {
                             if (httpCkie != null)
                             {
-                                string cultureid = Convert.ToString(httpCkie["HRCultureID"]);
+                                string cultureid = Convert.ToString(httpCkie["CultureID"]);
                                 if (cultureid == "1")
                                 {
                                     RadNotification1.Title = "Error";
@@ -285,7 +285,7 @@ namespace EmployeePortal.HR
 
                             if (httpCkie != null)
                             {
-                                string cultureid = Convert.ToString(httpCkie["HRCultureID"]);
+                                string cultureid = Convert.ToString(httpCkie["CultureID"]);
                                 if (cultureid == "1")
                                 {
                                     RadNotification1.Title = "Attention";

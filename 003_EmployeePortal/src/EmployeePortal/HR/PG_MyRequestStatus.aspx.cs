@@ -130,7 +130,7 @@ namespace EmployeePortal.HR
 
                     if (!File.Exists(f + OrgLogoFile))
                     {
-                        var httpCkie = HttpContext.Current.Request.Cookies["HRCulture"];
+                        var httpCkie = HttpContext.Current.Request.Cookies["Culture"];
                         flag = DownloadFile(Filename,
                                     FtpUrlFolderPath,
                                     filePath,

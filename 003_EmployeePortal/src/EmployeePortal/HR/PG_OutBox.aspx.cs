@@ -399,14 +399,14 @@ namespace EmployeePortal.HR
                     string DownloadPath = FTPLocalPath + fi;
                     if (!System.IO.File.Exists(Server.MapPath(DownloadPath)))
                     {
-                        var cookie = System.Web.HttpContext.Current.Request.Cookies["HRCulture"];
+                        var cookie = System.Web.HttpContext.Current.Request.Cookies["Culture"];
                         result = Download(fi, FTP, cent.SelectByID(2, HRMS.Common.CommonClasses.SessionData.Branch_ID.Value).Branch_Sett_Value, cent.SelectByID(3, HRMS.Common.CommonClasses.SessionData.Branch_ID.Value).Branch_Sett_Value, "~/LocalFiles/" + fi);
 
                         if (result == null)
                         {
                             if (cookie != null)
                             {
-                                string strCultureID = Convert.ToString(cookie["HRCultureID"]);
+                                string strCultureID = Convert.ToString(cookie["CultureID"]);
                                 if (strCultureID == "1")
                                 {
                                     RadNotification1.Title = "Error";
@@ -441,7 +441,7 @@ namespace EmployeePortal.HR
                             {
                                 if (cookie != null)
                                 {
-                                    string strCultureID = Convert.ToString(cookie["HRCultureID"]);
+                                    string strCultureID = Convert.ToString(cookie["CultureID"]);
                                     if (strCultureID == "1")
                                     {
                                         RadNotification1.Title = "Attention";

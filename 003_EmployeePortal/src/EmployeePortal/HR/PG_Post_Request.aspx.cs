@@ -590,16 +590,16 @@ namespace EmployeePortal.HR
                     }
                     else
                     {
-                        HttpCookie Culture = Request.Cookies["HRCulture"];
+                        HttpCookie Culture = Request.Cookies["Culture"];
                         if (Culture != null)
                         {
-                            if (Culture["HRCultureID"] == "0")
+                            if (Culture["CultureID"] == "0")
                             {
                                 ShowNotification("انتباة", "غير مسموح", CommonClasses.NotificationIcon.Error);
                                 //Arabic 
 
                             }
-                            else if (Culture["HRCultureID"] == "1")
+                            else if (Culture["CultureID"] == "1")
                             {
                                 ShowNotification("attention", "Not allowed extension", CommonClasses.NotificationIcon.Error);
                                 //English 
@@ -690,10 +690,10 @@ namespace EmployeePortal.HR
             try
             {
                 _empControl.Save();
-                HttpCookie Culture = System.Web.HttpContext.Current.Request.Cookies["HRCulture"];
+                HttpCookie Culture = System.Web.HttpContext.Current.Request.Cookies["Culture"];
                 if (Culture != null)
                 {
-                    string strCultureID = Convert.ToString(Culture["HRCultureID"]);
+                    string strCultureID = Convert.ToString(Culture["CultureID"]);
 
                     if (strCultureID == "1")
                     {
@@ -731,10 +731,10 @@ namespace EmployeePortal.HR
             }
             catch (Exception ex)
             {
-                HttpCookie Culture = System.Web.HttpContext.Current.Request.Cookies["HRCulture"];
+                HttpCookie Culture = System.Web.HttpContext.Current.Request.Cookies["Culture"];
                 if (Culture != null)
                 {
-                    string strCultureID = Convert.ToString(Culture["HRCultureID"]);
+                    string strCultureID = Convert.ToString(Culture["CultureID"]);
 
                     if (strCultureID == "1")
                     {

@@ -19,10 +19,10 @@ namespace HRMS_CMS.AdminCP
         }
         protected void Page_init(object sender, EventArgs e)
         {
-            HttpCookie keyDirection = HttpContext.Current.Request.Cookies["HRCulture"];
+            HttpCookie keyDirection = HttpContext.Current.Request.Cookies["Culture"];
             if (keyDirection != null)
             {
-                string CookieID = Convert.ToString(keyDirection["HRCultureID"]);
+                string CookieID = Convert.ToString(keyDirection["CultureID"]);
 
                 if (CookieID == "1")
                 {
@@ -123,10 +123,10 @@ namespace HRMS_CMS.AdminCP
             string ArguValue = Convert.ToString(btn.CommandArgument);
             if (ArguValue == "ShowDetails")
             {
-                HttpCookie keyDirection = HttpContext.Current.Request.Cookies["HRCulture"];
+                HttpCookie keyDirection = HttpContext.Current.Request.Cookies["Culture"];
                 if (keyDirection != null)
                 {
-                    string CookieID = Convert.ToString(keyDirection["HRCultureID"]);
+                    string CookieID = Convert.ToString(keyDirection["CultureID"]);
 
                     if (CookieID == "1")
                     {
@@ -150,10 +150,10 @@ namespace HRMS_CMS.AdminCP
             else
             {
 
-                HttpCookie keyDirection = HttpContext.Current.Request.Cookies["HRCulture"];
+                HttpCookie keyDirection = HttpContext.Current.Request.Cookies["Culture"];
                 if (keyDirection != null)
                 {
-                    string CookieID = Convert.ToString(keyDirection["HRCultureID"]);
+                    string CookieID = Convert.ToString(keyDirection["CultureID"]);
                     if (CookieID == "1")
                     {
                         lnkbtn_ShowErrorDesc.Text = "Show Details";

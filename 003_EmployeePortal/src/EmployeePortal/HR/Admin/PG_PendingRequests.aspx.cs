@@ -224,7 +224,7 @@ namespace EmployeePortal.HR.Admin
                     excuted = false;
             }
 
-            var cookie = System.Web.HttpContext.Current.Request.Cookies["HRCulture"];
+            var cookie = System.Web.HttpContext.Current.Request.Cookies["Culture"];
 
           
 
@@ -246,7 +246,7 @@ namespace EmployeePortal.HR.Admin
                     {
 
 
-                        string culture = Convert.ToString(cookie["HRCultureID"]);
+                        string culture = Convert.ToString(cookie["CultureID"]);
                         if (culture == "1")
                         {
                             RadNotification1.Title = "خطأ";
@@ -333,7 +333,7 @@ namespace EmployeePortal.HR.Admin
                     }
                     else
                     {
-                        var cookie = System.Web.HttpContext.Current.Request.Cookies["HRCulture"];
+                        var cookie = System.Web.HttpContext.Current.Request.Cookies["Culture"];
 
                         DownloadFileResult = DownloadFile1(str1, EmployeeImagesPath, filePath, _configurationsController.SelectByID(2).Branch_Sett_Value,
                             _configurationsController.SelectByID(3).Branch_Sett_Value, OrgLogoFileLocalTempPath);
@@ -344,7 +344,7 @@ namespace EmployeePortal.HR.Admin
                             {
 
 
-                                string culture = Convert.ToString(cookie["HRCultureID"]);
+                                string culture = Convert.ToString(cookie["CultureID"]);
                                 if (culture == "1")
                                 {
                                     errorString = "2";
@@ -367,7 +367,7 @@ namespace EmployeePortal.HR.Admin
                             {
 
 
-                                string culture = Convert.ToString(cookie["HRCultureID"]);
+                                string culture = Convert.ToString(cookie["CultureID"]);
                                 if (culture == "1")
                                 {
                                     errorString = "1";
@@ -506,7 +506,7 @@ namespace EmployeePortal.HR.Admin
                     string EmployeeImagesPath = _configurationsController.SelectByID(1).Branch_Sett_Value + "//EMPIMAGES/";
                     if (!File.Exists(OrgLogoFileLocalTempPath + fileNameInFolder))
                     {
-                        var cookie = System.Web.HttpContext.Current.Request.Cookies["HRCulture"];
+                        var cookie = System.Web.HttpContext.Current.Request.Cookies["Culture"];
 
                         DownloadFileResult = DownloadFile(Filename, EmployeeImagesPath, filePath, _configurationsController.SelectByID(2).Branch_Sett_Value,
                             _configurationsController.SelectByID(3).Branch_Sett_Value, OrgLogoFileLocalTempPath);
@@ -516,7 +516,7 @@ namespace EmployeePortal.HR.Admin
                             {
 
 
-                                string culture = Convert.ToString(cookie["HRCultureID"]);
+                                string culture = Convert.ToString(cookie["CultureID"]);
                                 if (culture == "1")
                                 {
                                     RadNotification1.Title = "Error";
@@ -554,7 +554,7 @@ namespace EmployeePortal.HR.Admin
                             {
 
 
-                                string culture = Convert.ToString(cookie["HRCultureID"]);
+                                string culture = Convert.ToString(cookie["CultureID"]);
                                 if (culture == "1")
                                 {
                                     RadNotification1.Title = "Attention";
