@@ -1,9 +1,6 @@
-using System;
-using System.Diagnostics;
 using System.IO;
-using System.Net.Sockets;
-using System.Threading;
 using SecurityModule;
+using Tests.Web;
 using Xunit;
 
 namespace Tests.Security
@@ -13,29 +10,13 @@ namespace Tests.Security
         [Fact]
         public void SendSmsReachesTheGatewayThatTheSettingNames()
         {
-            string messages = Path.Combine(Path.GetTempPath(), "sms-" + Guid.NewGuid().ToString("N") + ".jsonl");
-            // Port, user name and password as in the urlString, UserName and UserPassword settings of App.config.
-            var gateway = Process.Start(new ProcessStartInfo("python3",
-                Path.Combine(TestDatabase.Root, "stubs/sms-gateway/sms_gateway.py") + " 18025 portal sms-secret " + messages) { UseShellExecute = false });
-            try
-            {
-                for (int i = 0; i < 100; i++)
-                {
-                    try { using (new TcpClient("127.0.0.1", 18025)) break; }
-                    catch (SocketException) { Thread.Sleep(100); }
-                }
-                TestDatabase.NewRequest();
+            // The gateway stand-in that test.sh starts with the portal, on the port of App.config's urlString.
+            TestDatabase.NewRequest();
 
-                Assert.Equal("Send Successfully", CommonFunctions.SendSMS("Your code is 4321", "0500000001", "en-US"));
+            Assert.Equal("Send Successfully", CommonFunctions.SendSMS("Your code is 4321", "0500000009", "en-US"));
 
-                string recorded = File.ReadAllText(messages);
-                Assert.Contains("\"numbers\": \"0500000001\"", recorded);
-                Assert.Contains("Your code is 4321", recorded);
-            }
-            finally
-            {
-                gateway.Kill();
-            }
+            string recorded = File.ReadAllText(Path.Combine(Browser.Run, "sms-messages.jsonl"));
+            Assert.Contains("\"numbers\": \"0500000009\", \"sender\": \"HRMS\", \"message\": \"Your code is 4321\"", recorded);
         }
     }
 }

@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+
+namespace Tests.Web
+{
+    /// <summary>
+    /// Uses the portal as a browser does: GET a page, then post its form back with the hidden ASP.NET fields, keeping cookies.
+    /// The site is the one that test.sh starts (HRMS_URL).
+    /// </summary>
+    public sealed class Browser : IDisposable
+    {
+        public static readonly string Site = Environment.GetEnvironmentVariable("HRMS_URL") ?? "http://127.0.0.1:8080";
+        public static readonly string Run = Environment.GetEnvironmentVariable("HRMS_RUN") ?? System.IO.Path.Combine(TestDatabase.Root, ".run");
+
+        private readonly HttpClient client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() });
+
+        public string Url { get; private set; }
+        public string Html { get; private set; }
+        public int Status { get; private set; }
+
+        public Browser Get(string path)
+        {
+            return Done(client.GetAsync(Site + path).Result);
+        }
+
+        /// <summary>Posts the current page's form with its hidden fields and these fields.</summary>
+        public Browser Post(params string[] nameValues)
+        {
+            return Done(client.PostAsync(Url, new FormUrlEncodedContent(Fields(nameValues))).Result);
+        }
+
+        /// <summary>Posts the current page's form as multipart/form-data, with a file in the field fileField.</summary>
+        public Browser PostFile(string fileField, string fileName, byte[] content, params string[] nameValues)
+        {
+            var form = new MultipartFormDataContent();
+            foreach (var field in Fields(nameValues))
+                form.Add(new StringContent(field.Value), field.Key);
+            form.Add(new ByteArrayContent(content), fileField, fileName);
+            return Done(client.PostAsync(Url, form).Result);
+        }
+
+        /// <summary>Logs in on the login page, with the language first chosen as a user does.</summary>
+        public Browser Login(string user, string password, string language = "en")
+        {
+            Get("/AdminCP/Login.aspx").Post("__EVENTTARGET", "DropDownList_lang", "DropDownList_lang", language);
+            return Post("DropDownList_lang", language, "TextBox_Username", user, "TextBox_Password", password, "Button_Login", "Login");
+        }
+
+        public byte[] Download(string path)
+        {
+            return client.GetByteArrayAsync(new Uri(new Uri(Url), path)).Result;
+        }
+
+        private Dictionary<string, string> Fields(string[] nameValues)
+        {
+            var fields = new Dictionary<string, string>();
+            foreach (Match hidden in Regex.Matches(Html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+                fields[hidden.Groups[1].Value] = WebUtility.HtmlDecode(hidden.Groups[2].Value);
+            for (int i = 0; i < nameValues.Length; i += 2)
+                fields[nameValues[i]] = nameValues[i + 1];
+            return fields;
+        }
+
+        private Browser Done(HttpResponseMessage response)
+        {
+            Url = response.RequestMessage.RequestUri.ToString();
+            Status = (int)response.StatusCode;
+            Html = response.Content.ReadAsStringAsync().Result;
+            return this;
+        }
+
+        public void Dispose()
+        {
+            client.Dispose();
+        }
+    }
+}

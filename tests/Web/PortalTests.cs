@@ -1,0 +1,105 @@
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace Tests.Web
+{
+    /// <summary>Jobs 1, 3, 4 and 29 through the running portal.</summary>
+    public class PortalTests
+    {
+        private const string Content = "ctl00$ContentPlaceHolder1$";
+
+        [Fact]
+        public void EmployeeLogsInToTheirProfileAndLogsOut()
+        {
+            using (var browser = new Browser().Login("employee", "employee123"))
+            {
+                Assert.EndsWith("/HR/PG_EmployeeProfile.aspx", browser.Url);
+                Assert.Contains("E002", browser.Html);                 // code
+                Assert.Contains("King Fahd Rd.", browser.Html);        // address
+                Assert.Contains("0500000001", browser.Html);           // contact
+                Assert.Contains("Accountant", browser.Html);           // position
+                Assert.Contains("<td>21</td><td>0</td><td>21</td>", browser.Html.Replace("\n", "").Replace(" ", "")); // vacation balance
+                Assert.Contains("My Profile", browser.Html);           // the frame's English menu
+
+                browser.Post("__EVENTTARGET", "ctl00$LbtnLogout");
+                Assert.EndsWith("/AdminCP/Login.aspx", browser.Url);
+                browser.Get("/HR/PG_EmployeeProfile.aspx");
+                Assert.EndsWith("/AdminCP/Login.aspx", browser.Url);
+            }
+        }
+
+        [Fact]
+        public void WrongPasswordAndUserWhoIsNotAnEmployeeAreRefused()
+        {
+            using (var browser = new Browser())
+            {
+                Assert.Contains("Wrong login data", browser.Login("employee", "nope").Html);
+                Assert.EndsWith("/AdminCP/Login.aspx", browser.Url);
+                Assert.Contains("isn't an Employee", browser.Login("guest", "guest123").Html);
+                Assert.EndsWith("/AdminCP/Login.aspx", browser.Url);
+            }
+        }
+
+        [Fact]
+        public void ArabicChoiceChangesTheLabels()
+        {
+            using (var browser = new Browser().Login("employee", "employee123", "ar"))
+            {
+                Assert.Contains("الملف الشخصي", browser.Html);
+                Assert.Contains("مرحبا", browser.Html);
+                browser.Post("__EVENTTARGET", "ctl00$LinkButton_En");
+                Assert.Contains("welcome Sara", browser.Html.Replace("سارة", "Sara"));
+                Assert.Contains("Inbox Messages", browser.Html);
+            }
+        }
+
+        [Fact]
+        public void ChangedPasswordLogsInAndTheOldOneNoLonger()
+        {
+            using (var browser = new Browser().Login("manager", "manager123"))
+            {
+                browser.Post("__EVENTTARGET", Content + "LBtn_UpdatePassword", Content + "TxtBox_CurrentPassword", "manager123",
+                    Content + "TxtBox_NewPassword", "manager456", Content + "TxtBox_passwordConfirm", "manager456");
+                Assert.Contains("alert('تم تحديث البيانات بنجاح')", browser.Html);
+            }
+            using (var browser = new Browser())
+            {
+                Assert.EndsWith("/AdminCP/Login.aspx", browser.Login("manager", "manager123").Url);
+                Assert.EndsWith("/HR/PG_EmployeeProfile.aspx", browser.Login("manager", "manager456").Url);
+                browser.Post("__EVENTTARGET", Content + "LBtn_UpdatePassword", Content + "TxtBox_CurrentPassword", "wrong",
+                    Content + "TxtBox_NewPassword", "x1", Content + "TxtBox_passwordConfirm", "x1");
+                Assert.Contains("alert('كلمة المرور الحالية غير صحيحة')", browser.Html);
+            }
+        }
+
+        [Fact]
+        public void NewPhotoGoesToTheFtpServerAndShows()
+        {
+            byte[] photo = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 1, 2, 3, 4 };
+            using (var browser = new Browser().Login("hr", "hr123456"))
+            {
+                browser.Post(Content + "BtnChangePhoto", "Change photo");
+                Assert.Contains("display:block", browser.Html.Replace(" ", ""));
+                browser.PostFile(Content + "FileUploadControl", "me.png", photo, "__EVENTTARGET", Content + "LinkButton_Upload");
+
+                string uploaded = Directory.GetFiles(Path.Combine(Browser.Run, "ftp", "EMPIMAGES"), "*.png")
+                    .Single(f => File.ReadAllBytes(f).SequenceEqual(photo));
+                string name = Path.GetFileName(uploaded);
+                Assert.Contains("src=\"LocalFiles/" + name + "\"", browser.Html);
+                Assert.Equal(photo, browser.Download("/HR/LocalFiles/" + name));
+            }
+        }
+
+        [Fact]
+        public void UnknownPageShowsTheNotFoundPage()
+        {
+            using (var browser = new Browser().Get("/HR/NoSuchPage.aspx"))
+            {
+                Assert.Equal(404, browser.Status);
+                Assert.Contains("the page you asked for is not found", browser.Html);
+            }
+        }
+    }
+}
