@@ -93,6 +93,20 @@ namespace Tests.Web
         }
 
         [Fact]
+        public void ErrorPageShowsTheDetailsOfTheError()
+        {
+            using (var browser = new Browser().Login("employee", "employee123"))
+            {
+                browser.Post("__EVENTTARGET", Content + "LBtn_Clear", "__VIEWSTATE", "not-a-view-state");
+                Assert.Contains("/AdminCP/Error.aspx?aspxerrorpath=/HR/PG_EmployeeProfile.aspx", browser.Url);
+                Assert.DoesNotContain("Base-64", browser.Html);
+                browser.Post("__EVENTTARGET", "lnkbtn_ShowErrorDesc");
+                Assert.Contains("Base-64", browser.Html);
+                Assert.Contains("Hide Details", browser.Html);
+            }
+        }
+
+        [Fact]
         public void UnknownPageShowsTheNotFoundPage()
         {
             using (var browser = new Browser().Get("/HR/NoSuchPage.aspx"))
