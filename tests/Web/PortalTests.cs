@@ -31,6 +31,33 @@ namespace Tests.Web
         }
 
         [Fact]
+        public void FrameShowsNewWarningsToReadAndPendingRequestBadges()
+        {
+            string db = Path.Combine(Browser.Run, "site", "App_Data", "hrms.db");
+            TestDatabase.Execute(db,
+                "INSERT INTO Employee_Warning (FK_Emp_ID, Emp_Warn_Title, Emp_Warn_Message, Emp_Warn_Date, Emp_Warn_Status, IsReadable) " +
+                "VALUES (2, 'Late arrival', 'Late three times', '2026-12-10 00:00:00', 1, 0);" +
+                "INSERT INTO Request_Type (Req_Type_ID, Req_Type_Name, Req_Type_Status) VALUES (90, 'Salary certificate', 1);" +
+                "INSERT INTO Employee_Request (Emp_Req_ID, FK_Emp_ID, FK_Req_Type_ID, Emp_Req_Status, Emp_Req_Title, Emp_Req_Date) " +
+                "VALUES (90, 2, 90, 1, 'Salary certificate please', '2026-12-12 00:00:00');" +
+                "INSERT INTO Request_Trace (FK_Emp_Req_ID, FK_Emp_ID) VALUES (90, 1);");
+            using (var browser = new Browser().Login("employee", "employee123"))
+            {
+                Assert.Contains("id=\"ctl00_Panel_UploadPhoto1\" class=\"popup\" style=\"display:block;\"", browser.Html);
+                Assert.Contains("Late three times", browser.Html);
+                browser.Post("__EVENTTARGET", "ctl00$GridView_WarningSearch$ctl02$CheckBox_ReadableStatus",
+                    "ctl00$GridView_WarningSearch$ctl02$CheckBox_ReadableStatus", "on");
+                Assert.Equal(true, TestDatabase.Scalar(db, "SELECT IsReadable FROM Employee_Warning WHERE Emp_Warn_Title = 'Late arrival'"));
+                Assert.Contains("style=\"display:none;\"", browser.Get("/HR/PG_EmployeeProfile.aspx").Html);
+            }
+            using (var browser = new Browser().Login("manager", "manager123"))
+            {
+                Assert.Contains("<b id=\"ctl00_BRequestNumerNotify\">1</b>", browser.Html);
+                Assert.Contains("<li>Salary certificate please (2026/12/12)</li>", browser.Html);
+            }
+        }
+
+        [Fact]
         public void WrongPasswordAndUserWhoIsNotAnEmployeeAreRefused()
         {
             using (var browser = new Browser())
@@ -71,6 +98,8 @@ namespace Tests.Web
                 browser.Post("__EVENTTARGET", Content + "LBtn_UpdatePassword", Content + "TxtBox_CurrentPassword", "wrong",
                     Content + "TxtBox_NewPassword", "x1", Content + "TxtBox_passwordConfirm", "x1");
                 Assert.Contains("alert('كلمة المرور الحالية غير صحيحة')", browser.Html);
+                browser.Post("__EVENTTARGET", Content + "LBtn_UpdatePassword", Content + "TxtBox_CurrentPassword", "manager456",
+                    Content + "TxtBox_NewPassword", "manager123", Content + "TxtBox_passwordConfirm", "manager123");
             }
         }
 
