@@ -36,22 +36,28 @@ namespace Tests
             return path;
         }
 
+        /// <summary>A fresh HR database, and a request whose session is signed in to organization 1, branch 1.</summary>
+        public static string CreateHr()
+        {
+            string path = Create("hrms.db", "002_DataLayer/Model/hrms-schema.sql");
+            NewRequest();
+            HRMS.Common.CommonClasses.SessionData.Organization_ID = 1;
+            HRMS.Common.CommonClasses.SessionData.Branch_ID = 1;
+            return path;
+        }
+
         public static void Execute(string path, string sql, params object[] values)
         {
-            using (var connection = new SQLiteConnection("data source=" + path))
-            {
-                connection.Open();
-                using (var command = new SQLiteCommand(sql, connection))
-                {
-                    for (int i = 0; i < values.Length; i++)
-                        command.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
-                    command.ExecuteNonQuery();
-                }
-            }
+            Run(path, sql, values, command => command.ExecuteNonQuery());
         }
 
         public static object Scalar(string path, string sql, params object[] values)
         {
+            return Run(path, sql, values, command => command.ExecuteScalar());
+        }
+
+        private static T Run<T>(string path, string sql, object[] values, Func<SQLiteCommand, T> execute)
+        {
             using (var connection = new SQLiteConnection("data source=" + path))
             {
                 connection.Open();
@@ -59,7 +65,7 @@ namespace Tests
                 {
                     for (int i = 0; i < values.Length; i++)
                         command.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
-                    return command.ExecuteScalar();
+                    return execute(command);
                 }
             }
         }

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using BusinessControllers;
 using BusinessControllers.Controllers;
-using HRMS.Common.CommonClasses;
 using Xunit;
 
 namespace Tests.HR
@@ -13,10 +12,7 @@ namespace Tests.HR
 
         public AttendanceAndPayrollTests()
         {
-            db = TestDatabase.Create("hrms.db", "002_DataLayer/Model/hrms-schema.sql");
-            TestDatabase.NewRequest();
-            SessionData.Organization_ID = 1;
-            SessionData.Branch_ID = 1;
+            db = TestDatabase.CreateHr();
             TestDatabase.Execute(db,
                 "INSERT INTO Employee (Emp_ID, Emp_Code, Emp_First_Name, Emp_Middle_Name, Emp_Last_Name, Emp_Name_Ar, Emp_Status, FK_Org_ID, FK_Branch_ID) VALUES " +
                 "(7, 'E7', 'Sara', 'M', 'Ali', 'Sara Ali', 1, 1, 1), (8, 'E8', 'Omar', 'K', 'Saleh', 'Omar Saleh', 1, 1, 1);" +

@@ -1,6 +1,5 @@
 using System;
 using BusinessControllers;
-using HRMS.Common.CommonClasses;
 using Xunit;
 
 namespace Tests.HR
@@ -11,9 +10,7 @@ namespace Tests.HR
 
         public ContractControllerTests()
         {
-            db = TestDatabase.Create("hrms.db", "002_DataLayer/Model/hrms-schema.sql");
-            TestDatabase.NewRequest();
-            SessionData.Organization_ID = 1;
+            db = TestDatabase.CreateHr();
             TestDatabase.Execute(db,
                 "INSERT INTO Employee (Emp_ID, Emp_First_Name, Emp_Status, FK_Org_ID, FK_Branch_ID) VALUES (7, 'Sara', 1, 1, 1);" +
                 "INSERT INTO Vacation_Type (Vac_Type_ID, Vac_Type_Name, Vac_Type_Status, Is_Deductible) VALUES (1, 'Annual', 1, 1), (2, 'Sick', 1, 0);" +

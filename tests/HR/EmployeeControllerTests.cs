@@ -1,6 +1,5 @@
 using System.Linq;
 using BusinessControllers;
-using HRMS.Common.CommonClasses;
 using Xunit;
 
 namespace Tests.HR
@@ -11,10 +10,7 @@ namespace Tests.HR
 
         public EmployeeControllerTests()
         {
-            db = TestDatabase.Create("hrms.db", "002_DataLayer/Model/hrms-schema.sql");
-            TestDatabase.NewRequest();
-            SessionData.Organization_ID = 1;
-            SessionData.Branch_ID = 1;
+            db = TestDatabase.CreateHr();
             TestDatabase.Execute(db,
                 "INSERT INTO Nationality (Nat_ID, Nat_Name) VALUES (1, 'Saudi');" +
                 "INSERT INTO Marital_Status (Mari_Stat_ID, Mari_Stat_Name) VALUES (2, 'Married');" +
