@@ -18,6 +18,7 @@
         <p><asp:TextBox ID="TextBox_Password" runat="server" TextMode="Password" /></p>
         <p><asp:Button ID="Button_Login" runat="server" Text="Login / دخول" OnClick="Button_Login_Click" /></p>
         <p><asp:Label ID="lbl_Msg" runat="server" Visible="false" ForeColor="Red" /></p>
+        <p><a href="/HR/Multi_Login.aspx">Log in with your mobile number / الدخول برقم الجوال</a></p>
     </form>
 </body>
 </html>
