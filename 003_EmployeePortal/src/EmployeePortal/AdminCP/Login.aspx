@@ -14,8 +14,8 @@
                 <asp:ListItem Value="en" Text="English" />
             </asp:DropDownList>
         </p>
-        <p><asp:TextBox ID="TextBox_Username" runat="server" /></p>
-        <p><asp:TextBox ID="TextBox_Password" runat="server" TextMode="Password" /></p>
+        <p><asp:TextBox ID="TextBox_Username" runat="server" placeholder="User name / اسم المستخدم" /></p>
+        <p><asp:TextBox ID="TextBox_Password" runat="server" TextMode="Password" placeholder="Password / كلمة المرور" /></p>
         <p><asp:Button ID="Button_Login" runat="server" Text="Login / دخول" OnClick="Button_Login_Click" /></p>
         <p><asp:Label ID="lbl_Msg" runat="server" Visible="false" ForeColor="Red" /></p>
         <p><a href="/HR/Multi_Login.aspx">Log in with your mobile number / الدخول برقم الجوال</a></p>
