@@ -51,3 +51,18 @@ namespace Telerik.Web.UI
         }
     }
 }
+
+namespace Telerik.Web.UI
+{
+    using System.Web.UI;
+
+    /// <summary>A block of markup and code expressions, rendered as it is.</summary>
+    public class RadCodeBlock : Control
+    {
+    }
+
+    /// <summary>The page's script manager.</summary>
+    public class RadScriptManager : ScriptManager
+    {
+    }
+}

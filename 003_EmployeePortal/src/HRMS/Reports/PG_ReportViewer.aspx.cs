@@ -15,7 +15,7 @@ namespace HRMS.Reports
 
         private readonly HRMS_CMS.PortalLocalization _PortalLocalization = new HRMS_CMS.PortalLocalization();
 
-        private BusinessControllers.Controllers.ReportController reportController = new BusinessControllers.Controllers.ReportController();
+        private global::BusinessControllers.Controllers.ReportController reportController = new global::BusinessControllers.Controllers.ReportController();
 
         protected override void InitializeCulture()
         {
