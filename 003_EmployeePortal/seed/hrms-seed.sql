@@ -40,4 +40,4 @@ INSERT INTO Setting (Sett_ID, Sett_Name, Sett_Status, Sett_ForBranch) VALUES
 INSERT INTO Branch_Setting (FK_Branch_ID, FK_Sett_ID, Branch_Sett_Value) VALUES
  (1, 1, @FTP), (1, 2, @FTP_USER), (1, 3, @FTP_PASSWORD), (1, 11, '60'), (1, 12, '60'), (1, 15, 'portal@hrms.local'),
  (1, 16, @SMTP_PORT), (1, 17, '127.0.0.1'), (1, 27, '<h3>Internal regulation</h3><p>Working hours are 8:00 to 16:00, Sunday to Thursday.</p>'),
- (1, 40, 'false'), (1, 41, ''), (1, 42, 'false');
+ (1, 40, '1'), (1, 41, '1'), (1, 42, 'false');
