@@ -16,8 +16,8 @@ fastcgi=9001 sms=18025 ftp=2121 smtp=2525 # the SMS port is also in the site's W
 if [ "${HRMS_NO_BUILD:-}" != 1 ]; then
   dotnet build HRMS.sln -nologo -v q || exit 1
 fi
-mkdir -p "$site/App_Data" "$site/HR/LocalFiles" "$site/TempFiles/Temp" "$run/nginx" "$run/tmp" "$run/mail" \
-  "$run/ftp/EMPIMAGES" "$run/ftp/EMPFILES" "$run/ftp/MESSAGEATTACHMENTS" "$run/ftp/TempFiles/Temp"
+mkdir -p "$site/App_Data" "$site/HR/LocalFiles" "$site/LocalFiles" "$site/TempFiles/Temp" "$run/nginx" "$run/tmp" \
+  "$run/mail" "$run/ftp/EMPIMAGES" "$run/ftp/EMPFILES" "$run/ftp/MESSAGEATTACHMENTS" "$run/ftp/TempFiles/Temp"
 
 if [ ! -f "$site/App_Data/security.db" ]; then
   sqlite3 "$site/App_Data/security.db" < 006_SecurityDataLayer/Model/security-schema.sql || exit 1

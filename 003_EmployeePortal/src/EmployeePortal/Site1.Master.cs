@@ -229,8 +229,8 @@ namespace EmployeePortal
 
                 #region عدد الرسائل
 
-                // The result is not used anywhere on this page.
                 var readMessages = _messagesController.SelectMessageCountByEmpId();
+                BMessageNumerNotify.InnerText = readMessages.ToString();
 
                 #endregion
 

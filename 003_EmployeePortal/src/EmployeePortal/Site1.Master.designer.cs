@@ -14,6 +14,7 @@ namespace EmployeePortal
         protected global::System.Web.UI.WebControls.LinkButton LbtnLogout;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl BRequestNumerNotify;
         protected global::System.Web.UI.WebControls.ListView LVRequests;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl BMessageNumerNotify;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl profileSpan;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl appointmentSapn;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl Attendance;

@@ -229,7 +229,7 @@ namespace EmployeePortal.HR
                     var FtpUrlFolderPath = _ConfigurationsController.SelectByID(1, HRMS.Common.CommonClasses.SessionData.Branch_ID.Value).Branch_Sett_Value + "//MESSAGEATTACHMENTS/";
 
                     #region Download  From Remote Path IF File is not exist...
-                    if (!File.Exists(Server.MapPath(f + Name_of_File_Saved)))
+                    if (!System.IO.File.Exists(Server.MapPath(f + Name_of_File_Saved)))
                     {
                         var httpCkie = HttpContext.Current.Request.Cookies["Culture"];
 
@@ -325,7 +325,7 @@ namespace EmployeePortal.HR
                     response.Clear();
                     Response.ContentType = ContentType;
                     response.AddHeader("Content-Disposition", "attachment; filename=" + FilePath + ";");
-                    response.TransmitFile(filepath);
+                    response.TransmitFile(Server.MapPath(filepath));
                     response.Flush();
                     response.End();
                 }

@@ -478,7 +478,7 @@ namespace EmployeePortal.HR
                     Response.Clear();
                     Response.ContentType = ContentType;
                     Response.AddHeader("Content-Disposition", "attachment; filename=" + FilePath + ";");
-                    Response.TransmitFile(DownloadPath);
+                    Response.TransmitFile(Server.MapPath(DownloadPath));
                     System.Web.HttpContext.Current.Response.Flush();
                     System.Web.HttpContext.Current.Response.SuppressContent = true;  //Gets or sets whether to send HTTP content to the client.
                     System.Web.HttpContext.Current.ApplicationInstance.CompleteRequest(); //Causes ASP.NET to bypass all events and filtering in the HTTP pipeline chain of execution and directly execute the EndRequest event.
