@@ -41,3 +41,18 @@ INSERT INTO Branch_Setting (FK_Branch_ID, FK_Sett_ID, Branch_Sett_Value) VALUES
  (1, 1, @FTP), (1, 2, @FTP_USER), (1, 3, @FTP_PASSWORD), (1, 11, '60'), (1, 12, '60'), (1, 15, 'portal@hrms.local'),
  (1, 16, @SMTP_PORT), (1, 17, '127.0.0.1'), (1, 27, '<h3>Internal regulation</h3><p>Working hours are 8:00 to 16:00, Sunday to Thursday.</p>'),
  (1, 40, '1'), (1, 41, '1'), (1, 42, 'false');
+-- Requests (issue 8): type 1 has a field of each kind the posting pages build and two approval steps (the direct
+-- manager, then HR's position); type 2 has no steps and goes straight to its executor when the branch setting
+-- TakeActionWithoutWorkflow is '1'. HR's position (1, Employee 3) executes both. Every employee may post both.
+INSERT INTO Setting (Sett_ID, Sett_Name, Sett_Status, Sett_ForBranch) VALUES (81, 'TakeActionWithoutWorkflow', 1, 1);
+INSERT INTO Branch_Setting (FK_Branch_ID, FK_Sett_ID, Branch_Sett_Value) VALUES (1, 81, '0');
+INSERT INTO Request_Type (Req_Type_ID, Req_Type_Name, Req_Type_Status, FK_Position_ID, Fk_ExecEmp_ID, FK_BranchID) VALUES
+ (1, 'Salary advance', 1, 1, NULL, 1), (2, 'Experience letter', 1, 1, NULL, 1);
+INSERT INTO Request_Attribute (Req_Attrib_ID, Req_Attrib_Name, Req_Attrib_Type, Req_Attrib_Status, FK_Req_Type_ID, Req_Attrib_Lable, Req_Attrib_Options) VALUES
+ (1, 'Amount', 'Number', 1, 1, 'Amount / المبلغ', NULL), (2, 'Purpose', 'Text', 1, 1, 'Purpose / الغرض', NULL),
+ (3, 'NeededBy', 'Date', 1, 1, 'Needed by / مطلوب في', NULL), (4, 'Details', 'BigText', 1, 1, 'Details / التفاصيل', NULL),
+ (5, 'PayIn', 'Select', 1, 1, 'Paid in / طريقة الصرف', 'Cash|Bank transfer'), (6, 'Addressee', 'Text', 1, 2, 'Addressed to / موجه إلى', NULL);
+INSERT INTO Request_WorkFlow (Req_WF_ID, Req_WF_StepName, FK_Position_ID, Req_WF_Order, Req_WF_Accept, Req_WF_Reject, FK_Req_Type_ID, Req_WF_Status,
+  Req_Direct_Manager, Req_Head_Manager, Req_Emp_ID) VALUES
+ (1, 'Direct manager', NULL, 1, 2, NULL, 1, 1, 1, 0, NULL), (2, 'HR', 1, 2, NULL, NULL, 1, 1, 0, 0, NULL);
+INSERT INTO EmployeeRequest_Type (EmpReq_Type_ID, FK_Emp_ID, FK_Req_Type_ID) VALUES (1, 1, 1), (2, 1, 2), (3, 2, 1), (4, 2, 2), (5, 3, 1), (6, 3, 2);
