@@ -2,6 +2,7 @@ using BusinessControllers;
 using BusinessControllers.Controllers;
 using DataLayer;
 using HRMS.Common;
+using CommonClasses = HRMS.Common.CommonClasses;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -153,7 +154,7 @@ namespace EmployeePortal.HR
                         }
                         else if (request_WorkFlow.FK_Position_ID != null && request_WorkFlow.FK_Position_ID > 0)
                         {
-                            employee_Position = _employeeController.SelectEmployeePositionByID(Convert.ToInt64(request_WorkFlow.FK_Position_ID));
+                            employee_Position = _employeeController.SelectEmployeePositionByPositionID(Convert.ToInt64(request_WorkFlow.FK_Position_ID));
                             if (employee_Position != null)
                             {
                                 Fk_EmpID = employee_Position.FK_Emp_ID;
@@ -204,9 +205,9 @@ namespace EmployeePortal.HR
                             {
                                 FK_Req_WF_ID = ReqWorkflowID,
                                 FK_Emp_ID = Fk_EmpID,
-                                Req_Trace_Date = null,
+                                Req_Trace_DateTime = null,
                                 Req_Trace_Status = null,
-                                Req_comments = null,
+                                Req_Trace_Reason = null,
                             };
 
                             if (request_WorkFlow.Req_Emp_ID != null)
@@ -251,7 +252,7 @@ namespace EmployeePortal.HR
                     }
                     else if (request_Type.FK_Position_ID != null && request_Type.FK_Position_ID > 0)
                     {
-                        employee_Position = _employeeController.SelectEmployeePositionByID(Convert.ToInt64(request_Type.FK_Position_ID));
+                        employee_Position = _employeeController.SelectEmployeePositionByPositionID(Convert.ToInt64(request_Type.FK_Position_ID));
                         if (employee_Position != null)
                         {
                             Fk_EmpID = employee_Position.FK_Emp_ID;
@@ -319,7 +320,7 @@ namespace EmployeePortal.HR
                 FileUpload FileUploadControl = (FileUpload)Panel_Controls.FindControl("FileUploadControl");
 
 
-                if (FileUploadControl.PostedFiles.Count > 0)
+                if (FileUploadControl.HasFile) // Mono's FileUpload has no PostedFiles
                 {
 
                     var Myext = System.IO.Path.GetExtension(FileUploadControl.FileName);

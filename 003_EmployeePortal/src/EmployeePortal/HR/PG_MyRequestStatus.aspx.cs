@@ -128,7 +128,7 @@ namespace EmployeePortal.HR
                 {
                     var FtpUrlFolderPath = _configurationsController.SelectByID(1).Branch_Sett_Value + "//EMPIMAGES/";
 
-                    if (!File.Exists(f + OrgLogoFile))
+                    if (!System.IO.File.Exists(f + OrgLogoFile))
                     {
                         var httpCkie = HttpContext.Current.Request.Cookies["Culture"];
                         flag = DownloadFile(Filename,

@@ -14,6 +14,7 @@ using BusinessControllers;
 using HRMS.Common;
 using System.Data.Entity;
 using HRMS.Common.CommonClasses;
+using CommonClasses = HRMS.Common.CommonClasses;
 using System.Web.Script.Serialization;
 using System.Web.UI;
 using System.Data.Entity.Validation;
@@ -314,7 +315,7 @@ namespace EmployeePortal.HR
                                 }
                                 else if (request_WorkFlow.FK_Position_ID != null && request_WorkFlow.FK_Position_ID > 0)
                                 {
-                                    employee_Position = _employeeController.SelectEmployeePositionByID(Convert.ToInt64(request_WorkFlow.FK_Position_ID));
+                                    employee_Position = _employeeController.SelectEmployeePositionByPositionID(Convert.ToInt64(request_WorkFlow.FK_Position_ID));
                                     if (employee_Position != null)
                                     {
                                         managerEmp_ID = employee_Position.FK_Emp_ID;
@@ -421,7 +422,7 @@ namespace EmployeePortal.HR
                         else
                             if (request_Type.FK_Position_ID != null && request_Type.FK_Position_ID > 0)
                             {
-                                employee_Position = _employeeController.SelectEmployeePositionByID(Convert.ToInt64(request_Type.FK_Position_ID));
+                                employee_Position = _employeeController.SelectEmployeePositionByPositionID(Convert.ToInt64(request_Type.FK_Position_ID));
                                 if (employee_Position != null)
                                 {
                                     managerEmp_ID = employee_Position.FK_Emp_ID;
@@ -536,7 +537,7 @@ namespace EmployeePortal.HR
 
 
                 FileUpload fileUpload = (FileUpload)Panel_Controls.FindControl("FileUploadControl");
-                if (fileUpload.PostedFiles.Count > 0)
+                if (fileUpload.HasFile) // Mono's FileUpload has no PostedFiles
                 {
 
                     var ext = Path.GetExtension(fileUpload.FileName);
