@@ -2,6 +2,7 @@ using DataLayer;
 using HRMS.Common.CommonClasses;
 using System;
 using System.Collections.Generic;
+using System.Data.Entity;
 using System.Linq;
 
 namespace BusinessControllers.Controllers
@@ -30,11 +31,12 @@ namespace BusinessControllers.Controllers
         }
 
         /// <summary>
-        /// The employee's requests that are not deleted (Emp_Req_Status true), newest first.
+        /// The employee's requests that are not deleted (Emp_Req_Status true), newest first, with their types (also for
+        /// requests just added on this context).
         /// </summary>
         public ICollection<Employee_Request> SelectAllReq(long empId)
         {
-            return context.Employee_Request.Where(r => r.FK_Emp_ID == empId && r.Emp_Req_Status == true)
+            return context.Employee_Request.Include(r => r.Request_Type).Where(r => r.FK_Emp_ID == empId && r.Emp_Req_Status == true)
                 .OrderByDescending(r => r.Emp_Req_ID).ToList();
         }
 
