@@ -41,3 +41,25 @@ INSERT INTO Branch_Setting (FK_Branch_ID, FK_Sett_ID, Branch_Sett_Value) VALUES
  (1, 1, @FTP), (1, 2, @FTP_USER), (1, 3, @FTP_PASSWORD), (1, 11, '60'), (1, 12, '60'), (1, 15, 'portal@hrms.local'),
  (1, 16, @SMTP_PORT), (1, 17, '127.0.0.1'), (1, 27, '<h3>Internal regulation</h3><p>Working hours are 8:00 to 16:00, Sunday to Thursday.</p>'),
  (1, 40, '1'), (1, 41, '1'), (1, 42, 'false');
+-- Salaries and appointments (jobs 20, 21): the employee's payrolls of November 2025 and January 2026 (basic salary,
+-- housing and transport; absence and loan), a sick leave, and the employee's and the manager's appointments.
+INSERT INTO Addition_Type (Add_Type_ID, Add_Type_Name, Add_Type_NameAr, FK_Org_ID, Add_Type_Status) VALUES
+ (2001, 'Housing', 'بدل سكن', 1, 1), (2002, 'Transport', 'بدل نقل', 1, 1);
+INSERT INTO Deduction_Type (Ded_Type_ID, Ded_TypeName, Ded_Type_Status, FK_Org_ID) VALUES (2001, 'Absence', 1, 1), (2002, 'Loan', 1, 1);
+INSERT INTO Employee_Addition (Emp_Add_ID, FK_Emp_ID, FK_Add_Type_ID, FK_Contract_ID, Emp_Add_Status, Emp_Add_Total_Amount) VALUES
+ (2001, 2, 2001, 2, 1, 2250), (2002, 2, 2002, 2, 1, 900);
+INSERT INTO Employee_Deduction (Emp_Ded_ID, FK_Emp_ID, FK_Ded_Type_ID, FK_Contract_ID, Emp_Ded_Status, Emp_Ded_Total_Amount) VALUES
+ (2001, 2, 2001, 2, 1, 300), (2002, 2, 2002, 2, 1, 500);
+INSERT INTO Payroll (PYRL_ID, PYRL_Name, PYRL_Start_Date, PYRL_End_Date, PYRL_IS_Locked, FK_Branch_ID, PYRL_Month, PYRL_Year, Actual_WorkDays) VALUES
+ (2001, 'November 2025', '2025-11-01 00:00:00', '2025-11-30 00:00:00', 1, 1, 11, 2025, 30),
+ (2002, 'January 2026', '2026-01-01 00:00:00', '2026-01-31 00:00:00', 1, 1, 1, 2026, 31);
+INSERT INTO Payroll_Employee_Addition (PYRL_Emp_Add_ID, FK_PYRL_ID, FK_Emp_ID, PYRL_Emp_Add_Amount, FK_Emp_Add_ID) VALUES
+ (2001, 2001, 2, 9000, NULL), (2002, 2001, 2, 2250, 2001), (2003, 2001, 2, 900, 2002), (2004, 2002, 2, 9000, NULL), (2005, 2002, 2, 2250, 2001);
+INSERT INTO Payroll_Employee_Deduction (PYRL_Emp_Ded_ID, FK_PYRL_ID, FK_Emp_ID, PYRL_Emp_Ded_Amount, FK_Emp_Ded_ID) VALUES
+ (2001, 2001, 2, 300, 2001), (2002, 2002, 2, 500, 2002), (2003, 2002, 2, 150, 2001);
+INSERT INTO Vacation (Vac_ID, FK_Vac_Type_ID, FK_Emp_ID, Vac_Date_Start, Vac_Date_End, Vac_Duration, Vac_Status, Vac_CreateDate, Fk_Contract_ID, Is_Settelment) VALUES
+ (2001, 2, 2, '2025-10-05 00:00:00', '2025-10-07 00:00:00', 3, 1, '2025-10-04 00:00:00', 2, 0);
+INSERT INTO Appointment (Appointment_ID, Appointment_Subject, Appointment_Start, Appointment_End, Appointment_Description, Appointment_Location, Appointment_Status, Fk_Emp_ID) VALUES
+ (2101, 'Budget review', '2026-12-20 09:00:00', '2026-12-20 10:00:00', 'Quarterly figures', 'Finance room', 1, 2),
+ (2102, 'Medical check', '2026-12-22 11:00:00', '2026-12-22 11:30:00', 'Yearly check', 'Clinic', 1, 2),
+ (2103, 'Board meeting', '2026-12-21 13:00:00', '2026-12-21 15:00:00', 'Year end', 'Board room', 1, 1);

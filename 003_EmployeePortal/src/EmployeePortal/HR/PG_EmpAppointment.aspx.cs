@@ -8,6 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using DevExpress.Web.ASPxScheduler.Localization;
 using HRMS.Common;
+using CommonClasses = HRMS.Common.CommonClasses;
 using BusinessControllers.CustomizedObjects;
 using BusinessControllers.Controllers;
 using DevExpress.Web.ASPxScheduler;
