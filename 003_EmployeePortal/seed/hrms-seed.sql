@@ -41,3 +41,7 @@ INSERT INTO Branch_Setting (FK_Branch_ID, FK_Sett_ID, Branch_Sett_Value) VALUES
  (1, 1, @FTP), (1, 2, @FTP_USER), (1, 3, @FTP_PASSWORD), (1, 11, '60'), (1, 12, '60'), (1, 15, 'portal@hrms.local'),
  (1, 16, @SMTP_PORT), (1, 17, '127.0.0.1'), (1, 27, '<h3>Internal regulation</h3><p>Working hours are 8:00 to 16:00, Sunday to Thursday.</p>'),
  (1, 40, '1'), (1, 41, '1'), (1, 42, 'false');
+-- Complaints and warnings: warning types, and an unread warning from the manager (Employee 1) to the employee (Employee 2).
+INSERT INTO Warning_Type (War_Type_ID, War_Type_Name) VALUES (1, 'First warning / إنذار أول'), (2, 'Second warning / إنذار ثاني'), (3, 'Final warning / إنذار نهائي');
+INSERT INTO Employee_Warning (Emp_Warn_ID, FK_Emp_ID, Emp_Warn_Title, Emp_Warn_Message, Emp_Warn_Date, Emp_Warn_Status, FK_War_Type_ID, FK_Creator_ID, IsReadable) VALUES
+ (1, 2, 'Absence without notice', 'You were absent on 2026-11-10 without notice.', '2026-11-15 00:00:00', 1, 1, 1, 0);

@@ -7,6 +7,7 @@ using BusinessControllers;
 using BusinessControllers.Controllers;
 using EmployeePortal.HR.UserControl;
 using HRMS.Common;
+using CommonClasses = HRMS.Common.CommonClasses;
 using HRMS_CMS;
 
 namespace EmployeePortal.HR
@@ -226,6 +227,7 @@ namespace EmployeePortal.HR
 
             TextBox_Body.Text = string.Empty;
             this.ViewState["toEdit"] = false;
+            Session["employee_Warning"] = null;
         }
     }
 }

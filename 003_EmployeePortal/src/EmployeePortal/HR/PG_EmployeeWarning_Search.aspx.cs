@@ -57,7 +57,7 @@ namespace EmployeePortal.HR
         {
             DateTime? EntryDateFrom, EntryDateTo;
 
-            if (HijirCalender_EntryDateFrom.SelectedCalendareDate.ToString() != "0001-01-01T00:00:00")
+            if (HijirCalender_EntryDateFrom.SelectedCalendareDate.ToString("s") != "0001-01-01T00:00:00")
             {
                 EntryDateFrom = DateTime.ParseExact(HijirCalender_EntryDateFrom.getGregorianDateText, "dd/MM/yyyy", new System.Globalization.CultureInfo("en-US"));
             }
@@ -66,7 +66,7 @@ namespace EmployeePortal.HR
                 EntryDateFrom = null;
             }
 
-            if (HijirCalender_To.SelectedCalendareDate.ToString() != "0001-01-01T00:00:00")
+            if (HijirCalender_To.SelectedCalendareDate.ToString("s") != "0001-01-01T00:00:00")
             {
                 EntryDateTo = DateTime.ParseExact(HijirCalender_To.getGregorianDateText, "dd/MM/yyyy", new System.Globalization.CultureInfo("en-US"));
             }

@@ -6,6 +6,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using HRMS.Common;
+using CommonClasses = HRMS.Common.CommonClasses;
 using HRMS_CMS;
 
 namespace EmployeePortal.HR
@@ -39,7 +40,7 @@ namespace EmployeePortal.HR
         {
             DateTime? EntryDateFrom, EntryDateTo;
 
-            if (HijirCalender_EntryDateFrom.SelectedCalendareDate.ToString() != "0001-01-01T00:00:00")
+            if (HijirCalender_EntryDateFrom.SelectedCalendareDate.ToString("s") != "0001-01-01T00:00:00")
             {
                 EntryDateFrom = DateTime.ParseExact(HijirCalender_EntryDateFrom.getGregorianDateText, "dd/MM/yyyy", new System.Globalization.CultureInfo("en-US"));
             }
@@ -48,7 +49,7 @@ namespace EmployeePortal.HR
                 EntryDateFrom = null;
             }
 
-            if (HijirCalender_To.SelectedCalendareDate.ToString() != "0001-01-01T00:00:00")
+            if (HijirCalender_To.SelectedCalendareDate.ToString("s") != "0001-01-01T00:00:00")
             {
                 EntryDateTo = DateTime.ParseExact(HijirCalender_To.getGregorianDateText, "dd/MM/yyyy", new System.Globalization.CultureInfo("en-US"));
             }
