@@ -78,3 +78,7 @@ INSERT INTO Appointment (Appointment_ID, Appointment_Subject, Appointment_Start,
  (2101, 'Budget review', '2026-12-20 09:00:00', '2026-12-20 10:00:00', 'Quarterly figures', 'Finance room', 1, 2),
  (2102, 'Medical check', '2026-12-22 11:00:00', '2026-12-22 11:30:00', 'Yearly check', 'Clinic', 1, 2),
  (2103, 'Board meeting', '2026-12-21 13:00:00', '2026-12-21 15:00:00', 'Year end', 'Board room', 1, 1);
+-- Complaints and warnings: warning types, and an unread warning from the manager (Employee 1) to the employee (Employee 2).
+INSERT INTO Warning_Type (War_Type_ID, War_Type_Name) VALUES (1, 'First warning / إنذار أول'), (2, 'Second warning / إنذار ثاني'), (3, 'Final warning / إنذار نهائي');
+INSERT INTO Employee_Warning (Emp_Warn_ID, FK_Emp_ID, Emp_Warn_Title, Emp_Warn_Message, Emp_Warn_Date, Emp_Warn_Status, FK_War_Type_ID, FK_Creator_ID, IsReadable) VALUES
+ (1, 2, 'Absence without notice', 'You were absent on 2026-11-10 without notice.', '2026-11-15 00:00:00', 1, 1, 1, 0);
