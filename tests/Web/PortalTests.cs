@@ -39,8 +39,8 @@ namespace Tests.Web
                 "VALUES (2, 'Late arrival', 'Late three times', '2026-12-10 00:00:00', 1, 0);" +
                 "INSERT INTO Request_Type (Req_Type_ID, Req_Type_Name, Req_Type_Status) VALUES (90, 'Salary certificate', 1);" +
                 "INSERT INTO Employee_Request (Emp_Req_ID, FK_Emp_ID, FK_Req_Type_ID, Emp_Req_Status, Emp_Req_Title, Emp_Req_Date) " +
-                "VALUES (90, 2, 90, 1, 'Salary certificate please', '2026-12-12 00:00:00');" +
-                "INSERT INTO Request_Trace (FK_Emp_Req_ID, FK_Emp_ID) VALUES (90, 1);");
+                "VALUES (9000, 2, 90, 1, 'Salary certificate please', '2026-12-12 00:00:00');" +
+                "INSERT INTO Request_Trace (FK_Emp_Req_ID, FK_Emp_ID) VALUES (9000, 1);");
             using (var browser = new Browser().Login("employee", "employee123"))
             {
                 Assert.Contains("id=\"ctl00_Panel_UploadPhoto1\" class=\"popup\" style=\"display:block;\"", browser.Html);
@@ -52,7 +52,10 @@ namespace Tests.Web
             }
             using (var browser = new Browser().Login("manager", "manager123"))
             {
-                Assert.Contains("<b id=\"ctl00_BRequestNumerNotify\">1</b>", browser.Html);
+                object pending = TestDatabase.Scalar(db, "SELECT COUNT(*) FROM Employee_Request r WHERE Emp_Req_Status = 1 AND EXISTS " +
+                    "(SELECT 1 FROM Request_Trace t WHERE t.FK_Emp_Req_ID = r.Emp_Req_ID AND t.FK_Emp_ID = 1 AND t.Req_Trace_Status IS NULL)");
+                Assert.NotEqual(0L, pending);
+                Assert.Contains("<b id=\"ctl00_BRequestNumerNotify\">" + pending + "</b>", browser.Html);
                 Assert.Contains("<li>Salary certificate please (2026/12/12)</li>", browser.Html);
             }
         }
