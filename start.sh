@@ -16,8 +16,9 @@ fastcgi=9001 sms=18025 ftp=2121 smtp=2525 # the SMS port is also in the site's W
 if [ "${HRMS_NO_BUILD:-}" != 1 ]; then
   dotnet build HRMS.sln -nologo -v q || exit 1
 fi
-mkdir -p "$site/App_Data" "$site/HR/LocalFiles" "$site/TempFiles/Temp" "$run/nginx" "$run/tmp" "$run/mail" \
+mkdir -p "$site/App_Data" "$site/HR/LocalFiles" "$site/LocalFiles" "$site/TempFiles/Temp" "$run/nginx" "$run/tmp" "$run/mail" \
   "$run/ftp/EMPIMAGES" "$run/ftp/EMPFILES" "$run/ftp/MESSAGEATTACHMENTS" "$run/ftp/TempFiles/Temp"
+cp -n 003_EmployeePortal/seed/files/* "$run/ftp/EMPFILES/" # the seeded employee files (hrms-seed.sql, table File)
 
 if [ ! -f "$site/App_Data/security.db" ]; then
   sqlite3 "$site/App_Data/security.db" < 006_SecurityDataLayer/Model/security-schema.sql || exit 1

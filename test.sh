@@ -8,7 +8,7 @@ dotnet build HRMS.sln -nologo -v q || exit 1
 test_run=$(pwd)/.run/test
 rm -rf "$test_run" && mkdir -p "$test_run"
 cp -r 003_EmployeePortal/src/EmployeePortal "$test_run/site"
-rm -rf "$test_run/site/App_Data" "$test_run/site/HR/LocalFiles" "$test_run/site/TempFiles"
+rm -rf "$test_run/site/App_Data" "$test_run/site/HR/LocalFiles" "$test_run/site/LocalFiles" "$test_run/site/TempFiles"
 HRMS_SITE="$test_run/site" HRMS_RUN="$test_run" HRMS_NO_BUILD=1 ./start.sh >"$test_run/start.log" 2>&1 &
 site=$!
 trap 'kill $site 2>/dev/null; wait $site 2>/dev/null' EXIT

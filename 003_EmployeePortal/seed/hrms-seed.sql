@@ -41,3 +41,19 @@ INSERT INTO Branch_Setting (FK_Branch_ID, FK_Sett_ID, Branch_Sett_Value) VALUES
  (1, 1, @FTP), (1, 2, @FTP_USER), (1, 3, @FTP_PASSWORD), (1, 11, '60'), (1, 12, '60'), (1, 15, 'portal@hrms.local'),
  (1, 16, @SMTP_PORT), (1, 17, '127.0.0.1'), (1, 27, '<h3>Internal regulation</h3><p>Working hours are 8:00 to 16:00, Sunday to Thursday.</p>'),
  (1, 40, '1'), (1, 41, '1'), (1, 42, 'false');
+-- Self-service pages (my files, notifications, attendance): the employee's files, whose contents are in
+-- seed/files under their server names (start.sh puts them in the FTP server's EMPFILES folder).
+INSERT INTO File_Type (File_Type_ID, File_Type_Name) VALUES (1101, 'Passport copy'), (1102, 'Letter');
+INSERT INTO File (File_ID, File_Name, FK_File_Type_ID, FK_Emp_ID, File_Server_Name, File_Status, File_Description) VALUES
+ (1101, 'passport_copy.png', 1101, 2, 'E002-1101.png', 1, 'Passport copy'),
+ (1102, 'employment_letter.txt', 1102, 2, 'E002-1102.txt', 1, 'Employment letter');
+-- The employee's driving licence expires within the warning window (setting 12) and the visa has expired, counted
+-- from the day the database is made.
+UPDATE Employee SET Emp_Driving_License_No = 'D4000001', Emp_Driving_License_Expiration_Date = datetime('now', 'localtime', 'start of day', '+20 days'),
+ Emp_Visa_No = 'V5000001', Emp_Visa_Expiration_Date = datetime('now', 'localtime', 'start of day', '-5 days') WHERE Emp_ID = 2;
+-- An attendance machine of branch 1 with check-in and check-out logs of the employee and the manager.
+INSERT INTO Machine (Machine_ID, User_Machine_Name, Machine_Serial, FK_BranchID, Port) VALUES (1101, 'Main entrance', 'SN-1101', 1, 4370);
+INSERT INTO Shift (Shift_ID, Shift_Name, Shift_StartTime, Shift_EndTime, FK_Branch_ID, Shift_Status) VALUES (1101, 'Morning', '08:00:00', '16:00:00', 1, 1);
+INSERT INTO Attendance (Attend_ID, FK_Emp_ID, Attend_Check_In, Attend_Check_Out, Attend_Day, FK_Machine_ID, FK_Shift_ID, FK_Branch_Id) VALUES
+ (1101, 2, '07:58:00', '16:05:00', '2026-11-01 00:00:00', 1101, 1101, 1), (1102, 2, '08:12:00', '16:00:00', '2026-11-02 00:00:00', 1101, 1101, 1),
+ (1103, 2, '08:01:00', '15:47:00', '2026-11-03 00:00:00', 1101, 1101, 1), (1104, 1, '07:45:00', '16:30:00', '2026-11-01 00:00:00', 1101, 1101, 1);

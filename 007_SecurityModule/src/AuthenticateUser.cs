@@ -147,12 +147,10 @@ namespace SecurityModule
                 if (!reGenerate)
                 {// If it is not newly created, check whether password is expired
 
-                    if (user.Usr_PasswordExpire != null)
+                    // A user without an expiry date never had a one-time password: one is made, or the SMS would carry none.
+                    if (user.Usr_PasswordExpire == null || DateTime.Now >= user.Usr_PasswordExpire.Value)
                     {
-                        if (DateTime.Now >= user.Usr_PasswordExpire.Value)
-                        {
-                            return UpdatePassword(controller, user, rndPWD);
-                        }
+                        return UpdatePassword(controller, user, rndPWD);
                     }
                 }
                 else

@@ -7,6 +7,7 @@ using System.Web.UI.HtmlControls;
 
 using System.Collections;
 using HRMS.Common;
+using CommonClasses = HRMS.Common.CommonClasses;
 using System.Globalization;
 using BusinessControllers;
 using BusinessControllers.Controllers;

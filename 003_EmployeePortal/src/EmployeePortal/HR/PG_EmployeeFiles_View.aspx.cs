@@ -201,7 +201,6 @@ namespace EmployeePortal.HR
                         }
                     }
 
-                    string trialFile = OrgLogoFileLocalTempPath + photoName;
                     string docFile = OrgLogoFileLocalTempPath + File_Name;
 
                     if (preview)
@@ -215,7 +214,7 @@ namespace EmployeePortal.HR
                         }
                         else
                         {
-                            RadBinaryImage1.ImageUrl = trialFile;
+                            RadBinaryImage1.ImageUrl = docFile;
                             RadBinaryImage1.SavedImageName = File_Name;
 
                             ScriptManager.RegisterStartupScript(RadBinaryImage1, typeof(System.Web.UI.Page), "OpenWindow", @"var printImage=window.open('" + ResolveClientUrl(docFile) + "');printImage.print();", true);
@@ -376,8 +375,9 @@ namespace EmployeePortal.HR
                         Response.ContentType = ContentType;
                         response.AddHeader("Content-Disposition", "attachment; filename=" + Convert.ToString(ViewState["name"])
                                                                   + ";");
-                        response.TransmitFile(newTempPath);
+                        response.TransmitFile(Server.MapPath(newTempPath));
                         response.Flush();
+                        response.SuppressContent = true; // Mono's End does not always stop the page, which would follow the file
                         response.End();
                     }
                 }

@@ -16,6 +16,7 @@ using SecurityModule;
 using HRMS.BusinessControllers;
 using HRMS_CMS;
 using HRMS.Common;
+using CommonClasses = HRMS.Common.CommonClasses;
 namespace EmployeePortal.HR
 {
     public partial class PG_EmployeeNotifications : System.Web.UI.Page

@@ -1,0 +1,171 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Tests.Web
+{
+    /// <summary>Jobs 2, 18, 19, 22 and 23 through the running portal.</summary>
+    public class SelfServiceTests
+    {
+        private const string Content = "ctl00$ContentPlaceHolder1$";
+        private static readonly string Hrms = Path.Combine(Browser.Run, "site", "App_Data", "hrms.db");
+        private static readonly string Security = Path.Combine(Browser.Run, "site", "App_Data", "security.db");
+        private static readonly string EmpFiles = Path.Combine(Browser.Run, "ftp", "EMPFILES");
+
+        [Fact]
+        public void MobileNumberLogsInWithThePasswordSentBySms()
+        {
+            Action restore = KeepPassword();
+            try
+            {
+                using (var browser = new Browser().Get("/HR/Multi_Login.aspx"))
+                {
+                    browser.Post("txt_Mobile", "0599999999", "__EVENTTARGET", "Btn_Resend");
+                    Assert.Contains("alert('رقم الجوال الذي ادخلته غير صحيح')", browser.Html);
+
+                    SendPassword(browser, "0500000001");
+                    string resent = SendPassword(browser, "0500000001");
+                    browser.Post("txt_Mobile", "0500000001", "txt_Password", resent, "__EVENTTARGET", "Btn_Login");
+                    Assert.EndsWith("/HR/PG_EmployeeProfile.aspx", browser.Url);
+                    Assert.Contains("E002", browser.Html);
+                }
+            }
+            finally
+            {
+                restore();
+            }
+        }
+
+        [Fact]
+        public void MobileLogInIsRefusedOnceTheTrialHasEnded()
+        {
+            Action restore = KeepPassword();
+            TestDatabase.Execute(Security, "UPDATE Branch_Application SET Org_RegisterDate = datetime('now', 'localtime', '-20 days') WHERE FK_App_ID = 2");
+            try
+            {
+                using (var browser = new Browser().Get("/HR/Multi_Login.aspx"))
+                {
+                    string password = SendPassword(browser, "0500000001");
+                    browser.Post("txt_Mobile", "0500000001", "txt_Password", password, "__EVENTTARGET", "Btn_Login");
+                    Assert.Contains("alert('خطأ في اسم المستخدم أو كلمة المرور')", browser.Html);
+                    Assert.EndsWith("/HR/Multi_Login.aspx", browser.Url);
+                }
+            }
+            finally
+            {
+                TestDatabase.Execute(Security, "UPDATE Branch_Application SET Org_RegisterDate = datetime('now', 'localtime') WHERE FK_App_ID = 2");
+                restore();
+            }
+        }
+
+        [Fact]
+        public void MyFilesFilterByTypeDownloadAndPreviewFromTheFtpServer()
+        {
+            using (var browser = new Browser().Login("employee", "employee123"))
+            {
+                SearchFiles(browser, "-1");
+                Assert.Contains("passport_copy.png", browser.Html);
+                Assert.Contains("Passport copy", browser.Html);
+                Assert.Contains("employment_letter.txt", browser.Html);
+
+                SearchFiles(browser, "1102");
+                Assert.DoesNotContain("passport_copy.png", browser.Html);
+                browser.Post("__EVENTTARGET", Command(browser.Html, "employment_letter.txt", "Download"));
+                Assert.Equal(File.ReadAllBytes(Path.Combine(EmpFiles, "E002-1102.txt")), Encoding.UTF8.GetBytes(browser.Html));
+
+                SearchFiles(browser, "1101");
+                browser.Post("__EVENTTARGET", Command(browser.Html, "passport_copy.png", "Preview"));
+                Assert.Contains("src=\"../LocalFiles/passport_copy.png\"", browser.Html);
+                Assert.Equal(File.ReadAllBytes(Path.Combine(EmpFiles, "E002-1101.png")), browser.Download("/LocalFiles/passport_copy.png"));
+            }
+        }
+
+        [Fact]
+        public void FileMissingFromTheFtpServerIsReportedAndNoLongerListed()
+        {
+            string name = "gone-" + Guid.NewGuid().ToString("N") + ".txt";
+            TestDatabase.Execute(Hrms, "INSERT INTO File (File_Name, FK_File_Type_ID, FK_Emp_ID, File_Server_Name, File_Status) VALUES (@p0, 1102, 2, @p1, 1)",
+                name, "missing-" + name);
+            using (var browser = new Browser().Login("employee", "employee123"))
+            {
+                SearchFiles(browser, "1102");
+                browser.Post("__EVENTTARGET", Command(browser.Html, name, "Download"));
+                Assert.Contains("Sorry, This File is Not Exist", browser.Html);
+                Assert.DoesNotContain(name, browser.Html);
+                Assert.Equal(false, TestDatabase.Scalar(Hrms, "SELECT File_Status FROM File WHERE File_Name = @p0", name));
+            }
+        }
+
+        [Fact]
+        public void NotificationsMarkTheDocumentsThatExpireWithinTheWindow()
+        {
+            using (var browser = new Browser().Login("employee", "employee123").Get("/HR/PG_EmployeeNotifications.aspx"))
+            {
+                Assert.Matches("<td class=\"info\"><span id=\"[^\"]*Label_DrivingLicense[^\"]*\">\\d{4}/\\d\\d/\\d\\d<", browser.Html);
+                Assert.Matches("<td class=\"danger\"><span id=\"[^\"]*Label_VisaDate[^\"]*\">\\d{4}/\\d\\d/\\d\\d<", browser.Html);
+                Assert.Matches("<td><span id=\"[^\"]*Label_Passport[^\"]*\">2028/04/30<", browser.Html);
+            }
+        }
+
+        [Fact]
+        public void AttendanceShowsTheMachineLogForADateRange()
+        {
+            using (var browser = new Browser().Login("employee", "employee123").Get("/HR/PG_Attendance_Machine.aspx"))
+            {
+                ShowAttendance(browser, "01/11/2026", "02/11/2026");
+                string rows = browser.Html.Replace("\n", "").Replace("\t", "");
+                Assert.Contains("<td>2026/11/01</td><td>07:58:00</td><td>16:05:00</td><td>Main entrance</td>", rows);
+                Assert.Contains("<td>2026/11/02</td><td>08:12:00</td><td>16:00:00</td>", rows);
+                Assert.DoesNotContain("2026/11/03", rows);
+                Assert.DoesNotContain("07:45:00", rows);   // the manager's
+
+                ShowAttendance(browser, "03/11/2026", "01/11/2026");
+                Assert.Contains("start date is greater than end date", browser.Html);
+            }
+        }
+
+        [Fact]
+        public void InternalRegulationShowsTheOrganizationsText()
+        {
+            using (var browser = new Browser().Login("employee", "employee123").Get("/HR/PG_InternalRegulation.aspx"))
+                Assert.Contains("<p>Working hours are 8:00 to 16:00, Sunday to Thursday.</p>", browser.Html);
+        }
+
+        /// <summary>Sends (or resends) the one-time password and returns it as the SMS gateway stand-in recorded it.</summary>
+        private static string SendPassword(Browser browser, string mobile)
+        {
+            browser.Post("txt_Mobile", mobile, "__EVENTTARGET", "Btn_Resend");
+            string sms = File.ReadAllLines(Path.Combine(Browser.Run, "sms-messages.jsonl")).Last(l => l.Contains("\"numbers\": \"" + mobile + "\""));
+            return Regex.Match(sms, "Password:(\\d+)\"").Groups[1].Value;
+        }
+
+        /// <summary>A one-time password replaces the employee's password: put the seeded one back afterwards.</summary>
+        private static Action KeepPassword()
+        {
+            object salt = TestDatabase.Scalar(Security, "SELECT Usr_Salt FROM User WHERE Usr_ID = 1");
+            object hash = TestDatabase.Scalar(Security, "SELECT Usr_Password FROM User WHERE Usr_ID = 1");
+            return () => TestDatabase.Execute(Security,
+                "UPDATE User SET Usr_Salt = @p0, Usr_Password = @p1, Usr_PasswordExpire = NULL WHERE Usr_ID = 1", salt, hash);
+        }
+
+        private static void SearchFiles(Browser browser, string fileType)
+        {
+            browser.Get("/HR/PG_EmployeeFiles_View.aspx").Post("__EVENTTARGET", Content + "LinkButton_Search", Content + "DropDownList_FileType", fileType);
+        }
+
+        /// <summary>The event target of a grid command on the row of the named file.</summary>
+        private static string Command(string html, string fileName, string command)
+        {
+            return Regex.Match(html, Regex.Escape(fileName) + "</span>.*?__doPostBack\\(&#39;([^&]+\\$LinkButton_" + command + ")&#39;", RegexOptions.Singleline).Groups[1].Value;
+        }
+
+        private static void ShowAttendance(Browser browser, string from, string to)
+        {
+            browser.Post(Content + "DropDownListMachineNames", "1101", Content + "HijirCalender_From$TextBox_Date", from,
+                Content + "HijriCalenderDrp_ToDate$TextBox_Date", to, Content + "ButtonSync", "Show");
+        }
+    }
+}
