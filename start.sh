@@ -18,6 +18,7 @@ if [ "${HRMS_NO_BUILD:-}" != 1 ]; then
 fi
 mkdir -p "$site/App_Data" "$site/HR/LocalFiles" "$site/LocalFiles" "$site/TempFiles/Temp" "$run/nginx" "$run/tmp" \
   "$run/mail" "$run/ftp/EMPIMAGES" "$run/ftp/EMPFILES" "$run/ftp/MESSAGEATTACHMENTS" "$run/ftp/TempFiles/Temp"
+cp -n 003_EmployeePortal/seed/files/* "$run/ftp/EMPFILES/" # the seeded employee files (hrms-seed.sql, table File)
 
 if [ ! -f "$site/App_Data/security.db" ]; then
   sqlite3 "$site/App_Data/security.db" < 006_SecurityDataLayer/Model/security-schema.sql || exit 1
