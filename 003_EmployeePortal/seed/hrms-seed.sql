@@ -41,3 +41,6 @@ INSERT INTO Branch_Setting (FK_Branch_ID, FK_Sett_ID, Branch_Sett_Value) VALUES
  (1, 1, @FTP), (1, 2, @FTP_USER), (1, 3, @FTP_PASSWORD), (1, 11, '60'), (1, 12, '60'), (1, 15, 'portal@hrms.local'),
  (1, 16, @SMTP_PORT), (1, 17, '127.0.0.1'), (1, 27, '<h3>Internal regulation</h3><p>Working hours are 8:00 to 16:00, Sunday to Thursday.</p>'),
  (1, 40, '1'), (1, 41, '1'), (1, 42, 'false');
+-- My vacations (PG_Vacation) and the vacation query: an earlier, approved (step 3) sick leave of the employee.
+INSERT INTO Vacation (Vac_ID, FK_Vac_Type_ID, FK_Emp_ID, Vac_Date_Start, Vac_Date_End, Vac_Duration, Vac_Status, FK_Vac_Step_ID, Vac_CreateDate, Is_Settelment) VALUES
+ (50, 2, 2, '2025-03-09 00:00:00', '2025-03-12 00:00:00', 3, 1, 3, '2025-03-08 00:00:00', 0);

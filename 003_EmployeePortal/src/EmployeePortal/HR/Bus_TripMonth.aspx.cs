@@ -323,7 +323,7 @@ namespace EmployeePortal.HR
             DateTime? dateFrom;
             DateTime? dateTo;
 
-            if (HijirCalender_From.SelectedCalendareDate.ToString() != "0001-01-01T00:00:00")
+            if (HijirCalender_From.SelectedCalendareDate.ToString("s") != "0001-01-01T00:00:00")
             {
                 dateFrom = DateTime.ParseExact(HijirCalender_From.getGregorianDateText, "dd/MM/yyyy", new CultureInfo("en-US"));
             }
@@ -332,7 +332,7 @@ namespace EmployeePortal.HR
                 dateFrom = null;
             }
 
-            if (HijirCalender_vacTo.SelectedCalendareDate.ToString() != "0001-01-01T00:00:00")
+            if (HijirCalender_vacTo.SelectedCalendareDate.ToString("s") != "0001-01-01T00:00:00")
             {
                 dateTo = DateTime.ParseExact(HijirCalender_vacTo.getGregorianDateText, "dd/MM/yyyy", new CultureInfo("en-US"));
             }
@@ -355,7 +355,7 @@ namespace EmployeePortal.HR
         }
         private void CalculateDuration()
         {
-            if (HijirCalender_EntryDateFrom.SelectedCalendareDate.ToString() != "0001-01-01T00:00:00")
+            if (HijirCalender_EntryDateFrom.SelectedCalendareDate.ToString("s") != "0001-01-01T00:00:00")
             {
                 TextBox_Duration.Text = (DateTime.ParseExact(HijirCalender_To.getGregorianDateText, "dd/MM/yyyy", new CultureInfo("en-US")) - DateTime.ParseExact(HijirCalender_EntryDateFrom.getGregorianDateText, "dd/MM/yyyy", new CultureInfo("en-US"))).Days.ToString();
             }
@@ -363,7 +363,7 @@ namespace EmployeePortal.HR
 
         protected void TextBox_StartDate_TextChanged(object sender, EventArgs e)
         {
-            if (HijirCalender_To.SelectedCalendareDate.ToString() != "0001-01-01T00:00:00")
+            if (HijirCalender_To.SelectedCalendareDate.ToString("s") != "0001-01-01T00:00:00")
             {
                 TextBox_Duration.Text = (DateTime.ParseExact(HijirCalender_To.getGregorianDateText, "dd/MM/yyyy", new CultureInfo("en-US")) - DateTime.ParseExact(HijirCalender_EntryDateFrom.getGregorianDateText, "dd/MM/yyyy", new CultureInfo("en-US"))).Days.ToString();
             }
@@ -405,7 +405,7 @@ namespace EmployeePortal.HR
                     }
                 }
 
-                if (allVacation > 0)
+                if (allVacation + Convert.ToInt32(TextBox_Duration.Text) > currentVacationDays)
                 {
                     ScriptManager.RegisterStartupScript(this, this.GetType(), "alert", "alert('عدد ايام الاجازة المطلوبة اكبر من عدد الايام المتبقية');", true);
                     flag = false;

@@ -1,3 +1,4 @@
+using BusinessControllers;
 using DataLayer;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;

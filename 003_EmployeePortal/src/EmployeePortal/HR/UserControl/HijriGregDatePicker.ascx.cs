@@ -30,5 +30,15 @@ namespace EmployeePortal.HR.UserControl
         {
             TextBox_Date.Text = "";
         }
+
+        /// <summary>Raised when the user changes the date; with a handler, the date posts back as soon as it is typed.</summary>
+        public event EventHandler TextChanged;
+
+        protected override void OnInit(EventArgs e)
+        {
+            base.OnInit(e);
+            TextBox_Date.AutoPostBack = TextChanged != null;
+            TextBox_Date.TextChanged += (sender, args) => TextChanged?.Invoke(this, args);
+        }
     }
 }
