@@ -132,6 +132,11 @@ public partial class HRMSNewEntities : DbContext
     public virtual DbSet<Employee_Evacuation> Employee_Evacuation { get; set; }
     public virtual DbSet<Employee_OverTime> Employee_OverTime { get; set; }
     public virtual DbSet<Employee_Warning> Employee_Warning { get; set; }
+    public virtual DbSet<Evaluation> Evaluation { get; set; }
+    public virtual DbSet<Evaluation_Type> Evaluation_Type { get; set; }
+    public virtual DbSet<Evaluation_Option> Evaluation_Option { get; set; }
+    public virtual DbSet<Employee_Evaluation> Employee_Evaluation { get; set; }
+    public virtual DbSet<Employee_Evaluation_Options> Employee_Evaluation_Options { get; set; }
     public virtual DbSet<File_Type> File_Type { get; set; }
     public virtual DbSet<File> Files { get; set; }
     public virtual DbSet<Salutation> Salutations { get; set; }

@@ -44,3 +44,11 @@ INSERT INTO Branch_Setting (FK_Branch_ID, FK_Sett_ID, Branch_Sett_Value) VALUES
 -- My vacations (PG_Vacation) and the vacation query: an earlier, approved (step 3) sick leave of the employee.
 INSERT INTO Vacation (Vac_ID, FK_Vac_Type_ID, FK_Emp_ID, Vac_Date_Start, Vac_Date_End, Vac_Duration, Vac_Status, FK_Vac_Step_ID, Vac_CreateDate, Is_Settelment) VALUES
  (50, 2, 2, '2025-03-09 00:00:00', '2025-03-12 00:00:00', 3, 1, 3, '2025-03-08 00:00:00', 0);
+-- Employee evaluation (PG_EmployeeEvaluation): an evaluation type with its questions and their options.
+INSERT INTO Evaluation_Type (Eval_Type_ID, Eval_Type_Name, Eval_Type_Status) VALUES (1, 'Annual performance / الأداء السنوي', 1);
+INSERT INTO Evaluation (Eval_ID, FK_Eval_Type_ID, Eval_Description, Eval_Status, FK_Branch_ID) VALUES
+ (1, 1, 'Quality of work / جودة العمل', 1, 1), (2, 1, 'Punctuality / الالتزام بالمواعيد', 1, 1), (3, 1, 'Teamwork / العمل الجماعي', 1, 1);
+INSERT INTO Evaluation_Option (Eval_Opt_ID, Eval_Opt_Name, Eval_Opt_Mark, Eval_Opt_Status, FK_Eval_ID) VALUES
+ (1, 'Excellent / ممتاز', 3, 1, 1), (2, 'Good / جيد', 2, 1, 1), (3, 'Poor / ضعيف', 1, 1, 1),
+ (4, 'Excellent / ممتاز', 3, 1, 2), (5, 'Good / جيد', 2, 1, 2), (6, 'Poor / ضعيف', 1, 1, 2),
+ (7, 'Excellent / ممتاز', 3, 1, 3), (8, 'Good / جيد', 2, 1, 3), (9, 'Poor / ضعيف', 1, 1, 3);

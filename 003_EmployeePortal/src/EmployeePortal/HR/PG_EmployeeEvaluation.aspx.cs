@@ -7,9 +7,8 @@ using System.Drawing;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using HRMS.Common.Traking;
+using CommonClasses = HRMS.Common.CommonClasses;
 using HRMS_CMS;
-using HRMS.Common.App_Data;
 
 namespace EmployeePortal.HR
 {
@@ -475,7 +474,7 @@ namespace EmployeePortal.HR
         /// </summary>
         private void Update()
         {
-            if (ValidateEvaluation() == false && ViewState["Eval_ID"] != null)
+            if (ValidateEvaluation() == true && ViewState["Eval_ID"] != null)
             {
                 try
                 {
@@ -497,6 +496,7 @@ namespace EmployeePortal.HR
                             {
 
                                 Employee_Eval_Options.FK_Eval_Opt_ID = Convert.ToInt64(DropDownList_OptValue.SelectedValue);
+                                Employee_Eval_Options.Eval_Opt_Mark = evalController.SelectEvalOptionbyID(Employee_Eval_Options.FK_Eval_Opt_ID).Eval_Opt_Mark;
                                 evalController.UpdateEmployeeEvaluationOption(Employee_Eval_Options);
                                 evalController.Save();
                             }
