@@ -353,7 +353,7 @@ namespace EmployeePortal.HR
             #region Check Properties
             bool check = false;
             // Settings 15, 16 and 17 are used below as the sender address and SMTP login name
-            // (15), the SMTP password (16) and the SMTP server host (17); all three must be
+            // (15), the SMTP port (16) and the SMTP server host (17); all three must be
             // non-empty or no mail is attempted.
             Branch_Setting setting = _organizationSettingsController.SelectByID(15L, (long)SessionData.Organization_ID);
             Branch_Setting setting1 = _organizationSettingsController.SelectByID(16L, (long)SessionData.Organization_ID);
@@ -537,14 +537,14 @@ namespace EmployeePortal.HR
                         message.Attachments.Add(new Attachment(file));
                     }
                 }
-                // The port is fixed at 587 with SSL on, so the configured server must accept
-                // authenticated submission on that port.
+                // The port is setting 16, passed in as loginPassword; the local SMTP server takes
+                // plain SMTP.
                 SmtpClient smtpClient = new SmtpClient(emailServer);
-                smtpClient.Port = 587;
+                smtpClient.Port = Convert.ToInt32(loginPassword);
                 smtpClient.DeliveryMethod = SmtpDeliveryMethod.Network;
                 NetworkCredential credentials = new NetworkCredential(loginName, loginPassword);
                 smtpClient.UseDefaultCredentials = false;
-                smtpClient.EnableSsl = true;
+                smtpClient.EnableSsl = false;
                 smtpClient.Credentials = credentials;
                 smtpClient.Send(message);
                 // The message is disposed only after a successful send; when Send throws, the

@@ -504,7 +504,7 @@ namespace EmployeePortal.HR.Admin
                 if (HRMS.Common.CommonClasses.SessionData.Organization_ID != null)
                 {
                     string EmployeeImagesPath = _configurationsController.SelectByID(1).Branch_Sett_Value + "//EMPIMAGES/";
-                    if (!File.Exists(OrgLogoFileLocalTempPath + fileNameInFolder))
+                    if (!System.IO.File.Exists(OrgLogoFileLocalTempPath + fileNameInFolder))
                     {
                         var cookie = System.Web.HttpContext.Current.Request.Cookies["Culture"];
 
@@ -983,11 +983,11 @@ namespace EmployeePortal.HR.Admin
                         {
                             _requestsController.AddRequestTrace(request_Trace);
                             _requestsController.Save();
-                           MessageAlert.ShowAlert(MsgType.Succeed, "تم قبول الطلب", "Request Accepted");
+                           MessageAlert.ShowAlert(MsgType.success, "تم قبول الطلب", "Request Accepted");
                         }
                         catch (Exception ex)
                         {
-                            MessageAlert.ShowAlert(MsgType.Error, "حدث خطا عند قبول الطلب", "UnExpected Error Occured");
+                            MessageAlert.ShowAlert(MsgType.error, "حدث خطا عند قبول الطلب", "UnExpected Error Occured");
 
                         }
 
@@ -1024,10 +1024,10 @@ namespace EmployeePortal.HR.Admin
 
 
                     }
-                    if (_employeeController.SelectEmployee_ContactByEmpID(request_Trace.Employee.Emp_ID) != null)
+                    if (_employeeController.SelectEmployee_ContactByEmpID(SendingEmpID) != null)
                     {
 
-                        var mobileNum = _employeeController.SelectEmployee_ContactByEmpID(request_Trace.Employee.Emp_ID).Emp_Contact_Contact;
+                        var mobileNum = _employeeController.SelectEmployee_ContactByEmpID(SendingEmpID).Emp_Contact_Contact;
 
                         try
                         {
@@ -1288,12 +1288,12 @@ namespace EmployeePortal.HR.Admin
                 //define the smtp client
                 SmtpClient client = new SmtpClient(emailServer)
                 {
-                    Port = 587,
+                    Port = Convert.ToInt32(loginPassword), // setting 16 (ServicePort) is the SMTP port
                     DeliveryMethod = SmtpDeliveryMethod.Network
                 };
                 NetworkCredential loginInfo = new NetworkCredential(loginName, loginPassword);
                 client.UseDefaultCredentials = false;
-                client.EnableSsl = true;
+                client.EnableSsl = false; // the local SMTP server takes plain SMTP
                 client.Credentials = loginInfo;
                 client.Send(msg);
                 msg.Dispose();
@@ -1468,7 +1468,7 @@ namespace EmployeePortal.HR.Admin
                 _report.DataSource = _requestsController.Select_AllRequestTrace_ByRequestId(Id);
 
                 Session["Report"] = _report;
-                ResponseHelper.Redirect("../Reports/PG_ReportViewer.aspx", "mywindow", "menubar=1,resizable=1,width=750,height=550,scrollBars=1");
+                ResponseHelper.Redirect("~/Reports/PG_ReportViewer.aspx", "mywindow", "menubar=1,resizable=1,width=750,height=550,scrollBars=1");
             }
 
 
