@@ -56,3 +56,9 @@ INSERT INTO Request_WorkFlow (Req_WF_ID, Req_WF_StepName, FK_Position_ID, Req_WF
   Req_Direct_Manager, Req_Head_Manager, Req_Emp_ID) VALUES
  (1, 'Direct manager', NULL, 1, 2, NULL, 1, 1, 1, 0, NULL), (2, 'HR', 1, 2, NULL, NULL, 1, 1, 0, 0, NULL);
 INSERT INTO EmployeeRequest_Type (EmpReq_Type_ID, FK_Emp_ID, FK_Req_Type_ID) VALUES (1, 1, 1), (2, 1, 2), (3, 2, 1), (4, 2, 2), (5, 3, 1), (6, 3, 2);
+-- Incoming and executed requests (issue 9): the requester's e-mail where the request notices read it (contact type
+-- 1), and the employee's shift that the approver sees.
+INSERT INTO Employee_Contact (FK_Emp_ID, FK_Contact_Type_ID, Emp_Contact_Contact, Emp_Contact_Status) VALUES
+ (1, 1, 'manager@hrms.local', 1), (2, 1, 'employee@hrms.local', 1), (3, 1, 'hr@hrms.local', 1);
+INSERT INTO Shift (Shift_ID, Shift_Name, Shift_StartTime, Shift_EndTime, FK_Branch_ID, Shift_Status) VALUES (901, 'Morning shift', '08:00:00', '16:00:00', 1, 1);
+INSERT INTO Shift_Employee (Fk_Shift_ID, FK_Emp_ID, Emp_Shift_Status, Emp_ShiftFromDate) VALUES (901, 2, 1, '2020-02-01 00:00:00');

@@ -36,16 +36,16 @@
                             <Columns>
                                 <asp:BoundField DataField="Emp_Req_ID" HeaderText="No. / رقم" />
                                 <asp:BoundField DataField="Emp_Req_Title" HeaderText="Title / العنوان" />
-                                <asp:TemplateField HeaderText="Type / النوع"><ItemTemplate><%#: Eval("Request_Type.Req_Type_Name") %></ItemTemplate></asp:TemplateField>
+                                <asp:TemplateField HeaderText="Type / النوع"><ItemTemplate><%# HttpUtility.HtmlEncode(Eval("Request_Type.Req_Type_Name")) %></ItemTemplate></asp:TemplateField>
                                 <asp:TemplateField HeaderText="Employee / الموظف">
-                                    <ItemTemplate><%#: Eval("Employee.Emp_First_Name") %> <%#: Eval("Employee.Emp_Last_Name") %></ItemTemplate>
+                                    <ItemTemplate><%# HttpUtility.HtmlEncode(Eval("Employee.Emp_First_Name")) %> <%# HttpUtility.HtmlEncode(Eval("Employee.Emp_Last_Name")) %></ItemTemplate>
                                 </asp:TemplateField>
                                 <asp:BoundField DataField="Emp_Req_Date" HeaderText="Date / التاريخ" DataFormatString="{0:dd/MM/yyyy}" />
                                 <asp:TemplateField HeaderText="Approval / الاعتماد">
-                                    <ItemTemplate><asp:Label ID="Label_FinalApprove" runat="server" Text='<%#: Eval("Emp_FinalApprove") %>' /></ItemTemplate>
+                                    <ItemTemplate><asp:Label ID="Label_FinalApprove" runat="server" Text='<%# HttpUtility.HtmlEncode(Eval("Emp_FinalApprove")) %>' /></ItemTemplate>
                                 </asp:TemplateField>
                                 <asp:TemplateField HeaderText="Executed / منفذ">
-                                    <ItemTemplate><asp:Label ID="Label_Exec" runat="server" Text='<%#: Eval("Emp_Req_Executed") %>' /></ItemTemplate>
+                                    <ItemTemplate><asp:Label ID="Label_Exec" runat="server" Text='<%# HttpUtility.HtmlEncode(Eval("Emp_Req_Executed")) %>' /></ItemTemplate>
                                 </asp:TemplateField>
                                 <asp:TemplateField>
                                     <ItemTemplate>
@@ -68,7 +68,7 @@
                 <asp:Label ID="Label_1" runat="server" Text="Request details / تفاصيل الطلب" Font-Bold="true" />
                 <asp:GridView ID="GridView_RequestDetails" runat="server" AutoGenerateColumns="false">
                     <Columns>
-                        <asp:TemplateField HeaderText="Field / الحقل"><ItemTemplate><%#: Eval("Request_Attribute.Req_Attrib_Lable") %></ItemTemplate></asp:TemplateField>
+                        <asp:TemplateField HeaderText="Field / الحقل"><ItemTemplate><%# HttpUtility.HtmlEncode(Eval("Request_Attribute.Req_Attrib_Lable")) %></ItemTemplate></asp:TemplateField>
                         <asp:BoundField DataField="Req_Val_Value" HeaderText="Value / القيمة" />
                     </Columns>
                 </asp:GridView>
@@ -81,12 +81,12 @@
                 <asp:Label ID="Label5" runat="server" Text="Request trace / مسار الطلب" Font-Bold="true" />
                 <asp:GridView ID="GridView_RequestStatus" runat="server" AutoGenerateColumns="false" OnRowDataBound="GridView_RequestStatus_RowDataBound">
                     <Columns>
-                        <asp:TemplateField HeaderText="Step / الخطوة"><ItemTemplate><%#: Eval("Request_WorkFlow.Req_WF_StepName") %></ItemTemplate></asp:TemplateField>
+                        <asp:TemplateField HeaderText="Step / الخطوة"><ItemTemplate><%# HttpUtility.HtmlEncode(Eval("Request_WorkFlow.Req_WF_StepName")) %></ItemTemplate></asp:TemplateField>
                         <asp:TemplateField HeaderText="Employee / الموظف">
-                            <ItemTemplate><%#: Eval("Employee.Emp_First_Name") %> <%#: Eval("Employee.Emp_Last_Name") %></ItemTemplate>
+                            <ItemTemplate><%# HttpUtility.HtmlEncode(Eval("Employee.Emp_First_Name")) %> <%# HttpUtility.HtmlEncode(Eval("Employee.Emp_Last_Name")) %></ItemTemplate>
                         </asp:TemplateField>
                         <asp:TemplateField HeaderText="Status / الحالة">
-                            <ItemTemplate><asp:Label ID="Lbl_RequestStatus" runat="server" Text='<%#: Eval("Req_Trace_Status") %>' /></ItemTemplate>
+                            <ItemTemplate><asp:Label ID="Lbl_RequestStatus" runat="server" Text='<%# HttpUtility.HtmlEncode(Eval("Req_Trace_Status")) %>' /></ItemTemplate>
                         </asp:TemplateField>
                         <asp:BoundField DataField="Req_Trace_Reason" HeaderText="Reason / السبب" />
                         <asp:BoundField DataField="Req_Trace_DateTime" HeaderText="Date / التاريخ" DataFormatString="{0:dd/MM/yyyy HH:mm}" />

@@ -15,6 +15,7 @@ using System.Net.Mail;
 using System.Reflection;
 using BusinessControllers.Controllers;
 using HRMS.Common.CommonClasses;
+using CommonClasses = HRMS.Common.CommonClasses;
 using DevExpress.XtraReports.UI;
 namespace EmployeePortal.HR
 {

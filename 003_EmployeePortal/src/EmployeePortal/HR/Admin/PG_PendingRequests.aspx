@@ -15,15 +15,15 @@
                 <Columns>
                     <asp:BoundField DataField="Emp_Req_ID" HeaderText="No. / رقم" />
                     <asp:BoundField DataField="Emp_Req_Title" HeaderText="Title / العنوان" />
-                    <asp:TemplateField HeaderText="Type / النوع"><ItemTemplate><%#: Eval("Request_Type.Req_Type_Name") %></ItemTemplate></asp:TemplateField>
+                    <asp:TemplateField HeaderText="Type / النوع"><ItemTemplate><%# HttpUtility.HtmlEncode(Eval("Request_Type.Req_Type_Name")) %></ItemTemplate></asp:TemplateField>
                     <asp:TemplateField HeaderText="Employee / الموظف">
-                        <ItemTemplate><%#: Eval("Employee.Emp_First_Name") %> <%#: Eval("Employee.Emp_Last_Name") %></ItemTemplate>
+                        <ItemTemplate><%# HttpUtility.HtmlEncode(Eval("Employee.Emp_First_Name")) %> <%# HttpUtility.HtmlEncode(Eval("Employee.Emp_Last_Name")) %></ItemTemplate>
                     </asp:TemplateField>
                     <asp:BoundField DataField="Emp_Req_Date" HeaderText="Date / التاريخ" DataFormatString="{0:dd/MM/yyyy}" />
                     <asp:BoundField DataField="Emp_Req_Message" HeaderText="Message / الرسالة" />
                     <asp:TemplateField HeaderText="Attachment / المرفق">
                         <ItemTemplate>
-                            <asp:Label ID="Label_Filename" runat="server" Text='<%#: Eval("Emp_Request_Attachment1.Original_file_name") %>' />
+                            <asp:Label ID="Label_Filename" runat="server" Text='<%# HttpUtility.HtmlEncode(Eval("Emp_Request_Attachment1.Original_file_name")) %>' />
                             <asp:LinkButton ID="LinkButton_Prev" runat="server" Text="Preview / عرض" OnClick="LinkButton_Prev_OnClick" CausesValidation="false"
                                 Visible='<%# Eval("Emp_Request_Attachment1.Filename") != null %>'
                                 CommandArgument='<%# Eval("Emp_Request_Attachment1.Filename") + ";" + Eval("Emp_Request_Attachment1.Filename") %>' />
@@ -60,10 +60,10 @@
                 OnPageIndexChanging="GridView_Requests_PageIndexChanging" OnRowDataBound="GridView_Requests_RowDataBound" EmptyDataText="No decisions / لا توجد قرارات">
                 <Columns>
                     <asp:BoundField DataField="FK_Emp_Req_ID" HeaderText="No. / رقم" />
-                    <asp:TemplateField HeaderText="Title / العنوان"><ItemTemplate><%#: Eval("Employee_Request.Emp_Req_Title") %></ItemTemplate></asp:TemplateField>
-                    <asp:TemplateField HeaderText="Type / النوع"><ItemTemplate><%#: Eval("Employee_Request.Request_Type.Req_Type_Name") %></ItemTemplate></asp:TemplateField>
+                    <asp:TemplateField HeaderText="Title / العنوان"><ItemTemplate><%# HttpUtility.HtmlEncode(Eval("Employee_Request.Emp_Req_Title")) %></ItemTemplate></asp:TemplateField>
+                    <asp:TemplateField HeaderText="Type / النوع"><ItemTemplate><%# HttpUtility.HtmlEncode(Eval("Employee_Request.Request_Type.Req_Type_Name")) %></ItemTemplate></asp:TemplateField>
                     <asp:TemplateField HeaderText="Employee / الموظف">
-                        <ItemTemplate><%#: Eval("Employee_Request.Employee.Emp_First_Name") %> <%#: Eval("Employee_Request.Employee.Emp_Last_Name") %></ItemTemplate>
+                        <ItemTemplate><%# HttpUtility.HtmlEncode(Eval("Employee_Request.Employee.Emp_First_Name")) %> <%# HttpUtility.HtmlEncode(Eval("Employee_Request.Employee.Emp_Last_Name")) %></ItemTemplate>
                     </asp:TemplateField>
                     <asp:TemplateField HeaderText="My decision / قراري">
                         <ItemTemplate><%# (bool?)Eval("Req_Trace_Status") == true ? "Accepted / مقبول" : "Rejected / مرفوض" %></ItemTemplate>
@@ -71,11 +71,11 @@
                     <asp:BoundField DataField="Req_Trace_Reason" HeaderText="Reason / السبب" />
                     <asp:BoundField DataField="Req_Trace_DateTime" HeaderText="Decided on / تاريخ القرار" DataFormatString="{0:dd/MM/yyyy HH:mm}" />
                     <asp:TemplateField HeaderText="Request state / حالة الطلب">
-                        <ItemTemplate><asp:Label ID="Label_FinalApprove" runat="server" Text='<%#: Eval("Employee_Request.Emp_FinalApprove") %>' /></ItemTemplate>
+                        <ItemTemplate><asp:Label ID="Label_FinalApprove" runat="server" Text='<%# HttpUtility.HtmlEncode(Eval("Employee_Request.Emp_FinalApprove")) %>' /></ItemTemplate>
                     </asp:TemplateField>
                     <asp:TemplateField HeaderText="Attachment / المرفق">
                         <ItemTemplate>
-                            <asp:Label ID="Label_Filename" runat="server" Text='<%#: Eval("Employee_Request.Emp_Request_Attachment1.Original_file_name") %>' />
+                            <asp:Label ID="Label_Filename" runat="server" Text='<%# HttpUtility.HtmlEncode(Eval("Employee_Request.Emp_Request_Attachment1.Original_file_name")) %>' />
                             <asp:LinkButton ID="LinkButton_Prev" runat="server" Text="Preview / عرض" OnClick="LinkButton_Prev_OnClick" CausesValidation="false"
                                 Visible='<%# Eval("Employee_Request.Emp_Request_Attachment1.Filename") != null %>'
                                 CommandArgument='<%# Eval("Employee_Request.Emp_Request_Attachment1.Filename") + ";" + Eval("Employee_Request.Emp_Request_Attachment1.Filename") %>' />
@@ -98,15 +98,15 @@
                 <asp:GridView ID="GridView_Details" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="10"
                     OnPageIndexChanging="GridView_Details_PageIndexChanging">
                     <Columns>
-                        <asp:TemplateField HeaderText="Field / الحقل"><ItemTemplate><%#: Eval("Request_Attribute.Req_Attrib_Lable") %></ItemTemplate></asp:TemplateField>
+                        <asp:TemplateField HeaderText="Field / الحقل"><ItemTemplate><%# HttpUtility.HtmlEncode(Eval("Request_Attribute.Req_Attrib_Lable")) %></ItemTemplate></asp:TemplateField>
                         <asp:BoundField DataField="Req_Val_Value" HeaderText="Value / القيمة" />
                     </Columns>
                 </asp:GridView>
                 <h3>The employee's positions / وظائف الموظف</h3>
                 <asp:GridView ID="GridView_Position" runat="server" AutoGenerateColumns="false">
                     <Columns>
-                        <asp:TemplateField HeaderText="Position / الوظيفة"><ItemTemplate><%#: Eval("Position") is DataLayer.Position ? ((DataLayer.Position)Eval("Position")).Position_Name : "" %></ItemTemplate></asp:TemplateField>
-                        <asp:TemplateField HeaderText="Job title / المسمى"><ItemTemplate><%#: Eval("JobTitle") is DataLayer.JobTitle ? ((DataLayer.JobTitle)Eval("JobTitle")).JobTitle_Name : "" %></ItemTemplate></asp:TemplateField>
+                        <asp:TemplateField HeaderText="Position / الوظيفة"><ItemTemplate><%# Eval("Position") is DataLayer.Position ? ((DataLayer.Position)Eval("Position")).Position_Name : "" %></ItemTemplate></asp:TemplateField>
+                        <asp:TemplateField HeaderText="Job title / المسمى"><ItemTemplate><%# Eval("JobTitle") is DataLayer.JobTitle ? ((DataLayer.JobTitle)Eval("JobTitle")).JobTitle_Name : "" %></ItemTemplate></asp:TemplateField>
                         <asp:BoundField DataField="Emp_Position_JoinDate" HeaderText="Join date / تاريخ الالتحاق" DataFormatString="{0:dd/MM/yyyy}" />
                         <asp:BoundField DataField="EmpShift" HeaderText="Shift / الوردية" />
                         <asp:BoundField DataField="EmpCount" HeaderText="Department employees / موظفو القسم" />
@@ -123,12 +123,12 @@
                 <h3>Request trace / مسار الطلب</h3>
                 <asp:GridView ID="GridView_RequestStatus" runat="server" AutoGenerateColumns="false" OnRowDataBound="GridView_RequestStatus_RowDataBound">
                     <Columns>
-                        <asp:TemplateField HeaderText="Step / الخطوة"><ItemTemplate><%#: Eval("Request_WorkFlow.Req_WF_StepName") %></ItemTemplate></asp:TemplateField>
+                        <asp:TemplateField HeaderText="Step / الخطوة"><ItemTemplate><%# HttpUtility.HtmlEncode(Eval("Request_WorkFlow.Req_WF_StepName")) %></ItemTemplate></asp:TemplateField>
                         <asp:TemplateField HeaderText="Employee / الموظف">
-                            <ItemTemplate><%#: Eval("Employee.Emp_First_Name") %> <%#: Eval("Employee.Emp_Last_Name") %></ItemTemplate>
+                            <ItemTemplate><%# HttpUtility.HtmlEncode(Eval("Employee.Emp_First_Name")) %> <%# HttpUtility.HtmlEncode(Eval("Employee.Emp_Last_Name")) %></ItemTemplate>
                         </asp:TemplateField>
                         <asp:TemplateField HeaderText="Status / الحالة">
-                            <ItemTemplate><asp:Label ID="Lbl_RequestStatus" runat="server" Text='<%#: Eval("Req_Trace_Status") %>' /></ItemTemplate>
+                            <ItemTemplate><asp:Label ID="Lbl_RequestStatus" runat="server" Text='<%# HttpUtility.HtmlEncode(Eval("Req_Trace_Status")) %>' /></ItemTemplate>
                         </asp:TemplateField>
                         <asp:BoundField DataField="Req_Trace_Reason" HeaderText="Reason / السبب" />
                         <asp:BoundField DataField="Req_Trace_DateTime" HeaderText="Date / التاريخ" DataFormatString="{0:dd/MM/yyyy HH:mm}" />
