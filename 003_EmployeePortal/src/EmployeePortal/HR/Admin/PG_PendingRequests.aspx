@@ -23,10 +23,10 @@
                     <asp:BoundField DataField="Emp_Req_Message" HeaderText="Message / الرسالة" />
                     <asp:TemplateField HeaderText="Attachment / المرفق">
                         <ItemTemplate>
-                            <asp:Label ID="Label_Filename" runat="server" Text='<%# HttpUtility.HtmlEncode(Eval("Emp_Request_Attachment1.Original_file_name")) %>' />
+                            <asp:Label ID="Label_Filename" runat="server" Text='<%# HttpUtility.HtmlEncode(Eval("Emp_Request_Attachment1.Filename")) %>' />
                             <asp:LinkButton ID="LinkButton_Prev" runat="server" Text="Preview / عرض" OnClick="LinkButton_Prev_OnClick" CausesValidation="false"
-                                Visible='<%# Eval("Emp_Request_Attachment1.Filename") != null %>'
-                                CommandArgument='<%# Eval("Emp_Request_Attachment1.Filename") + ";" + Eval("Emp_Request_Attachment1.Filename") %>' />
+                                Visible='<%# Eval("Emp_Request_Attachment1.Original_file_name") != null %>'
+                                CommandArgument='<%# Eval("Emp_Request_Attachment1.Original_file_name") + ";" + Eval("Emp_Request_Attachment1.Original_file_name") %>' />
                         </ItemTemplate>
                     </asp:TemplateField>
                     <asp:TemplateField>
@@ -75,10 +75,10 @@
                     </asp:TemplateField>
                     <asp:TemplateField HeaderText="Attachment / المرفق">
                         <ItemTemplate>
-                            <asp:Label ID="Label_Filename" runat="server" Text='<%# HttpUtility.HtmlEncode(Eval("Employee_Request.Emp_Request_Attachment1.Original_file_name")) %>' />
+                            <asp:Label ID="Label_Filename" runat="server" Text='<%# HttpUtility.HtmlEncode(Eval("Employee_Request.Emp_Request_Attachment1.Filename")) %>' />
                             <asp:LinkButton ID="LinkButton_Prev" runat="server" Text="Preview / عرض" OnClick="LinkButton_Prev_OnClick" CausesValidation="false"
-                                Visible='<%# Eval("Employee_Request.Emp_Request_Attachment1.Filename") != null %>'
-                                CommandArgument='<%# Eval("Employee_Request.Emp_Request_Attachment1.Filename") + ";" + Eval("Employee_Request.Emp_Request_Attachment1.Filename") %>' />
+                                Visible='<%# Eval("Employee_Request.Emp_Request_Attachment1.Original_file_name") != null %>'
+                                CommandArgument='<%# Eval("Employee_Request.Emp_Request_Attachment1.Original_file_name") + ";" + Eval("Employee_Request.Emp_Request_Attachment1.Original_file_name") %>' />
                         </ItemTemplate>
                     </asp:TemplateField>
                     <asp:TemplateField>
