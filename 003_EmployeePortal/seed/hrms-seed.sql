@@ -109,3 +109,9 @@ INSERT INTO Evaluation_Option (Eval_Opt_ID, Eval_Opt_Name, Eval_Opt_Mark, Eval_O
  (1, 'Excellent / ممتاز', 3, 1, 1), (2, 'Good / جيد', 2, 1, 1), (3, 'Poor / ضعيف', 1, 1, 1),
  (4, 'Excellent / ممتاز', 3, 1, 2), (5, 'Good / جيد', 2, 1, 2), (6, 'Poor / ضعيف', 1, 1, 2),
  (7, 'Excellent / ممتاز', 3, 1, 3), (8, 'Good / جيد', 2, 1, 3), (9, 'Poor / ضعيف', 1, 1, 3);
+-- Incoming and executed requests (issue 9): the requester's e-mail where the request notices read it (contact type
+-- 1), and the employee's shift that the approver sees.
+INSERT INTO Employee_Contact (FK_Emp_ID, FK_Contact_Type_ID, Emp_Contact_Contact, Emp_Contact_Status) VALUES
+ (1, 1, 'manager@hrms.local', 1), (2, 1, 'employee@hrms.local', 1), (3, 1, 'hr@hrms.local', 1);
+INSERT INTO Shift (Shift_ID, Shift_Name, Shift_StartTime, Shift_EndTime, FK_Branch_ID, Shift_Status) VALUES (901, 'Morning shift', '08:00:00', '16:00:00', 1, 1);
+INSERT INTO Shift_Employee (Fk_Shift_ID, FK_Emp_ID, Emp_Shift_Status, Emp_ShiftFromDate) VALUES (901, 2, 1, '2020-02-01 00:00:00');
