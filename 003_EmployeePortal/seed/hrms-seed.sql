@@ -3,7 +3,7 @@
 INSERT INTO Nationality (Nat_ID, Nat_Name) VALUES (1, 'Saudi'), (2, 'Egyptian');
 INSERT INTO Marital_Status (Mari_Stat_ID, Mari_Stat_Name) VALUES (1, 'Single'), (2, 'Married');
 INSERT INTO Academic_Grade (Academic_Grade_ID, Academic_Grade_Name, Academic_Grade_Status, FK_Org_ID) VALUES (1, 'Bachelor', 1, 1);
-INSERT INTO Contact_Type (Contact_Type_ID, Contact_Type_Name) VALUES (1, 'Phone'), (2, 'E-mail'), (3, 'Mobile');
+INSERT INTO Contact_Type (Contact_Type_ID, Contact_Type_Name) VALUES (1, 'E-mail'), (2, 'Phone'), (3, 'Mobile');
 INSERT INTO City (City_ID, City_Name) VALUES (1, 'Riyadh');
 INSERT INTO Department (Dept_ID, Dept_Code, Dept_Name, Dept_Status, FK_Org_ID) VALUES (1, 'HR', 'Human Resources', 1, 1), (2, 'FIN', 'Finance', 1, 1);
 INSERT INTO Branch_Department (Branch_Dept_ID, FK_Branch_ID, FK_Dept_ID, Branch_Dept_Status) VALUES (1, 1, 1, 1), (2, 1, 2, 1);
@@ -28,7 +28,7 @@ INSERT INTO Contract (Contract_ID, Contract_Name, FK_Emp_ID, Contract_StartDate,
  (2, 'Contract E002', 2, '2020-02-01 00:00:00', '2027-01-31 00:00:00', 9000, 1, 1, 21),
  (3, 'Contract E003', 3, '2018-06-01 00:00:00', '2027-05-31 00:00:00', 15000, 1, 1, 30);
 INSERT INTO Employee_Contact (FK_Emp_ID, FK_Contact_Type_ID, Emp_Contact_Contact, Emp_Contact_Status) VALUES
- (1, 3, '0500000002', 1), (1, 2, 'manager@hrms.local', 1), (2, 3, '0500000001', 1), (2, 2, 'employee@hrms.local', 1), (3, 3, '0500000003', 1), (3, 2, 'hr@hrms.local', 1);
+ (1, 3, '0500000002', 1), (1, 1, 'manager@hrms.local', 1), (2, 3, '0500000001', 1), (2, 1, 'employee@hrms.local', 1), (3, 3, '0500000003', 1), (3, 1, 'hr@hrms.local', 1);
 INSERT INTO Employee_Address (FK_Emp_ID, FK_City_ID, Emp_Add_Address, Emp_Add_Status) VALUES (1, 1, 'Olaya St.', 1), (2, 1, 'King Fahd Rd.', 1), (3, 1, 'Tahlia St.', 1);
 INSERT INTO Vacation_Type (Vac_Type_ID, Vac_Type_Name, Vac_Type_Status, Is_Deductible) VALUES (1, 'اجازة مدفوعة الأجر', 1, 1), (2, 'اجازة مرضية', 1, 0);
 -- Branch settings that the pages read (OrganizationSettingsController / BranchSettingsController by setting id).
@@ -109,9 +109,6 @@ INSERT INTO Evaluation_Option (Eval_Opt_ID, Eval_Opt_Name, Eval_Opt_Mark, Eval_O
  (1, 'Excellent / ممتاز', 3, 1, 1), (2, 'Good / جيد', 2, 1, 1), (3, 'Poor / ضعيف', 1, 1, 1),
  (4, 'Excellent / ممتاز', 3, 1, 2), (5, 'Good / جيد', 2, 1, 2), (6, 'Poor / ضعيف', 1, 1, 2),
  (7, 'Excellent / ممتاز', 3, 1, 3), (8, 'Good / جيد', 2, 1, 3), (9, 'Poor / ضعيف', 1, 1, 3);
--- Incoming and executed requests (issue 9): the requester's e-mail where the request notices read it (contact type
--- 1), and the employee's shift that the approver sees.
-INSERT INTO Employee_Contact (FK_Emp_ID, FK_Contact_Type_ID, Emp_Contact_Contact, Emp_Contact_Status) VALUES
- (1, 1, 'manager@hrms.local', 1), (2, 1, 'employee@hrms.local', 1), (3, 1, 'hr@hrms.local', 1);
+-- Incoming and executed requests (issue 9): the employee's shift that the approver sees.
 INSERT INTO Shift (Shift_ID, Shift_Name, Shift_StartTime, Shift_EndTime, FK_Branch_ID, Shift_Status) VALUES (901, 'Morning shift', '08:00:00', '16:00:00', 1, 1);
 INSERT INTO Shift_Employee (Fk_Shift_ID, FK_Emp_ID, Emp_Shift_Status, Emp_ShiftFromDate) VALUES (901, 2, 1, '2020-02-01 00:00:00');
