@@ -41,3 +41,12 @@ INSERT INTO Branch_Setting (FK_Branch_ID, FK_Sett_ID, Branch_Sett_Value) VALUES
  (1, 1, @FTP), (1, 2, @FTP_USER), (1, 3, @FTP_PASSWORD), (1, 11, '60'), (1, 12, '60'), (1, 15, 'portal@hrms.local'),
  (1, 16, @SMTP_PORT), (1, 17, '127.0.0.1'), (1, 27, '<h3>Internal regulation</h3><p>Working hours are 8:00 to 16:00, Sunday to Thursday.</p>'),
  (1, 40, '1'), (1, 41, '1'), (1, 42, 'false');
+-- Assign vacation (HR, job 25): a contract type for the contracts' list, tickets on the manager's contract, the step that
+-- HR's vacations take (3), and an earlier vacation of the manager on that contract.
+INSERT INTO Contract_Type (Contract_Type_ID, Contract_Type_Name, Contract_Type_Status, FK_Org_ID) VALUES (25, 'Full time', 1, 1);
+UPDATE Contract SET FK_Contract_Type_ID = 25 WHERE Contract_ID IN (1, 2, 3) AND FK_Contract_Type_ID IS NULL;
+UPDATE Contract SET Number_Of_Tickets = 4 WHERE Contract_ID = 1;
+INSERT OR IGNORE INTO Vacation_Steps (Vac_Step_ID, Vac_Step_Name, Vac_Step_Status, Vac_Step_IsFinal) VALUES (3, 'Approved', 1, 1);
+INSERT INTO Vacation (Vac_ID, FK_Vac_Type_ID, FK_Emp_ID, Vac_Date_Start, Vac_Date_End, Vac_Duration, Vac_Status, FK_Vac_Step_ID, Vac_CreateDate,
+  IsTicketEntitiement, NoOfTickets, NoOfFamilyTickets, IsRe_entryVisa, Fk_Contract_ID, Is_Settelment) VALUES
+ (1, 1, 1, '2026-03-01 00:00:00', '2026-03-05 00:00:00', 5, 1, 3, '2026-02-20 00:00:00', 1, 1, 0, 0, 1, 0);

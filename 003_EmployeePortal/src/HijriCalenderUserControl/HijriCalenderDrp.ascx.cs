@@ -43,7 +43,7 @@ namespace HijriCalenderUserControl
         }
         protected void Page_Init(object sender, EventArgs e)
         {
-            
+            Page.PreLoad += Page_PreLoad; // a user control's Page_PreLoad is not wired automatically
         
         }
         protected void Page_PreLoad(object sender, EventArgs e)
@@ -52,7 +52,8 @@ namespace HijriCalenderUserControl
             // visible for that response.
             MyContainer.Visible = false;
           
-            PopulateValues();
+            if (!IsPostBack) // the lists keep their items in the view state
+                PopulateValues();
             
             // Only the six lists are disabled. The toggle button and the display divs stay active.
             if (Enabled == EnabledOptions.False)
@@ -288,7 +289,7 @@ namespace HijriCalenderUserControl
         }
         
         /// <summary>
-        /// The lists are filled on every PreLoad, and entries are added with Items.Add onto
+        /// The lists are filled on the first PreLoad, and entries are added with Items.Add onto
         /// whatever the lists already hold. Years run newest first: Gregorian from now+FutureYears
         /// down to 1900, Hijri from the current Hijri year+FutureYears+3 down to 1318.
         /// </summary>

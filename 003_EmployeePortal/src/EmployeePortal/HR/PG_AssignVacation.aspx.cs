@@ -472,7 +472,7 @@ namespace EmployeePortal.HR
                 }
                 if ((vacation.Vac_Duration.ToString()) != null)
                 {
-                    txtVacationAllowance.Text = (vacation.Vac_Duration.ToString());
+                    TextBox_Duration.Text = (vacation.Vac_Duration.ToString());
                 }
 
                 string Emp_Code = employeeController.SelectEmpCode_ById(Convert.ToInt64(DropDownList_Employees.SelectedValue));
@@ -1155,7 +1155,7 @@ namespace EmployeePortal.HR
                 if( VacReport .Branch_Sett_Value  == "1")
                 {
 
-                     XtraReport rpt = new XtraReport();
+                     XtraReport rpt = new Reports.RPT_VacationForm();
 
                      HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
                      String CutureID = Convert.ToString(aCookie["CultureID"]);
@@ -1405,7 +1405,7 @@ namespace EmployeePortal.HR
                 }
                 else
                 {
-                    XtraReport rpt = new XtraReport();
+                    XtraReport rpt = new Reports.RPT_VacationForm();
                     HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
                     String CutureID = Convert.ToString(aCookie["CultureID"]);
                     if (CutureID == "1")
@@ -1660,7 +1660,7 @@ namespace EmployeePortal.HR
 
             else 
             {
-                XtraReport rpt = new XtraReport();
+                XtraReport rpt = new Reports.RPT_VacationForm();
                 HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
                 String CutureID = Convert.ToString(aCookie["CultureID"]);
                 if (CutureID == "1")
@@ -2832,7 +2832,7 @@ namespace EmployeePortal.HR
 
 
         var emp = employeeController.SelectByID(empId);
-
+        emp.Emp_Vac_Balance = Convert.ToInt32(txt_Rest_Vac_Balance.Text);
         employeeController.Update(emp);
         employeeController.Save();
 
@@ -3126,7 +3126,7 @@ namespace EmployeePortal.HR
                             postedFile.SaveAs(Server.MapPath(OrgLogoFileLocalpath + filename));
                             postedFile.SaveAs(Server.MapPath(OrgLogoFileLocalTempPath + filename));
                             UploadToFTP(strProjectsImgFileFtppath + filename,
-                                        Server.MapPath("~/TempFiles/" + CurrentFolder + "//" + filename),
+                                        Server.MapPath(OrgLogoFileLocalTempPath + filename),
                                         _configurationsController.SelectByID(2).Branch_Sett_Value,
                                         _configurationsController.SelectByID(3).Branch_Sett_Value);
                         }

@@ -1,0 +1,216 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Tests.Web
+{
+    /// <summary>Job 25: HR assigns vacations to the manager (employee E001, contract 1: 30 days, 4 tickets) through the running portal.</summary>
+    public class AssignVacationTests
+    {
+        private const string Content = "ctl00$ContentPlaceHolder1$";
+        private const string Page = "/HR/PG_AssignVacation.aspx";
+        private static readonly string Db = Path.Combine(Browser.Run, "site", "App_Data", "hrms.db");
+
+        [Fact]
+        public void HrPicksTheEmployeeByCodeOrFromTheListAndSeesContractAndBalance()
+        {
+            long left = (long)TestDatabase.Scalar(Db, "SELECT 30 - IFNULL(SUM(Vac_Duration), 0) FROM Vacation WHERE FK_Emp_ID = 1 AND Vac_Status = 1 AND FK_Vac_Type_ID = 1");
+            using (var browser = new Browser().Login("hr", "hr123456"))
+            {
+                browser.Get(Page);
+                Act(browser, "TextBox_Employee_SearchByCode", "TextBox_Employee_SearchByCode", "E001");
+                Assert.Contains("<option selected=\"selected\" value=\"1\">2015/01/01-2027/12/31     Full time</option>", browser.Html);
+                Assert.Equal(left.ToString(), Value(browser, "Rest_Vac_Days"));
+                Assert.Equal("30", Value(browser, "txt_Rest_Vac_Balance"));
+
+                browser.Get(Page);
+                Act(browser, "DropDownList_Employees", "DropDownList_Employees", "1");
+                Assert.Equal("E001", Value(browser, "TextBox_Employee_SearchByCode"));
+                Assert.Equal(left.ToString(), Value(browser, "Rest_Vac_Days"));
+                Assert.Contains("01/03/2026", browser.Html);                    // the earlier vacation
+            }
+        }
+
+        [Fact]
+        public void RecordedVacationLowersTheBalanceByItsDaysAndEditingAndDeletingRestoreIt()
+        {
+            string start = DateTime.Today.AddDays(60).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
+            using (var browser = PickManager())
+            {
+                int before = int.Parse(Value(browser, "Rest_Vac_Days"));
+                int tickets = int.Parse(Value(browser, "txt_RestVacationTickets"));
+                Act(browser, "VacationStart_Lbl2", "VacationStart_Lbl2", start, "DropDownList_VacationType", "1");
+                Act(browser, "Period_Txt", "Period_Txt", "3");
+                Assert.Equal("3", Value(browser, "TextBox_Duration"));
+                Act(browser, "txt_NoOfTickets", "txt_NoOfTickets", "1");
+                Assert.Equal((tickets - 1).ToString(), Value(browser, "txt_RestVacationTickets"));
+                Act(browser, "LinkButton_Save", "txtVacationAllowance", "2", Content + "CheckBox_TicketEntitiement", "on");
+                Assert.Contains("saved successfully", browser.Html);
+                Assert.Equal((before - 3).ToString(), Value(browser, "Rest_Vac_Days"));
+                Assert.Equal(1L, TestDatabase.Scalar(Db, "SELECT NoOfTickets FROM Vacation WHERE FK_Emp_ID = 1 AND Vac_Status = 1 AND Vac_Date_Start = @p0",
+                    DateTime.ParseExact(start, "dd/MM/yyyy", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd HH:mm:ss")));
+
+                Act(browser, Row(browser, start) + "$LinkButton_GeidEdit");
+                Assert.Equal("3", Value(browser, "TextBox_Duration"));
+                Act(browser, "Period_Txt", "Period_Txt", "1", "txtVacationAllowance", "");
+                Act(browser, "LinkButton_Save");
+                Assert.Contains("updated successfully", browser.Html);
+                Assert.Equal((before - 1).ToString(), Value(browser, "Rest_Vac_Days"));
+
+                Act(browser, Row(browser, start) + "$LinkButton_Geiddelete");
+                Assert.Contains("Vacation Deleted", browser.Html);
+                Assert.Equal(before.ToString(), Value(browser, "Rest_Vac_Days"));
+                Assert.DoesNotContain("<td>" + start + "</td>", browser.Html);
+            }
+        }
+
+        [Fact]
+        public void VacationFormPrintsInTheReportViewer()
+        {
+            using (var browser = PickManager())
+            {
+                Assert.Contains("window.open('/Reports/PG_ReportViewer.aspx', '_blank')", browser.Html);
+                Act(browser, Row(browser, "01/03/2026") + "$lnk_GV_PrintVacation");
+                browser.Get("/Reports/PG_ReportViewer.aspx");
+                foreach (string line in new[] { "Employee: Omar Saleh", "Employee code: E001", "First work day: 01/01/2015", "Contract: Full time",
+                    "Contract start: 01/01/2015", "Contract end: 31/12/2027", "Base salary: 20000", "Vacation from: 01/03/2026", "Vacation step: Approved" })
+                    Assert.Contains("<p class=\"parameter\">" + line + "</p>", browser.Html);
+            }
+        }
+
+        [Fact]
+        public void BackToWorkDateIsRecordedOnceAndAfterTheStartOnly()
+        {
+            using (var browser = PickManager())
+            {
+                string row = Row(browser, "01/03/2026");
+                Act(browser, row + "$LinkButton_ShowWorkDirectly");
+                Assert.Contains("05/03/2026", browser.Html);                    // the picker starts at the vacation's end
+                PickDate(browser, "01");
+                Act(browser, "LinkButton_WorkDirectly");
+                Assert.Contains("Be Before Or Equal To Vaccation End Start", browser.Html);
+                PickDate(browser, "04");
+                Act(browser, "LinkButton_WorkDirectly");
+                Assert.Contains("Work Decicion Made successfully", browser.Html);
+                Assert.Equal("2026-03-04", TestDatabase.Scalar(Db, "SELECT substr(WorkDirectly_ReturnDate, 1, 10) FROM WorkDirectly WHERE FK_WorkDirectly_Vac_ID = 1"));
+                Act(browser, "LinkButton_WorkDirectly");
+                Assert.Contains("Work Decision For This Vaccination Before That", browser.Html);
+                Assert.Equal(1L, TestDatabase.Scalar(Db, "SELECT COUNT(*) FROM WorkDirectly WHERE FK_WorkDirectly_Vac_ID = 1"));
+
+                Act(browser, Row(browser, "01/03/2026") + "$LinkButton_Geiddelete");
+                Assert.Contains("it has been worked directly before", browser.Html);
+                Assert.Equal(true, TestDatabase.Scalar(Db, "SELECT Vac_Status FROM Vacation WHERE Vac_ID = 1"));
+            }
+        }
+
+        [Fact]
+        public void HrEditsTheBalanceAndAUserWithoutTheActionCannot()
+        {
+            using (var browser = PickManager())
+            {
+                Act(browser, "LinkButton_EditVacBalance", "txt_Rest_Vac_Balance", "42");
+                Assert.Contains("Edited successfully", browser.Html);
+                Assert.Equal(42L, TestDatabase.Scalar(Db, "SELECT Emp_Vac_Balance FROM Employee WHERE Emp_ID = 1"));
+            }
+            using (var browser = new Browser().Login("manager", "manager123"))
+            {
+                browser.Get(Page);
+                Assert.Contains("<a id=\"ctl00_ContentPlaceHolder1_LinkButton_EditVacBalance\" class=\"aspNetDisabled\">", browser.Html);
+            }
+        }
+
+        [Fact]
+        public void AttachmentGoesToTheFtpServer()
+        {
+            byte[] file = Guid.NewGuid().ToByteArray();
+            using (var browser = PickManager())
+            {
+                browser.PostFile(Content + "FileUploadJquery", "ticket.pdf", file, Form(browser, "LinkButton_Upload", "TextBox_FileDesc", "Ticket copy"));
+                Assert.Contains("saved successfully", browser.Html);
+                string uploaded = Directory.GetFiles(Path.Combine(Browser.Run, "ftp", "EMPFILES"), "*.pdf").Single(f => File.ReadAllBytes(f).SequenceEqual(file));
+                Assert.Equal("ticket.pdf", TestDatabase.Scalar(Db, "SELECT File_Name FROM File WHERE FK_Emp_ID = 1 AND File_Server_Name = @p0", Path.GetFileName(uploaded)));
+            }
+        }
+
+        [Fact]
+        public void MoreTicketsThanTheContractLeavesAreRefused()
+        {
+            long count = (long)TestDatabase.Scalar(Db, "SELECT COUNT(*) FROM Vacation");
+            using (var browser = PickManager())
+            {
+                Act(browser, "VacationStart_Lbl2", "VacationStart_Lbl2", DateTime.Today.AddDays(90).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture),
+                    "DropDownList_VacationType", "1");
+                Act(browser, "Period_Txt", "Period_Txt", "2");
+                Act(browser, "LinkButton_Save", "txt_NoOfTickets", "9");
+                Assert.Contains("Number of Rest Tickets is less than Number of Required Tickets", browser.Html);
+                Assert.Equal(count, TestDatabase.Scalar(Db, "SELECT COUNT(*) FROM Vacation"));
+            }
+        }
+
+        private static Browser PickManager()
+        {
+            var browser = new Browser().Login("hr", "hr123456");
+            browser.Get(Page);
+            Act(browser, "DropDownList_Employees", "DropDownList_Employees", "1");
+            return browser;
+        }
+
+        /// <summary>Sets the back-to-work picker to that day of March 2026 as a user does: opens its lists, then picks.</summary>
+        private static void PickDate(Browser browser, string day)
+        {
+            const string picker = "HijriCalender_WorkDecisionDate$";
+            Act(browser, picker + "Toggle");
+            Act(browser, picker + "gregday", picker + "gregday", day, picker + "gregMonth", "03", picker + "gregYear", "2026");
+        }
+
+        /// <summary>Posts the page as a browser does: every enabled text box, list and ticked box, these changes, and the event target.</summary>
+        private static void Act(Browser browser, string target, params string[] changes)
+        {
+            browser.Post(Form(browser, target, changes));
+        }
+
+        private static string[] Form(Browser browser, string target, params string[] changes)
+        {
+            var fields = new Dictionary<string, string>();
+            foreach (Match input in Regex.Matches(browser.Html, "<input [^>]*type=\"(text|checkbox)\"[^>]*>"))
+                if (!input.Value.Contains("disabled=") && (input.Groups[1].Value == "text" || input.Value.Contains("checked=")))
+                    fields[Attribute(input.Value, "name")] = WebUtility.HtmlDecode(Attribute(input.Value, "value") ?? (input.Groups[1].Value == "text" ? "" : "on"));
+            foreach (Match select in Regex.Matches(browser.Html, "<select name=\"([^\"]+)\".*?</select>", RegexOptions.Singleline))
+            {
+                Match option = Regex.Match(select.Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
+                option = option.Success ? option : Regex.Match(select.Value, "<option value=\"([^\"]*)\"");
+                if (option.Success)
+                    fields[select.Groups[1].Value] = WebUtility.HtmlDecode(option.Groups[1].Value);
+            }
+            for (int i = 0; i < changes.Length; i += 2)
+                fields[changes[i].StartsWith("ctl00$") ? changes[i] : Content + changes[i]] = changes[i + 1];
+            fields["__EVENTTARGET"] = Content + target;
+            return fields.SelectMany(f => new[] { f.Key, f.Value }).ToArray();
+        }
+
+        private static string Attribute(string tag, string name)
+        {
+            Match match = Regex.Match(tag, "\\b" + name + "=\"([^\"]*)\"");
+            return match.Success ? match.Groups[1].Value : null;
+        }
+
+        private static string Value(Browser browser, string textBox)
+        {
+            Match input = Regex.Match(browser.Html, "<input [^>]*name=\"" + Regex.Escape(Content + textBox) + "\"[^>]*>");
+            return WebUtility.HtmlDecode(Attribute(input.Value, "value") ?? "");
+        }
+
+        /// <summary>The grid row (ctlNN) of the vacation that starts on that day.</summary>
+        private static string Row(Browser browser, string start)
+        {
+            Match row = Regex.Match(browser.Html, "<tr>\\s*<td>[^<]*</td><td>" + Regex.Escape(start) + "</td>.*?GridView_Vacation\\$(ctl\\d+)\\$", RegexOptions.Singleline);
+            Assert.True(row.Success, "no vacation from " + start);
+            return "GridView_Vacation$" + row.Groups[1].Value;
+        }
+    }
+}
