@@ -55,9 +55,11 @@ namespace Tests.Web
                 Assert.Equal(1L, TestDatabase.Scalar(Db, "SELECT NoOfTickets FROM Vacation WHERE FK_Emp_ID = 1 AND Vac_Status = 1 AND Vac_Date_Start = @p0",
                     DateTime.ParseExact(start, "dd/MM/yyyy", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd HH:mm:ss")));
 
+                browser.Get(Page);
+                Act(browser, "DropDownList_Employees", "DropDownList_Employees", "1");
                 Act(browser, Row(browser, start) + "$LinkButton_GeidEdit");
                 Assert.Equal("3", Value(browser, "TextBox_Duration"));
-                Act(browser, "Period_Txt", "Period_Txt", "1", "txtVacationAllowance", "");
+                Act(browser, "Period_Txt", "Period_Txt", "1");
                 Act(browser, "LinkButton_Save");
                 Assert.Contains("updated successfully", browser.Html);
                 Assert.Equal((before - 1).ToString(), Value(browser, "Rest_Vac_Days"));
