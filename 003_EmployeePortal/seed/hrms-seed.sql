@@ -23,10 +23,12 @@ INSERT INTO Employee (Emp_ID, Emp_Code, Emp_First_Name, Emp_Middle_Name, Emp_Las
 INSERT INTO Employee_Position (FK_Emp_ID, FK_Branch_Dept_ID, FK_JobTitle_ID, FK_Position_ID, Emp_Position_IsActive, Emp_Position_Status, Emp_Position_JoinDate) VALUES
  (1, 2, 1, 2, 1, 1, '2015-01-01 00:00:00'), (2, 2, 2, 3, 1, 1, '2020-02-01 00:00:00'), (3, 1, 1, 1, 1, 1, '2018-06-01 00:00:00');
 INSERT INTO Department_Head (FK_Branch_Dept_ID, FK_Emp_ID, Dept_Head_Status) VALUES (2, 1, 1), (1, 3, 1);
-INSERT INTO Contract (Contract_ID, Contract_Name, FK_Emp_ID, Contract_StartDate, Contract_EndDate, Contract_Base_Salary, Contract_Is_Active, Contract_Status, Contract_VacationDays) VALUES
- (1, 'Contract E001', 1, '2015-01-01 00:00:00', '2027-12-31 00:00:00', 20000, 1, 1, 30),
- (2, 'Contract E002', 2, '2020-02-01 00:00:00', '2027-01-31 00:00:00', 9000, 1, 1, 21),
- (3, 'Contract E003', 3, '2018-06-01 00:00:00', '2027-05-31 00:00:00', 15000, 1, 1, 30);
+INSERT INTO Contract_Type (Contract_Type_ID, Contract_Type_Name, Contract_Type_Status, FK_Org_ID) VALUES (25, 'Full time', 1, 1);
+INSERT INTO Contract (Contract_ID, Contract_Name, FK_Emp_ID, Contract_StartDate, Contract_EndDate, Contract_Base_Salary, Contract_Is_Active, Contract_Status, Contract_VacationDays,
+  FK_Contract_Type_ID, Number_Of_Tickets) VALUES
+ (1, 'Contract E001', 1, '2015-01-01 00:00:00', '2027-12-31 00:00:00', 20000, 1, 1, 30, 25, 4),
+ (2, 'Contract E002', 2, '2020-02-01 00:00:00', '2027-01-31 00:00:00', 9000, 1, 1, 21, 25, NULL),
+ (3, 'Contract E003', 3, '2018-06-01 00:00:00', '2027-05-31 00:00:00', 15000, 1, 1, 30, 25, NULL);
 INSERT INTO Employee_Contact (FK_Emp_ID, FK_Contact_Type_ID, Emp_Contact_Contact, Emp_Contact_Status) VALUES
  (1, 3, '0500000002', 1), (1, 1, 'manager@hrms.local', 1), (2, 3, '0500000001', 1), (2, 1, 'employee@hrms.local', 1), (3, 3, '0500000003', 1), (3, 1, 'hr@hrms.local', 1);
 INSERT INTO Employee_Address (FK_Emp_ID, FK_City_ID, Emp_Add_Address, Emp_Add_Status) VALUES (1, 1, 'Olaya St.', 1), (2, 1, 'King Fahd Rd.', 1), (3, 1, 'Tahlia St.', 1);
@@ -110,14 +112,10 @@ INSERT INTO Evaluation_Option (Eval_Opt_ID, Eval_Opt_Name, Eval_Opt_Mark, Eval_O
  (4, 'Excellent / ممتاز', 3, 1, 2), (5, 'Good / جيد', 2, 1, 2), (6, 'Poor / ضعيف', 1, 1, 2),
  (7, 'Excellent / ممتاز', 3, 1, 3), (8, 'Good / جيد', 2, 1, 3), (9, 'Poor / ضعيف', 1, 1, 3);
 -- Incoming and executed requests (issue 9): the employee's shift that the approver sees.
-INSERT INTO Shift (Shift_ID, Shift_Name, Shift_StartTime, Shift_EndTime, FK_Branch_ID, Shift_Status) VALUES (901, 'Morning shift', '08:00:00', '16:00:00', 1, 1);
-INSERT INTO Shift_Employee (Fk_Shift_ID, FK_Emp_ID, Emp_Shift_Status, Emp_ShiftFromDate) VALUES (901, 2, 1, '2020-02-01 00:00:00');
--- Assign vacation (HR, job 25): a contract type for the contracts' list, tickets on the manager's contract, the step that
--- HR's vacations take (3), and an earlier vacation of the manager on that contract.
-INSERT INTO Contract_Type (Contract_Type_ID, Contract_Type_Name, Contract_Type_Status, FK_Org_ID) VALUES (25, 'Full time', 1, 1);
-UPDATE Contract SET FK_Contract_Type_ID = 25 WHERE Contract_ID IN (1, 2, 3) AND FK_Contract_Type_ID IS NULL;
-UPDATE Contract SET Number_Of_Tickets = 4 WHERE Contract_ID = 1;
-INSERT OR IGNORE INTO Vacation_Steps (Vac_Step_ID, Vac_Step_Name, Vac_Step_Status, Vac_Step_IsFinal) VALUES (3, 'Approved', 1, 1);
+INSERT INTO Shift_Employee (Fk_Shift_ID, FK_Emp_ID, Emp_Shift_Status, Emp_ShiftFromDate) VALUES (1101, 2, 1, '2020-02-01 00:00:00');
+-- Assign vacation (HR, job 25): the step that HR's vacations take (3), and an earlier vacation of the manager on his
+-- contract (type 25, 4 tickets).
+INSERT INTO Vacation_Steps (Vac_Step_ID, Vac_Step_Name, Vac_Step_Status, Vac_Step_IsFinal) VALUES (3, 'Approved', 1, 1);
 INSERT INTO Vacation (Vac_ID, FK_Vac_Type_ID, FK_Emp_ID, Vac_Date_Start, Vac_Date_End, Vac_Duration, Vac_Status, FK_Vac_Step_ID, Vac_CreateDate,
   IsTicketEntitiement, NoOfTickets, NoOfFamilyTickets, IsRe_entryVisa, Fk_Contract_ID, Is_Settelment) VALUES
  (1, 1, 1, '2026-03-01 00:00:00', '2026-03-05 00:00:00', 5, 1, 3, '2026-02-20 00:00:00', 1, 1, 0, 0, 1, 0);

@@ -29,7 +29,7 @@ namespace Tests.Web
             {
                 manager.Get(Pending).Post("__EVENTTARGET", RowButton(manager, "GridView_PendingRequests", id, "LinkButton_RequestDetails"));
                 Assert.Contains("<td>Amount / المبلغ</td><td>750</td>", manager.Html);
-                Assert.Contains("<td>Accountant</td><td>محاسب</td><td>01/02/2020</td><td>Morning shift</td>", manager.Html); // position, shift
+                Assert.Contains("<td>Accountant</td><td>محاسب</td><td>01/02/2020</td><td>Morning</td>", manager.Html); // position, shift
                 Assert.Contains("On vacation / في إجازة", manager.Html);
 
                 manager.Post("__EVENTTARGET", RowButton(manager, "GridView_PendingRequests", id, "LinkButton_Excute"));
