@@ -79,7 +79,7 @@ namespace Tests.Web
                 Assert.Contains("window.open('/Reports/PG_ReportViewer.aspx', '_blank')", browser.Html);
                 Act(browser, Row(browser, "01/03/2026") + "$lnk_GV_PrintVacation");
                 browser.Get("/Reports/PG_ReportViewer.aspx");
-                foreach (string line in new[] { "Employee: Omar Saleh", "Employee code: E001", "First work day: 01/01/2015", "Contract: Full time",
+                foreach (string line in new[] { "Organization: Demo Company", "Employee: Omar Saleh", "Employee code: E001", "First work day: 01/01/2015", "Contract: Full time",
                     "Contract start: 01/01/2015", "Contract end: 31/12/2027", "Base salary: 20000", "Vacation from: 01/03/2026", "Vacation step: Approved" })
                     Assert.Contains("<p class=\"parameter\">" + line + "</p>", browser.Html);
             }

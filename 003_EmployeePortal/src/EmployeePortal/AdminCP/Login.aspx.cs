@@ -92,6 +92,7 @@ namespace EmployeePortal.AdminCP
 
                 SessionData.Branch_ID = SecurityModuleWeb.CurrentUser.UserBranch.Branch_ID;
                 SessionData.Organization_ID = SecurityModuleWeb.CurrentUser.UserBranch.FK_Org_ID;
+                SessionData.Organization_Name = SecurityModuleWeb.CurrentUser.UserBranch.Organization.Org_Name;
                 //to avoid identty exception we saved the emp ID in the current session
                 SessionData.Employee_ID = emp.Emp_ID;
               
