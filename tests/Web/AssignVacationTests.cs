@@ -6,32 +6,31 @@ using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Tests.Web.Browser;
 
 namespace Tests.Web
 {
     /// <summary>Job 25: HR assigns vacations to the manager (employee E001, contract 1: 30 days, 4 tickets) through the running portal.</summary>
     public class AssignVacationTests
     {
-        private const string Content = "ctl00$ContentPlaceHolder1$";
         private const string Page = "/HR/PG_AssignVacation.aspx";
-        private static readonly string Db = Path.Combine(Browser.Run, "site", "App_Data", "hrms.db");
 
         [Fact]
         public void HrPicksTheEmployeeByCodeOrFromTheListAndSeesContractAndBalance()
         {
-            long left = (long)TestDatabase.Scalar(Db, "SELECT 30 - IFNULL(SUM(Vac_Duration), 0) FROM Vacation WHERE FK_Emp_ID = 1 AND Vac_Status = 1 AND FK_Vac_Type_ID = 1");
+            long left = (long)TestDatabase.Scalar(HrDb, "SELECT 30 - IFNULL(SUM(Vac_Duration), 0) FROM Vacation WHERE FK_Emp_ID = 1 AND Vac_Status = 1 AND FK_Vac_Type_ID = 1");
             using (var browser = new Browser().Login("hr", "hr123456"))
             {
                 browser.Get(Page);
                 Act(browser, "TextBox_Employee_SearchByCode", "TextBox_Employee_SearchByCode", "E001");
                 Assert.Contains("<option selected=\"selected\" value=\"1\">2015/01/01-2027/12/31     Full time</option>", browser.Html);
-                Assert.Equal(left.ToString(), Value(browser, "Rest_Vac_Days"));
-                Assert.Equal("30", Value(browser, "txt_Rest_Vac_Balance"));
+                Assert.Equal(left.ToString(), browser.Value(Content + "Rest_Vac_Days"));
+                Assert.Equal("30", browser.Value(Content + "txt_Rest_Vac_Balance"));
 
                 browser.Get(Page);
                 Act(browser, "DropDownList_Employees", "DropDownList_Employees", "1");
-                Assert.Equal("E001", Value(browser, "TextBox_Employee_SearchByCode"));
-                Assert.Equal(left.ToString(), Value(browser, "Rest_Vac_Days"));
+                Assert.Equal("E001", browser.Value(Content + "TextBox_Employee_SearchByCode"));
+                Assert.Equal(left.ToString(), browser.Value(Content + "Rest_Vac_Days"));
                 Assert.Contains("01/03/2026", browser.Html);                    // the earlier vacation
             }
         }
@@ -42,31 +41,31 @@ namespace Tests.Web
             string start = DateTime.Today.AddDays(60).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
             using (var browser = PickManager())
             {
-                int before = int.Parse(Value(browser, "Rest_Vac_Days"));
-                int tickets = int.Parse(Value(browser, "txt_RestVacationTickets"));
+                int before = int.Parse(browser.Value(Content + "Rest_Vac_Days"));
+                int tickets = int.Parse(browser.Value(Content + "txt_RestVacationTickets"));
                 Act(browser, "VacationStart_Lbl2", "VacationStart_Lbl2", start, "DropDownList_VacationType", "1");
                 Act(browser, "Period_Txt", "Period_Txt", "3");
-                Assert.Equal("3", Value(browser, "TextBox_Duration"));
+                Assert.Equal("3", browser.Value(Content + "TextBox_Duration"));
                 Act(browser, "txt_NoOfTickets", "txt_NoOfTickets", "1");
-                Assert.Equal((tickets - 1).ToString(), Value(browser, "txt_RestVacationTickets"));
+                Assert.Equal((tickets - 1).ToString(), browser.Value(Content + "txt_RestVacationTickets"));
                 Act(browser, "LinkButton_Save", "txtVacationAllowance", "2", Content + "CheckBox_TicketEntitiement", "on");
                 Assert.Contains("saved successfully", browser.Html);
-                Assert.Equal((before - 3).ToString(), Value(browser, "Rest_Vac_Days"));
-                Assert.Equal(1L, TestDatabase.Scalar(Db, "SELECT NoOfTickets FROM Vacation WHERE FK_Emp_ID = 1 AND Vac_Status = 1 AND Vac_Date_Start = @p0",
+                Assert.Equal((before - 3).ToString(), browser.Value(Content + "Rest_Vac_Days"));
+                Assert.Equal(1L, TestDatabase.Scalar(HrDb, "SELECT NoOfTickets FROM Vacation WHERE FK_Emp_ID = 1 AND Vac_Status = 1 AND Vac_Date_Start = @p0",
                     DateTime.ParseExact(start, "dd/MM/yyyy", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd HH:mm:ss")));
 
                 browser.Get(Page);
                 Act(browser, "DropDownList_Employees", "DropDownList_Employees", "1");
-                Act(browser, Row(browser, start) + "$LinkButton_GeidEdit");
-                Assert.Equal("3", Value(browser, "TextBox_Duration"));
+                Act(browser, RowControl(browser, start, "LinkButton_GeidEdit"));
+                Assert.Equal("3", browser.Value(Content + "TextBox_Duration"));
                 Act(browser, "Period_Txt", "Period_Txt", "1");
                 Act(browser, "LinkButton_Save");
                 Assert.Contains("updated successfully", browser.Html);
-                Assert.Equal((before - 1).ToString(), Value(browser, "Rest_Vac_Days"));
+                Assert.Equal((before - 1).ToString(), browser.Value(Content + "Rest_Vac_Days"));
 
-                Act(browser, Row(browser, start) + "$LinkButton_Geiddelete");
+                Act(browser, RowControl(browser, start, "LinkButton_Geiddelete"));
                 Assert.Contains("Vacation Deleted", browser.Html);
-                Assert.Equal(before.ToString(), Value(browser, "Rest_Vac_Days"));
+                Assert.Equal(before.ToString(), browser.Value(Content + "Rest_Vac_Days"));
                 Assert.DoesNotContain("<td>" + start + "</td>", browser.Html);
             }
         }
@@ -77,7 +76,7 @@ namespace Tests.Web
             using (var browser = PickManager())
             {
                 Assert.Contains("window.open('/Reports/PG_ReportViewer.aspx', '_blank')", browser.Html);
-                Act(browser, Row(browser, "01/03/2026") + "$lnk_GV_PrintVacation");
+                Act(browser, RowControl(browser, "01/03/2026", "lnk_GV_PrintVacation"));
                 browser.Get("/Reports/PG_ReportViewer.aspx");
                 foreach (string line in new[] { "Organization: Demo Company", "Employee: Omar Saleh", "Employee code: E001", "First work day: 01/01/2015", "Contract: Full time",
                     "Contract start: 01/01/2015", "Contract end: 31/12/2027", "Base salary: 20000", "Vacation from: 01/03/2026", "Vacation step: Approved" })
@@ -90,8 +89,7 @@ namespace Tests.Web
         {
             using (var browser = PickManager())
             {
-                string row = Row(browser, "01/03/2026");
-                Act(browser, row + "$LinkButton_ShowWorkDirectly");
+                Act(browser, RowControl(browser, "01/03/2026", "LinkButton_ShowWorkDirectly"));
                 Assert.Contains("05/03/2026", browser.Html);                    // the picker starts at the vacation's end
                 PickDate(browser, "01");
                 Act(browser, "LinkButton_WorkDirectly");
@@ -99,14 +97,14 @@ namespace Tests.Web
                 PickDate(browser, "04");
                 Act(browser, "LinkButton_WorkDirectly");
                 Assert.Contains("Work Decicion Made successfully", browser.Html);
-                Assert.Equal("2026-03-04", TestDatabase.Scalar(Db, "SELECT substr(WorkDirectly_ReturnDate, 1, 10) FROM WorkDirectly WHERE FK_WorkDirectly_Vac_ID = 1"));
+                Assert.Equal("2026-03-04", TestDatabase.Scalar(HrDb, "SELECT substr(WorkDirectly_ReturnDate, 1, 10) FROM WorkDirectly WHERE FK_WorkDirectly_Vac_ID = 1"));
                 Act(browser, "LinkButton_WorkDirectly");
                 Assert.Contains("Work Decision For This Vaccination Before That", browser.Html);
-                Assert.Equal(1L, TestDatabase.Scalar(Db, "SELECT COUNT(*) FROM WorkDirectly WHERE FK_WorkDirectly_Vac_ID = 1"));
+                Assert.Equal(1L, TestDatabase.Scalar(HrDb, "SELECT COUNT(*) FROM WorkDirectly WHERE FK_WorkDirectly_Vac_ID = 1"));
 
-                Act(browser, Row(browser, "01/03/2026") + "$LinkButton_Geiddelete");
+                Act(browser, RowControl(browser, "01/03/2026", "LinkButton_Geiddelete"));
                 Assert.Contains("it has been worked directly before", browser.Html);
-                Assert.Equal(true, TestDatabase.Scalar(Db, "SELECT Vac_Status FROM Vacation WHERE Vac_ID = 1"));
+                Assert.Equal(true, TestDatabase.Scalar(HrDb, "SELECT Vac_Status FROM Vacation WHERE Vac_ID = 1"));
             }
         }
 
@@ -117,7 +115,7 @@ namespace Tests.Web
             {
                 Act(browser, "LinkButton_EditVacBalance", "txt_Rest_Vac_Balance", "42");
                 Assert.Contains("Edited successfully", browser.Html);
-                Assert.Equal(42L, TestDatabase.Scalar(Db, "SELECT Emp_Vac_Balance FROM Employee WHERE Emp_ID = 1"));
+                Assert.Equal(42L, TestDatabase.Scalar(HrDb, "SELECT Emp_Vac_Balance FROM Employee WHERE Emp_ID = 1"));
             }
             using (var browser = new Browser().Login("manager", "manager123"))
             {
@@ -135,14 +133,14 @@ namespace Tests.Web
                 browser.PostFile(Content + "FileUploadJquery", "ticket.pdf", file, Form(browser, "LinkButton_Upload", "TextBox_FileDesc", "Ticket copy"));
                 Assert.Contains("saved successfully", browser.Html);
                 string uploaded = Directory.GetFiles(Path.Combine(Browser.Run, "ftp", "EMPFILES"), "*.pdf").Single(f => File.ReadAllBytes(f).SequenceEqual(file));
-                Assert.Equal("ticket.pdf", TestDatabase.Scalar(Db, "SELECT File_Name FROM File WHERE FK_Emp_ID = 1 AND File_Server_Name = @p0", Path.GetFileName(uploaded)));
+                Assert.Equal("ticket.pdf", TestDatabase.Scalar(HrDb, "SELECT File_Name FROM File WHERE FK_Emp_ID = 1 AND File_Server_Name = @p0", Path.GetFileName(uploaded)));
             }
         }
 
         [Fact]
         public void MoreTicketsThanTheContractLeavesAreRefused()
         {
-            long count = (long)TestDatabase.Scalar(Db, "SELECT COUNT(*) FROM Vacation");
+            long count = (long)TestDatabase.Scalar(HrDb, "SELECT COUNT(*) FROM Vacation");
             using (var browser = PickManager())
             {
                 Act(browser, "VacationStart_Lbl2", "VacationStart_Lbl2", DateTime.Today.AddDays(90).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture),
@@ -150,7 +148,7 @@ namespace Tests.Web
                 Act(browser, "Period_Txt", "Period_Txt", "2");
                 Act(browser, "LinkButton_Save", "txt_NoOfTickets", "9");
                 Assert.Contains("Number of Rest Tickets is less than Number of Required Tickets", browser.Html);
-                Assert.Equal(count, TestDatabase.Scalar(Db, "SELECT COUNT(*) FROM Vacation"));
+                Assert.Equal(count, TestDatabase.Scalar(HrDb, "SELECT COUNT(*) FROM Vacation"));
             }
         }
 
@@ -201,18 +199,12 @@ namespace Tests.Web
             return match.Success ? match.Groups[1].Value : null;
         }
 
-        private static string Value(Browser browser, string textBox)
+        /// <summary>A control in the grid row of the vacation that starts on that day, named as Act takes it (without the content's prefix).</summary>
+        private static string RowControl(Browser browser, string start, string control)
         {
-            Match input = Regex.Match(browser.Html, "<input [^>]*name=\"" + Regex.Escape(Content + textBox) + "\"[^>]*>");
-            return WebUtility.HtmlDecode(Attribute(input.Value, "value") ?? "");
-        }
-
-        /// <summary>The grid row (ctlNN) of the vacation that starts on that day.</summary>
-        private static string Row(Browser browser, string start)
-        {
-            Match row = Regex.Match(browser.Html, "<tr>\\s*<td>[^<]*</td><td>" + Regex.Escape(start) + "</td>.*?GridView_Vacation\\$(ctl\\d+)\\$", RegexOptions.Singleline);
+            Match row = Regex.Match(browser.Html, "<tr>\\s*<td>[^<]*</td><td>" + Regex.Escape(start) + "</td>");
             Assert.True(row.Success, "no vacation from " + start);
-            return "GridView_Vacation$" + row.Groups[1].Value;
+            return browser.RowControl(row.Value, control).Substring(Content.Length);
         }
     }
 }

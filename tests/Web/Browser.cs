@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
@@ -13,7 +15,12 @@ namespace Tests.Web
     public sealed class Browser : IDisposable
     {
         public static readonly string Site = Environment.GetEnvironmentVariable("HRMS_URL") ?? "http://127.0.0.1:8080";
-        public static readonly string Run = Environment.GetEnvironmentVariable("HRMS_RUN") ?? System.IO.Path.Combine(TestDatabase.Root, ".run");
+        public static readonly string Run = Environment.GetEnvironmentVariable("HRMS_RUN") ?? Path.Combine(TestDatabase.Root, ".run");
+        public static readonly string HrDb = Path.Combine(Run, "site", "App_Data", "hrms.db");
+        public static readonly string SecurityDb = Path.Combine(Run, "site", "App_Data", "security.db");
+
+        /// <summary>The prefix of the form names of the controls in the master page's content.</summary>
+        public const string Content = "ctl00$ContentPlaceHolder1$";
 
         private readonly HttpClient client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() });
 
@@ -52,6 +59,42 @@ namespace Tests.Web
         public byte[] Download(string path)
         {
             return client.GetByteArrayAsync(new Uri(new Uri(Url), path)).Result;
+        }
+
+        /// <summary>The value of the input with that form name ("" when it has none).</summary>
+        public string Value(string name)
+        {
+            string input = Regex.Match(Html, "<input [^>]*name=\"" + Regex.Escape(name) + "\"[^>]*>").Value;
+            return WebUtility.HtmlDecode(Regex.Match(input, "\\bvalue=\"([^\"]*)\"").Groups[1].Value);
+        }
+
+        /// <summary>The first table row that holds the text, or null.</summary>
+        public string Row(string text)
+        {
+            return Regex.Matches(Html, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().Select(m => m.Value).FirstOrDefault(r => r.Contains(text));
+        }
+
+        /// <summary>The form name of a control of the content (a link button's post-back target or an input's name) in the row that holds the text.</summary>
+        public string RowControl(string text, string control)
+        {
+            string row = Row(text) ?? throw new Xunit.Sdk.XunitException("no row holds " + text);
+            Match name = Regex.Match(row, Regex.Escape(Content) + "[\\w$]*\\$" + control + "\\b");
+            return name.Success ? name.Value : throw new Xunit.Sdk.XunitException("no " + control + " in the row that holds " + text);
+        }
+
+        /// <summary>The number in a badge of the frame (e.g. unread messages).</summary>
+        public int Badge(string id)
+        {
+            return int.Parse(Regex.Match(Html, "<b id=\"ctl00_" + id + "\">(\\d+)</b>").Groups[1].Value);
+        }
+
+        /// <summary>The texts of the SMS messages that the gateway stand-in took for a number.</summary>
+        public static List<string> Sms(string number)
+        {
+            string file = Path.Combine(Run, "sms-messages.jsonl");
+            return !File.Exists(file) ? new List<string>() : File.ReadAllLines(file)
+                .Where(line => line.Contains("\"numbers\": \"" + number + "\""))
+                .Select(line => Regex.Match(line, "\"message\": \"(.*)\"}").Groups[1].Value).ToList();
         }
 
         private Dictionary<string, string> Fields(string[] nameValues)

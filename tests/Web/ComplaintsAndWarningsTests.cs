@@ -1,9 +1,9 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Tests.Web.Browser;
 
 namespace Tests.Web
 {
@@ -14,8 +14,6 @@ namespace Tests.Web
     /// </summary>
     public class ComplaintsAndWarningsTests
     {
-        private const string Content = "ctl00$ContentPlaceHolder1$";
-        private static readonly string Db = Path.Combine(Browser.Run, "site", "App_Data", "hrms.db");
         private static readonly string Today = DateTime.Now.ToString("dd/MM/yyyy");
         private static readonly string Tomorrow = DateTime.Now.AddDays(1).ToString("dd/MM/yyyy");
 
@@ -30,14 +28,14 @@ namespace Tests.Web
                 string id = Regex.Match(browser.Html, @"window.location ='PG_EmployeeComplaints.aspx\?ID=(\d+)'").Groups[1].Value;
                 Assert.Contains("<td>" + title + "</td><td>More parking, please</td>", browser.Get("/HR/PG_EmployeeComplaints.aspx?ID=" + id).Html);
 
-                browser.Post("__EVENTTARGET", RowControl(browser.Html, title, "LinkButton_Edit"));
+                browser.Post("__EVENTTARGET", browser.RowControl(title, "LinkButton_Edit"));
                 Assert.Contains("value=\"" + title + "\"", browser.Html);
                 browser.Post("__EVENTTARGET", Content + "LinkButton_Save", Content + "TextBoxTitle", title + " (edited)",
                     Content + "TextBox_Body", "More parking, please");
                 Assert.Contains("alert('تم التعديل بنجاح')", browser.Html);
                 Assert.Contains("<td>" + title + " (edited)</td>", browser.Get("/HR/PG_EmployeeComplaints.aspx?ID=" + id).Html);
 
-                browser.Post("__EVENTTARGET", RowControl(browser.Html, title, "LinkButton_delete"));
+                browser.Post("__EVENTTARGET", browser.RowControl(title, "LinkButton_delete"));
                 Assert.DoesNotContain(title, Grid(browser.Html, "GridView_Complaint"));
             }
         }
@@ -52,7 +50,7 @@ namespace Tests.Web
                 Assert.Contains("alert('تم الحفظ بنجاح')", browser.Html);
                 Assert.Contains("<td>Sara Ali</td><td>Second warning / إنذار ثاني</td><td>" + title + "</td><td>Late three times</td>", browser.Html);
 
-                browser.Post("__EVENTTARGET", RowControl(browser.Html, title, "LinkButton_Edit"));
+                browser.Post("__EVENTTARGET", browser.RowControl(title, "LinkButton_Edit"));
                 browser.Post("__EVENTTARGET", Content + "LinkButton_Save", Content + "DropDownList_Employees", "2",
                     Content + "DropDownList_Warning_Type", "3", Content + "TextBoxTitle", title + " (final)", Content + "TextBox_Body", "Late four times");
                 Assert.Contains("alert('تم التعديل بنجاح')", browser.Html);
@@ -61,14 +59,14 @@ namespace Tests.Web
                 browser.Post("__EVENTTARGET", Content + "LinkButton_New");
                 PostWarning(browser, other);
                 Assert.Contains("<td>" + other + "</td>", browser.Html);
-                browser.Post("__EVENTTARGET", RowControl(browser.Html, other, "LinkButton_delete"));
+                browser.Post("__EVENTTARGET", browser.RowControl(other, "LinkButton_delete"));
                 Assert.DoesNotContain(other, Grid(browser.Html, "GridView_Warning"));
                 Assert.Contains("<td>Final warning / إنذار نهائي</td><td>" + title + " (final)</td><td>Late four times</td>",
                     browser.Get("/HR/PG_EmployeeWarning.aspx").Html);
                 Assert.Contains("Absence without notice", browser.Html); // the seeded warning that the manager posted
 
-                browser.Post("__EVENTTARGET", RowControl(browser.Html, title, "LinkButton_delete"));
-                Assert.Equal(0L, TestDatabase.Scalar(Db, "SELECT COUNT(*) FROM Employee_Warning WHERE Emp_Warn_Title IN (@p0, @p1) AND Emp_Warn_Status = 1", title + " (final)", other));
+                browser.Post("__EVENTTARGET", browser.RowControl(title, "LinkButton_delete"));
+                Assert.Equal(0L, TestDatabase.Scalar(HrDb, "SELECT COUNT(*) FROM Employee_Warning WHERE Emp_Warn_Title IN (@p0, @p1) AND Emp_Warn_Status = 1", title + " (final)", other));
             }
         }
 
@@ -87,11 +85,11 @@ namespace Tests.Web
                 Assert.Contains(title, Grid(Search(browser, Today, Today).Html));
                 Assert.DoesNotContain(title, Grid(Search(browser, Tomorrow, "").Html));
 
-                Search(browser, Today, Today).Post(With(browser.Html, "__EVENTTARGET", RowControl(browser.Html, title, "lnk_Read")));
-                Assert.Equal(true, TestDatabase.Scalar(Db, "SELECT IsReadable FROM Employee_Warning WHERE Emp_Warn_Title = @p0", title));
-                Assert.Contains("disabled=\"disabled\" checked=\"checked\"", Row(browser.Html, title));
+                Search(browser, Today, Today).Post(With(browser.Html, "__EVENTTARGET", browser.RowControl(title, "lnk_Read")));
+                Assert.Equal(true, TestDatabase.Scalar(HrDb, "SELECT IsReadable FROM Employee_Warning WHERE Emp_Warn_Title = @p0", title));
+                Assert.Contains("disabled=\"disabled\" checked=\"checked\"", browser.Row(title));
 
-                browser.Post(With(browser.Html, "__EVENTTARGET", RowControl(browser.Html, title, "lnk_Print")));
+                browser.Post(With(browser.Html, "__EVENTTARGET", browser.RowControl(title, "lnk_Print")));
                 Assert.EndsWith("/Reports/PG_ReportViewer.aspx", browser.Url);
                 Assert.Contains("Warning letter", browser.Html);
                 Assert.Contains("<td>" + title + "</td><td>Late three times</td>", browser.Html);
@@ -113,10 +111,10 @@ namespace Tests.Web
                 browser.Post("__EVENTTARGET", Content + "LinkButton_Search", Content + "HijirCalender_EntryDateFrom$TextBox_Date", Today);
                 Assert.Contains(title, Grid(browser.Html));
 
-                string box = RowControl(browser.Html, title, "CheckBox_ReadableStatus");
+                string box = browser.RowControl(title, "CheckBox_ReadableStatus");
                 browser.Post(With(browser.Html, "__EVENTTARGET", box, box, "on"));
-                Assert.Equal(true, TestDatabase.Scalar(Db, "SELECT IsReadable FROM Employee_Warning WHERE Emp_Warn_Title = @p0", title));
-                Assert.Contains("disabled=\"disabled\" checked=\"checked\"", Row(browser.Html, title));
+                Assert.Equal(true, TestDatabase.Scalar(HrDb, "SELECT IsReadable FROM Employee_Warning WHERE Emp_Warn_Title = @p0", title));
+                Assert.Contains("disabled=\"disabled\" checked=\"checked\"", browser.Row(title));
             }
         }
 
@@ -129,8 +127,8 @@ namespace Tests.Web
                 PostWarning(manager, toHuda, "3");
                 manager.Post("__EVENTTARGET", Content + "LinkButton_New");
                 PostWarning(manager, deleted);
-                manager.Post("__EVENTTARGET", RowControl(manager.Html, deleted, "LinkButton_delete"));
-                manager.Post("__EVENTTARGET", RowControl(manager.Html, toHuda, "LinkButton_delete"));
+                manager.Post("__EVENTTARGET", manager.RowControl(deleted, "LinkButton_delete"));
+                manager.Post("__EVENTTARGET", manager.RowControl(toHuda, "LinkButton_delete"));
             }
             using (var browser = new Browser().Login("employee", "employee123"))
             {
@@ -161,19 +159,6 @@ namespace Tests.Web
         {
             int start = html.IndexOf("id=\"ctl00_ContentPlaceHolder1_" + id + "\"", StringComparison.Ordinal);
             return start < 0 ? "" : html.Substring(start, html.IndexOf("</table>", start, StringComparison.Ordinal) - start);
-        }
-
-        /// <summary>The grid row of the page's content that holds the text.</summary>
-        private static string Row(string html, string text)
-        {
-            return html.Split(new[] { "<tr>" }, StringSplitOptions.None).Skip(1).First(r => r.Contains(text) && r.Contains(Content));
-        }
-
-        /// <summary>The form name of a control in the row that holds the text.</summary>
-        private static string RowControl(string html, string text, string id)
-        {
-            return Regex.Match(Row(html, text), "name=\"([^\"]*\\$" + id + ")\"|__doPostBack\\(&#39;([^&]*\\$" + id + ")&#39;")
-                .Groups.Cast<Group>().Skip(1).First(g => g.Success).Value;
         }
 
         /// <summary>The fields that a browser posts besides the hidden ones: filled text boxes and ticked boxes, then these.</summary>

@@ -1,17 +1,15 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Tests.Web.Browser;
 
 namespace Tests.Web
 {
     /// <summary>Job 26 through the running portal: the manager (Omar) evaluates a direct report (Sara) with the seeded evaluation type.</summary>
     public class EvaluationTests
     {
-        private const string Content = "ctl00$ContentPlaceHolder1$";
         private const string Grid = Content + "GridView_EmployeeEvaluation$ctl02$"; // the newest evaluation's row
-        private static readonly string Db = Path.Combine(Browser.Run, "site", "App_Data", "hrms.db");
 
         [Fact]
         public void ManagerEvaluatesADirectReportEditsPrintsAndDeletes()
@@ -29,13 +27,13 @@ namespace Tests.Web
                     Submit(browser, Content + "LinkButton_Save", Answer(0, "1"), Answer(1, "5"), Answer(2, "9"));
                     Assert.Contains("Evaluation saved successfully", browser.Html);
                     Assert.Contains("<td>Annual performance / الأداء السنوي</td>", browser.Html);
-                    long id = Convert.ToInt64(TestDatabase.Scalar(Db, "SELECT MAX(Emp_Eval_ID) FROM Employee_Evaluation WHERE FK_Emp_ID = 2"));
+                    long id = Convert.ToInt64(TestDatabase.Scalar(HrDb, "SELECT MAX(Emp_Eval_ID) FROM Employee_Evaluation WHERE FK_Emp_ID = 2"));
 
                     Submit(browser, Grid + "LinkButton_Edit");
                     Assert.Equal(new[] { "1", "5", "9" }, Checked(browser.Html));
                     Submit(browser, Content + "LinkButton_Save", Answer(0, "3"), Answer(1, "5"), Answer(2, "9"));
                     Assert.Contains("updated successfully", browser.Html);
-                    Assert.Equal("3:1", Convert.ToString(TestDatabase.Scalar(Db,
+                    Assert.Equal("3:1", Convert.ToString(TestDatabase.Scalar(HrDb,
                         "SELECT FK_Eval_Opt_ID || ':' || CAST(Eval_Opt_Mark AS INTEGER) FROM Employee_Evaluation_Options WHERE FK_Emp_Eval_ID = @p0 AND FK_Eval_ID = 1", id)));
 
                     Submit(browser, Grid + "LinkButton_Print");
@@ -50,12 +48,12 @@ namespace Tests.Web
                     Submit(browser, Grid + "LinkButton_delete");
                     Assert.Contains("Deleted successfully", browser.Html);
                     Assert.Equal(rows - 1, Regex.Matches(browser.Html, @"\$LinkButton_delete").Count);
-                    Assert.Equal(false, TestDatabase.Scalar(Db, "SELECT Emp_Eval_Status FROM Employee_Evaluation WHERE Emp_Eval_ID = @p0", id));
+                    Assert.Equal(false, TestDatabase.Scalar(HrDb, "SELECT Emp_Eval_Status FROM Employee_Evaluation WHERE Emp_Eval_ID = @p0", id));
                 }
             }
             finally
             {
-                TestDatabase.Execute(Db, "UPDATE Employee_Evaluation SET Emp_Eval_Status = 0 WHERE FK_Emp_ID = 2");
+                TestDatabase.Execute(HrDb, "UPDATE Employee_Evaluation SET Emp_Eval_Status = 0 WHERE FK_Emp_ID = 2");
             }
         }
 
@@ -69,19 +67,19 @@ namespace Tests.Web
                     View(browser);
                     Submit(browser, Content + "LinkButton_Save", Answer(0, "2"), Answer(1, "4"));
                     Assert.Contains("Evaluation saved successfully", browser.Html);
-                    long id = Convert.ToInt64(TestDatabase.Scalar(Db, "SELECT MAX(Emp_Eval_ID) FROM Employee_Evaluation WHERE FK_Emp_ID = 2"));
-                    Assert.Equal(2L, TestDatabase.Scalar(Db, "SELECT COUNT(*) FROM Employee_Evaluation_Options WHERE FK_Emp_Eval_ID = @p0", id));
+                    long id = Convert.ToInt64(TestDatabase.Scalar(HrDb, "SELECT MAX(Emp_Eval_ID) FROM Employee_Evaluation WHERE FK_Emp_ID = 2"));
+                    Assert.Equal(2L, TestDatabase.Scalar(HrDb, "SELECT COUNT(*) FROM Employee_Evaluation_Options WHERE FK_Emp_Eval_ID = @p0", id));
 
                     Submit(browser, Grid + "LinkButton_Edit");
                     Assert.Equal(new[] { "2", "4" }, Checked(browser.Html));
                     Submit(browser, Content + "LinkButton_Save", Answer(0, "2"), Answer(1, "4"), Answer(2, "8"));
                     Assert.Contains("updated successfully", browser.Html);
-                    Assert.Equal(2L, TestDatabase.Scalar(Db, "SELECT CAST(Eval_Opt_Mark AS INTEGER) FROM Employee_Evaluation_Options WHERE FK_Emp_Eval_ID = @p0 AND FK_Eval_ID = 3", id));
+                    Assert.Equal(2L, TestDatabase.Scalar(HrDb, "SELECT CAST(Eval_Opt_Mark AS INTEGER) FROM Employee_Evaluation_Options WHERE FK_Emp_Eval_ID = @p0 AND FK_Eval_ID = 3", id));
                 }
             }
             finally
             {
-                TestDatabase.Execute(Db, "UPDATE Employee_Evaluation SET Emp_Eval_Status = 0 WHERE FK_Emp_ID = 2");
+                TestDatabase.Execute(HrDb, "UPDATE Employee_Evaluation SET Emp_Eval_Status = 0 WHERE FK_Emp_ID = 2");
             }
         }
 

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Tests.Web.Browser;
 
 namespace Tests.Web
 {
@@ -14,17 +15,15 @@ namespace Tests.Web
     /// </summary>
     public class IncomingRequestsTests
     {
-        private const string Content = "ctl00$ContentPlaceHolder1$";
         private const string Pending = "/HR/Admin/PG_PendingRequests.aspx";
         private const string Execute = "/HR/PG_ExecuteRequest.aspx";
-        private static readonly string Db = Path.Combine(Browser.Run, "site", "App_Data", "hrms.db");
 
         [Fact]
         public void ManagerAcceptsWithTheSmsCodeAndHrAcceptsTheLastStep()
         {
             string title = "Rent " + Guid.NewGuid().ToString("N");
             long id = NewRequest(title, 1, null, false, DateTime.Now);
-            TestDatabase.Execute(Db, "INSERT INTO Request_Trace (FK_Emp_Req_ID, FK_Req_WF_ID, FK_Emp_ID) VALUES (@p0, 1, 1)", id);
+            TestDatabase.Execute(HrDb, "INSERT INTO Request_Trace (FK_Emp_Req_ID, FK_Req_WF_ID, FK_Emp_ID) VALUES (@p0, 1, 1)", id);
             using (var manager = new Browser().Login("manager", "manager123"))
             {
                 manager.Get(Pending).Post("__EVENTTARGET", RowButton(manager, "GridView_PendingRequests", id, "LinkButton_RequestDetails"));
@@ -36,12 +35,12 @@ namespace Tests.Web
                 Assert.Contains("id=\"ctl00_ContentPlaceHolder1_Panel_Excute\" class=\"popup\" style=\"display:block;\"", manager.Html);
                 manager.Post("__EVENTTARGET", Content + "Lbtn_AcceptRequest", Content + "TextBox_ConfirmCode", "0000", Content + "txt_Reason", "ok");
                 Assert.Contains("الرمز التأكيدي غير صحيح!", manager.Html);
-                Assert.Equal(1L, TestDatabase.Scalar(Db, "SELECT COUNT(*) FROM Request_Trace WHERE FK_Emp_Req_ID = @p0 AND Req_Trace_Status IS NULL", id));
+                Assert.Equal(1L, TestDatabase.Scalar(HrDb, "SELECT COUNT(*) FROM Request_Trace WHERE FK_Emp_Req_ID = @p0 AND Req_Trace_Status IS NULL", id));
 
                 manager.Post("__EVENTTARGET", RowButton(manager, "GridView_PendingRequests", id, "LinkButton_Excute"));
                 string code = ResentCode(manager, "0500000002");
                 manager.Post("__EVENTTARGET", Content + "Lbtn_AcceptRequest", Content + "TextBox_ConfirmCode", code, Content + "txt_Reason", "Fine by me");
-                Assert.Equal(3L, TestDatabase.Scalar(Db, "SELECT FK_Emp_ID FROM Request_Trace WHERE FK_Emp_Req_ID = @p0 AND Req_Trace_Status IS NULL AND FK_Req_WF_ID = 2", id));
+                Assert.Equal(3L, TestDatabase.Scalar(HrDb, "SELECT FK_Emp_ID FROM Request_Trace WHERE FK_Emp_Req_ID = @p0 AND Req_Trace_Status IS NULL AND FK_Req_WF_ID = 2", id));
             }
             using (var hr = new Browser().Login("hr", "hr123456"))
             {
@@ -52,7 +51,7 @@ namespace Tests.Web
                 hr.Post("__EVENTTARGET", Content + "Lbtn_AcceptRequest", Content + "TextBox_ConfirmCode", code, Content + "txt_Reason", "Approved");
 
                 Assert.Contains("تم الموافقة علي الطلب بنجاح وارسال الايميل", hr.Html);
-                Assert.Equal(true, TestDatabase.Scalar(Db, "SELECT Emp_FinalApprove FROM Employee_Request WHERE Emp_Req_ID = @p0", id));
+                Assert.Equal(true, TestDatabase.Scalar(HrDb, "SELECT Emp_FinalApprove FROM Employee_Request WHERE Emp_Req_ID = @p0", id));
                 Assert.Equal(new[] { "تم قبول طلبك" }, Sms("0500000001").Skip(sms));
                 Assert.True(MailedTo("employee@hrms.local", id));
             }
@@ -62,14 +61,14 @@ namespace Tests.Web
         public void RejectedRequestShowsTheReasonInTheRequestersStatus()
         {
             long id = NewRequest("Car " + Guid.NewGuid().ToString("N"), 1, null, false, DateTime.Now);
-            TestDatabase.Execute(Db, "INSERT INTO Request_Trace (FK_Emp_Req_ID, FK_Req_WF_ID, FK_Emp_ID) VALUES (@p0, 1, 1)", id);
+            TestDatabase.Execute(HrDb, "INSERT INTO Request_Trace (FK_Emp_Req_ID, FK_Req_WF_ID, FK_Emp_ID) VALUES (@p0, 1, 1)", id);
             string reason = "Budget closed " + Guid.NewGuid().ToString("N");
             using (var manager = new Browser().Login("manager", "manager123"))
             {
                 manager.Get(Pending).Post("__EVENTTARGET", RowButton(manager, "GridView_PendingRequests", id, "LinkButton_Excute"));
                 string code = ResentCode(manager, "0500000002");
                 manager.Post("__EVENTTARGET", Content + "Lbtn_RejectRequest", Content + "TextBox_ConfirmCode", code, Content + "txt_Reason", reason);
-                Assert.Equal(false, TestDatabase.Scalar(Db, "SELECT Emp_FinalApprove FROM Employee_Request WHERE Emp_Req_ID = @p0", id));
+                Assert.Equal(false, TestDatabase.Scalar(HrDb, "SELECT Emp_FinalApprove FROM Employee_Request WHERE Emp_Req_ID = @p0", id));
             }
             using (var employee = new Browser().Login("employee", "employee123"))
             {
@@ -87,7 +86,7 @@ namespace Tests.Web
             string reason = "Too late " + Guid.NewGuid().ToString("N");
             long today = NewRequest("Today " + reason, 1, false, false, DateTime.Now);
             long old = NewRequest("Old " + reason, 1, true, false, new DateTime(2019, 7, 16));
-            TestDatabase.Execute(Db, "INSERT INTO Request_Trace (FK_Emp_Req_ID, FK_Req_WF_ID, FK_Emp_ID, Req_Trace_Status, Req_Trace_Reason, Req_Trace_DateTime) " +
+            TestDatabase.Execute(HrDb, "INSERT INTO Request_Trace (FK_Emp_Req_ID, FK_Req_WF_ID, FK_Emp_ID, Req_Trace_Status, Req_Trace_Reason, Req_Trace_DateTime) " +
                 "VALUES (@p0, 1, 1, 0, @p2, @p3), (@p1, 1, 1, 1, @p2, '2019-07-17 10:00:00')", today, old, reason, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
             using (var manager = new Browser().Login("manager", "manager123"))
             {
@@ -124,7 +123,7 @@ namespace Tests.Web
                 hr.Post("__EVENTTARGET", RowButton(hr, "GridView_Requests", id, "LinkButton_ExecuteRequest"));
 
                 Assert.Contains("تم تنفيذ الطلب بنجاح و ارسال الايميل", hr.Html);
-                Assert.Equal(true, TestDatabase.Scalar(Db, "SELECT Emp_Req_Executed FROM Employee_Request WHERE Emp_Req_ID = @p0", id));
+                Assert.Equal(true, TestDatabase.Scalar(HrDb, "SELECT Emp_Req_Executed FROM Employee_Request WHERE Emp_Req_ID = @p0", id));
                 Assert.Equal(new[] { "تم تنفيذ طلبك رقم " + id }, Sms("0500000001").Skip(sms));
                 Assert.True(MailedTo("employee@hrms.local", id));
                 Assert.DoesNotMatch(Row(id), hr.Html);   // executed requests leave the list
@@ -159,10 +158,10 @@ namespace Tests.Web
         /// <summary>A request of Sara's with the values Amount 750 and Purpose its title.</summary>
         private static long NewRequest(string title, int type, bool? approved, bool executed, DateTime date)
         {
-            TestDatabase.Execute(Db, "INSERT INTO Employee_Request (FK_Emp_ID, FK_Req_Type_ID, Emp_Req_Status, Emp_Req_Title, Emp_Req_Message, Emp_Req_Date, " +
+            TestDatabase.Execute(HrDb, "INSERT INTO Employee_Request (FK_Emp_ID, FK_Req_Type_ID, Emp_Req_Status, Emp_Req_Title, Emp_Req_Message, Emp_Req_Date, " +
                 "Emp_FinalApprove, Emp_Req_Executed) VALUES (2, @p0, 1, @p1, 'Please', @p2, @p3, @p4)", type, title, date.ToString("yyyy-MM-dd HH:mm:ss"), approved, executed);
-            long id = (long)TestDatabase.Scalar(Db, "SELECT Emp_Req_ID FROM Employee_Request WHERE Emp_Req_Title = @p0", title);
-            TestDatabase.Execute(Db, "INSERT INTO Requset_Value (FK_Req_Attrib_ID, FK_Emp_Req_ID, Req_Val_Value) VALUES (1, @p0, '750'), (2, @p0, @p1)", id, title);
+            long id = (long)TestDatabase.Scalar(HrDb, "SELECT Emp_Req_ID FROM Employee_Request WHERE Emp_Req_Title = @p0", title);
+            TestDatabase.Execute(HrDb, "INSERT INTO Requset_Value (FK_Req_Attrib_ID, FK_Emp_Req_ID, Req_Val_Value) VALUES (1, @p0, '750'), (2, @p0, @p1)", id, title);
             return id;
         }
 
@@ -171,9 +170,9 @@ namespace Tests.Web
         {
             for (int page = 2; ; page++)
             {
-                Match row = Regex.Match(browser.Html, Row(id) + "(?:(?!</tr>)[\\s\\S])*?__doPostBack\\(&#39;([^&]+\\$" + button + ")&#39;");
+                Match row = Regex.Match(browser.Html, Row(id));
                 if (row.Success)
-                    return row.Groups[1].Value;
+                    return browser.RowControl(row.Value, button);
                 Assert.Contains(grid + "&#39;,&#39;Page$" + page + "&#39;", browser.Html);
                 browser.Post("__EVENTTARGET", Content + grid, "__EVENTARGUMENT", "Page$" + page);
             }
@@ -194,15 +193,6 @@ namespace Tests.Web
             Assert.Equal(sent + 1, messages.Count);
             Assert.StartsWith("ConfirmCode=", messages.Last());
             return messages.Last().Substring("ConfirmCode=".Length);
-        }
-
-        /// <summary>The texts of the SMS messages that the gateway stand-in took for a number.</summary>
-        private static List<string> Sms(string number)
-        {
-            string file = Path.Combine(Browser.Run, "sms-messages.jsonl");
-            return !File.Exists(file) ? new List<string>() : File.ReadAllLines(file)
-                .Where(line => line.Contains("\"numbers\": \"" + number + "\""))
-                .Select(line => Regex.Match(line, "\"message\": \"(.*)\"}").Groups[1].Value).ToList();
         }
 
         /// <summary>Whether the local SMTP server holds a mail to the address whose (base64) body names the request.</summary>

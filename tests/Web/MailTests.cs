@@ -2,15 +2,14 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Text.RegularExpressions;
 using Xunit;
+using static Tests.Web.Browser;
 
 namespace Tests.Web
 {
     /// <summary>Jobs 12 and 13 (internal mail: inbox, compose and sent items, attachments over FTP) through the running portal.</summary>
     public class MailTests
     {
-        private const string Content = "ctl00$ContentPlaceHolder1$";
         private const string Omar = "عمر خالد صالح", Huda = "هدى أحمد ناصر";
         private static readonly string Attachments = Path.Combine(Browser.Run, "ftp", "MESSAGEATTACHMENTS");
 
@@ -21,7 +20,7 @@ namespace Tests.Web
             using (var manager = new Browser().Login("manager", "manager123"))
             using (var employee = new Browser().Login("employee", "employee123"))
             {
-                int unread = Unread(manager.Html);
+                int unread = manager.Badge("BMessageNumerNotify");
                 employee.Get("/HR/PG_OutBox.aspx");
                 Pick(employee, "عمر", Omar);
                 Pick(employee, "هدى", Huda);
@@ -30,22 +29,22 @@ namespace Tests.Web
                 Assert.Equal(new[] { first, second }.OrderBy(s => s),
                     Directory.GetFiles(Attachments).Select(File.ReadAllText).Where(s => s == first || s == second).OrderBy(s => s));
 
-                Assert.Contains("عمر صالح", Row(employee.Html, subject));
-                Assert.Contains("هدى ناصر", Row(employee.Html, subject));
-                employee.Post("__EVENTTARGET", Target(employee.Html, subject, "Lbtn_readbody"));
+                Assert.Contains("عمر صالح", employee.Row(subject));
+                Assert.Contains("هدى ناصر", employee.Row(subject));
+                employee.Post("__EVENTTARGET", employee.RowControl(subject, "Lbtn_readbody"));
                 Assert.Contains("Please review the budget</textarea>", employee.Html);
-                employee.Post("__EVENTTARGET", Target(employee.Html, subject, "Lbtn_viewFile"));
-                Assert.NotNull(Row(employee.Html, "budget.pdf"));
-                Assert.NotNull(Row(employee.Html, "notes.docx"));
+                employee.Post("__EVENTTARGET", employee.RowControl(subject, "Lbtn_viewFile"));
+                Assert.NotNull(employee.Row("budget.pdf"));
+                Assert.NotNull(employee.Row("notes.docx"));
 
-                Assert.Equal(unread + 1, Unread(manager.Get("/HR/PG_InBox.aspx").Html));
-                Assert.NotNull(Row(manager.Html, subject));
+                Assert.Equal(unread + 1, manager.Get("/HR/PG_InBox.aspx").Badge("BMessageNumerNotify"));
+                Assert.NotNull(manager.Row(subject));
 
                 // Deleting from the sent items leaves the message in the recipients' inboxes.
-                employee.Post("__EVENTTARGET", Target(employee.Html, subject, "Lbtn_DeleteMsg"));
+                employee.Post("__EVENTTARGET", employee.RowControl(subject, "Lbtn_DeleteMsg"));
                 Assert.Contains("alert(' تم الحذف بنجاح')", employee.Html);
-                Assert.Null(Row(employee.Get("/HR/PG_OutBox.aspx").Html, subject));
-                Assert.NotNull(Row(manager.Get("/HR/PG_InBox.aspx").Html, subject));
+                Assert.Null(employee.Get("/HR/PG_OutBox.aspx").Row(subject));
+                Assert.NotNull(manager.Get("/HR/PG_InBox.aspx").Row(subject));
             }
         }
 
@@ -67,24 +66,24 @@ namespace Tests.Web
             {
                 string today = DateTime.Today.ToString("dd/MM/yyyy"), tomorrow = DateTime.Today.AddDays(1).ToString("dd/MM/yyyy");
                 manager.Get("/HR/PG_InBox.aspx");
-                Assert.Contains("New / جديدة", Row(manager.Html, subject));
-                Assert.NotNull(Row(Search(manager, today, tomorrow, false), subject));
-                Assert.Null(Row(Search(manager, tomorrow, "", false), subject));
-                Assert.Null(Row(Search(manager, "", "", true), subject));
+                Assert.Contains("New / جديدة", manager.Row(subject));
+                Assert.NotNull(Search(manager, today, tomorrow, false).Row(subject));
+                Assert.Null(Search(manager, tomorrow, "", false).Row(subject));
+                Assert.Null(Search(manager, "", "", true).Row(subject));
 
                 manager.Post("__EVENTTARGET", Content + "LinkButton_ViewAll");
-                manager.Post("__EVENTTARGET", Target(manager.Html, subject, "Lbtn_readbody"));
+                manager.Post("__EVENTTARGET", manager.RowControl(subject, "Lbtn_readbody"));
                 Assert.Contains("My leave plan is attached</textarea>", manager.Html);
-                Assert.Contains("Read / مقروءة", Row(manager.Html, subject));
-                Assert.NotNull(Row(Search(manager, "", "", true), subject));
+                Assert.Contains("Read / مقروءة", manager.Row(subject));
+                Assert.NotNull(Search(manager, "", "", true).Row(subject));
 
-                manager.Post("__EVENTTARGET", Target(manager.Html, subject, "Lbtn_DownFile"));
-                manager.Post("__EVENTTARGET", Target(manager.Html, "plan.pdf", "Lbtn_DownloadFile"));
+                manager.Post("__EVENTTARGET", manager.RowControl(subject, "Lbtn_DownFile"));
+                manager.Post("__EVENTTARGET", manager.RowControl("plan.pdf", "Lbtn_DownloadFile"));
                 Assert.Equal(Encoding.UTF8.GetBytes(file), Encoding.UTF8.GetBytes(manager.Html));
 
                 manager.Get("/HR/PG_InBox.aspx");
-                manager.Post("__EVENTTARGET", Target(manager.Html, subject, "Lbtn_DeleteMsg"));
-                Assert.Null(Row(manager.Html, subject));
+                manager.Post("__EVENTTARGET", manager.RowControl(subject, "Lbtn_DeleteMsg"));
+                Assert.Null(manager.Row(subject));
             }
             using (var hr = new Browser().Login("hr", "hr123456"))
                 Assert.DoesNotContain(subject, hr.Get("/HR/PG_InBox.aspx").Html);
@@ -99,14 +98,9 @@ namespace Tests.Web
                 employee.Post("__EVENTTARGET", Content + "Lbtn_Addfiles");
                 employee.PostFile(Content + "FileUploadJquery", "tool.exe", Encoding.UTF8.GetBytes(content), "__EVENTTARGET", Content + "LinkButton_Upload");
                 Assert.Contains("alert('Not allowed extension')", employee.Html);
-                Assert.Null(Row(employee.Html, "tool.exe"));
+                Assert.Null(employee.Row("tool.exe"));
                 Assert.DoesNotContain(Directory.GetFiles(Attachments), f => File.ReadAllText(f) == content);
             }
-        }
-
-        private static int Unread(string html)
-        {
-            return int.Parse(Regex.Match(html, "<b id=\"ctl00_BMessageNumerNotify\">(\\d+)</b>").Groups[1].Value);
         }
 
         /// <summary>Picks an employee as a recipient through the recipients popup's name search.</summary>
@@ -114,7 +108,7 @@ namespace Tests.Web
         {
             browser.Post("__EVENTTARGET", Content + "Lbtn_To");
             browser.Post("__EVENTTARGET", Content + "Lbtn_SearchEmp", Content + "Txt_empName", search);
-            browser.Post("__EVENTTARGET", Content + "Lbtn_AddEmps", Target(browser.Html, name, "chkBenefSelect"), "on");
+            browser.Post("__EVENTTARGET", Content + "Lbtn_AddEmps", browser.RowControl(name, "chkBenefSelect"), "on");
             Assert.Contains(name + "; ", browser.Html);
         }
 
@@ -127,23 +121,11 @@ namespace Tests.Web
             browser.Post("__EVENTTARGET", Content + "LinkButton_SendMessage", Content + "Txt_Sub", subject, Content + "Txt_body", body);
         }
 
-        private static string Search(Browser browser, string from, string to, bool read)
+        private static Browser Search(Browser browser, string from, string to, bool read)
         {
             var fields = new[] { "__EVENTTARGET", Content + "Lbtn_SearchInox", Content + "HijirCalender_EntryDateFrom$TextBox_Date", from,
                 Content + "HijirCalender_To$TextBox_Date", to };
-            return browser.Post(read ? fields.Concat(new[] { Content + "CheckBox_IsRead", "on" }).ToArray() : fields).Html;
-        }
-
-        /// <summary>The grid row that holds the text, or null.</summary>
-        private static string Row(string html, string text)
-        {
-            return Regex.Matches(html, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().Select(m => m.Value).FirstOrDefault(r => r.Contains(text));
-        }
-
-        /// <summary>The form name of a control in the grid row that holds the text.</summary>
-        private static string Target(string html, string text, string control)
-        {
-            return Regex.Match(Row(html, text), "ctl00\\$ContentPlaceHolder1\\$\\w+\\$ctl\\d+\\$" + control + "\\b").Value;
+            return browser.Post(read ? fields.Concat(new[] { Content + "CheckBox_IsRead", "on" }).ToArray() : fields);
         }
     }
 }

@@ -2,13 +2,13 @@ using System;
 using System.IO;
 using System.Linq;
 using Xunit;
+using static Tests.Web.Browser;
 
 namespace Tests.Web
 {
     /// <summary>Jobs 1, 3, 4 and 29 through the running portal.</summary>
     public class PortalTests
     {
-        private const string Content = "ctl00$ContentPlaceHolder1$";
 
         [Fact]
         public void EmployeeLogsInToTheirProfileAndLogsOut()
@@ -33,8 +33,7 @@ namespace Tests.Web
         [Fact]
         public void FrameShowsNewWarningsToReadAndPendingRequestBadges()
         {
-            string db = Path.Combine(Browser.Run, "site", "App_Data", "hrms.db");
-            TestDatabase.Execute(db,
+            TestDatabase.Execute(HrDb,
                 "INSERT INTO Employee_Warning (FK_Emp_ID, Emp_Warn_Title, Emp_Warn_Message, Emp_Warn_Date, Emp_Warn_Status, IsReadable) " +
                 "VALUES (2, 'Late arrival', 'Late three times', '2026-12-10 00:00:00', 1, 0);" +
                 "INSERT INTO Request_Type (Req_Type_ID, Req_Type_Name, Req_Type_Status) VALUES (90, 'Salary certificate', 1);" +
@@ -47,12 +46,12 @@ namespace Tests.Web
                 Assert.Contains("Late three times", browser.Html);
                 browser.Post("__EVENTTARGET", "ctl00$GridView_WarningSearch$ctl02$CheckBox_ReadableStatus",
                     "ctl00$GridView_WarningSearch$ctl02$CheckBox_ReadableStatus", "on");
-                Assert.Equal(true, TestDatabase.Scalar(db, "SELECT IsReadable FROM Employee_Warning WHERE Emp_Warn_Title = 'Late arrival'"));
+                Assert.Equal(true, TestDatabase.Scalar(HrDb, "SELECT IsReadable FROM Employee_Warning WHERE Emp_Warn_Title = 'Late arrival'"));
                 Assert.Contains("style=\"display:none;\"", browser.Get("/HR/PG_EmployeeProfile.aspx").Html);
             }
             using (var browser = new Browser().Login("manager", "manager123"))
             {
-                object pending = TestDatabase.Scalar(db, "SELECT COUNT(*) FROM Employee_Request r WHERE Emp_Req_Status = 1 AND EXISTS " +
+                object pending = TestDatabase.Scalar(HrDb, "SELECT COUNT(*) FROM Employee_Request r WHERE Emp_Req_Status = 1 AND EXISTS " +
                     "(SELECT 1 FROM Request_Trace t WHERE t.FK_Emp_Req_ID = r.Emp_Req_ID AND t.FK_Emp_ID = 1 AND t.Req_Trace_Status IS NULL)");
                 Assert.NotEqual(0L, pending);
                 Assert.Contains("<b id=\"ctl00_BRequestNumerNotify\">" + pending + "</b>", browser.Html);

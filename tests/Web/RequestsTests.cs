@@ -4,20 +4,19 @@ using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Tests.Web.Browser;
 
 namespace Tests.Web
 {
     /// <summary>Jobs 5, 6, 7, 10, 11 and 30 (requests) through the running portal, over the seeded request types.</summary>
     public class RequestsTests
     {
-        private const string Content = "ctl00$ContentPlaceHolder1$";
-        private static readonly string Db = Path.Combine(Browser.Run, "site", "App_Data", "hrms.db");
         private static readonly byte[] Photo = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 5, 6, 7, 8 };
 
         [Fact]
         public void EmployeePostsARequestWithFieldsAndAFileAndItGoesToTheManager()
         {
-            int pending = Badge(new Browser().Login("manager", "manager123").Html, "BRequestNumerNotify");
+            int pending = new Browser().Login("manager", "manager123").Badge("BRequestNumerNotify");
             using (var browser = new Browser().Login("employee", "employee123"))
             {
                 browser.Get("/HR/PG_Post_Request.aspx").Post("__EVENTTARGET", Content + "DropDownList_RequestType",
@@ -33,12 +32,12 @@ namespace Tests.Web
                 Assert.Contains("تم ارسال الطلب بنجاح", browser.Html);
 
                 long id = RequestWith(purpose);
-                Assert.Equal(1L, TestDatabase.Scalar(Db, "SELECT FK_Emp_ID FROM Request_Trace WHERE FK_Emp_Req_ID = @p0 AND Req_Trace_Status IS NULL", id));
-                Assert.Equal(5L, TestDatabase.Scalar(Db, "SELECT COUNT(*) FROM Requset_Value WHERE FK_Emp_Req_ID = @p0", id));
-                string stored = (string)TestDatabase.Scalar(Db, "SELECT Original_file_name FROM Emp_Request_Attachment WHERE Fk_Emp_Req_ID = @p0", id);
+                Assert.Equal(1L, TestDatabase.Scalar(HrDb, "SELECT FK_Emp_ID FROM Request_Trace WHERE FK_Emp_Req_ID = @p0 AND Req_Trace_Status IS NULL", id));
+                Assert.Equal(5L, TestDatabase.Scalar(HrDb, "SELECT COUNT(*) FROM Requset_Value WHERE FK_Emp_Req_ID = @p0", id));
+                string stored = (string)TestDatabase.Scalar(HrDb, "SELECT Original_file_name FROM Emp_Request_Attachment WHERE Fk_Emp_Req_ID = @p0", id);
                 Assert.Equal(Photo, File.ReadAllBytes(Path.Combine(Browser.Run, "ftp", "EMPIMAGES", stored)));
             }
-            Assert.Equal(pending + 1, Badge(new Browser().Login("manager", "manager123").Html, "BRequestNumerNotify"));
+            Assert.Equal(pending + 1, new Browser().Login("manager", "manager123").Badge("BRequestNumerNotify"));
         }
 
         [Fact]
@@ -58,13 +57,13 @@ namespace Tests.Web
                 long id = RequestWith(purpose);
                 Assert.Contains("<td>" + id + "</td><td>Salary advance</td>", browser.Html);
 
-                browser.Post("__EVENTTARGET", RowButton(browser.Html, "GridView_Requests", id, "LinkButton_Edit"));
+                browser.Post("__EVENTTARGET", RowButton(browser, id, "LinkButton_Edit"));
                 Assert.Contains("<option selected=\"selected\" value=\"1\">Salary advance</option>", browser.Html);
 
-                browser.Post("__EVENTTARGET", RowButton(browser.Html, "GridView_Requests", id, "LinkButton_Delete"));
+                browser.Post("__EVENTTARGET", RowButton(browser, id, "LinkButton_Delete"));
                 Assert.Contains("alert('تم الحذف بنجاح')", browser.Html);
                 Assert.DoesNotContain("<td>" + id + "</td>", browser.Html);
-                Assert.Equal(false, TestDatabase.Scalar(Db, "SELECT Emp_Req_Status FROM Employee_Request WHERE Emp_Req_ID = @p0", id));
+                Assert.Equal(false, TestDatabase.Scalar(HrDb, "SELECT Emp_Req_Status FROM Employee_Request WHERE Emp_Req_ID = @p0", id));
             }
         }
 
@@ -81,21 +80,21 @@ namespace Tests.Web
 
                 browser.Get("/HR/PG_MyRequestStatus.aspx");
                 Assert.Contains("<td>" + id + "</td><td>Salary advance</td>", browser.Html);
-                browser.Post("__EVENTTARGET", RowButton(browser.Html, "GridView_Requests", id, "LinkButton_ViewRequest"));
+                browser.Post("__EVENTTARGET", RowButton(browser, id, "LinkButton_ViewRequest"));
                 Assert.Contains("Panel_RequestDetails\" class=\"popup\" style=\"display:block;\"", browser.Html);
                 Assert.Contains("<td>Purpose / الغرض</td><td>" + purpose + "</td>", browser.Html);
 
-                browser.Post("__EVENTTARGET", RowButton(browser.Html, "GridView_Requests", id, "LinkButton_RequestStatus"));
+                browser.Post("__EVENTTARGET", RowButton(browser, id, "LinkButton_RequestStatus"));
                 Assert.Contains("Panel_RequestStatus\" class=\"popup\" style=\"display:block;\"", browser.Html);
                 Assert.Contains("<td>Direct manager</td><td>Omar Saleh</td>", browser.Html);
                 Assert.Contains("تحت الطلب", browser.Html);
 
-                browser.Post("__EVENTTARGET", RowButton(browser.Html, "GridView_Requests", id, "LinkButton_Prev"));
-                string stored = (string)TestDatabase.Scalar(Db, "SELECT Original_file_name FROM Emp_Request_Attachment WHERE Fk_Emp_Req_ID = @p0", id);
+                browser.Post("__EVENTTARGET", RowButton(browser, id, "LinkButton_Prev"));
+                string stored = (string)TestDatabase.Scalar(HrDb, "SELECT Original_file_name FROM Emp_Request_Attachment WHERE Fk_Emp_Req_ID = @p0", id);
                 Assert.Contains("window.open('../TempFiles/" + stored + "');printImage.print();", browser.Html);
                 Assert.Equal(Photo, browser.Download("/TempFiles/" + stored));
 
-                browser.Post("__EVENTTARGET", RowButton(browser.Html, "GridView_Requests", id, "LinkButton_ViewRequestStatus"));
+                browser.Post("__EVENTTARGET", RowButton(browser, id, "LinkButton_ViewRequestStatus"));
                 Assert.Contains("window.open(\"../Reports/PG_ReportViewer.aspx\", \"mywindow\"", browser.Html);
                 browser.Get("/Reports/PG_ReportViewer.aspx");
                 Assert.Contains("<div class=\"report RPT_RequestTrace\">", browser.Html);
@@ -120,14 +119,14 @@ namespace Tests.Web
                 Assert.Contains("<td>" + name + "</td><td>Copies wanted</td><td>Number</td>", admin.Html);
                 Assert.Contains(">Copies wanted</span><input type=\"text\" name=\"" + Content + name + "\"", PostingForm(employee, type));
 
-                long field = (long)TestDatabase.Scalar(Db, "SELECT Req_Attrib_ID FROM Request_Attribute WHERE Req_Attrib_Name = @p0", name);
-                admin.Post("__EVENTTARGET", RowButton(admin.Html, "GridView_Requests_Attributes", field, "LinkButton_Edit", name));
+                long field = (long)TestDatabase.Scalar(HrDb, "SELECT Req_Attrib_ID FROM Request_Attribute WHERE Req_Attrib_Name = @p0", name);
+                admin.Post("__EVENTTARGET", RowButton(admin, field, "LinkButton_Edit", name));
                 Assert.Contains("value=\"Copies wanted\"", admin.Html);
                 SaveField(admin, type, name, "Number of copies");
                 Assert.Contains("alert('تم التعديل بنجاح')", admin.Html);
                 Assert.Contains(">Number of copies</span>", PostingForm(employee, type));
 
-                admin.Post("__EVENTTARGET", RowButton(admin.Html, "GridView_Requests_Attributes", field, "LinkButton_Delete", name));
+                admin.Post("__EVENTTARGET", RowButton(admin, field, "LinkButton_Delete", name));
                 Assert.Contains("alert('تم الحذف بنجاح')", admin.Html);
                 Assert.DoesNotContain(name, admin.Html);
                 Assert.DoesNotContain(name, PostingForm(employee, type));
@@ -148,21 +147,21 @@ namespace Tests.Web
                 Assert.Contains("<td>Manager review</td>", admin.Html);
                 Assert.Contains(">Finance Manager</span>", admin.Html);
 
-                admin.Post("__EVENTTARGET", RowButton(admin.Html, "GridView_RequestWorkFlow", first, "LinkButton_Edit"));
+                admin.Post("__EVENTTARGET", RowButton(admin, first, "LinkButton_Edit"));
                 string row = Content + "GridView_RequestWorkFlow$ctl02$";
                 admin.Post("__EVENTTARGET", row + "LinkButton_Update", Content + "ddl_RequestType", type.ToString(), row + "txt_ReqWFStepName", "Manager approval",
                     row + "ddl_Position_ID", "0", row + "ddl_Req_WF_Accept", second.ToString(), row + "ddl_Req_WF_Reject", "0");
                 Assert.Contains("<td>Manager approval</td>", admin.Html);
-                Assert.Equal(second, TestDatabase.Scalar(Db, "SELECT Req_WF_Accept FROM Request_WorkFlow WHERE Req_WF_ID = @p0", first));
+                Assert.Equal(second, TestDatabase.Scalar(HrDb, "SELECT Req_WF_Accept FROM Request_WorkFlow WHERE Req_WF_ID = @p0", first));
 
-                admin.Post("__EVENTTARGET", RowButton(admin.Html, "GridView_RequestWorkFlow", second, "Lbtn_Up"));
-                Assert.Equal(1L, TestDatabase.Scalar(Db, "SELECT Req_WF_Order FROM Request_WorkFlow WHERE Req_WF_ID = @p0", second));
-                Assert.Equal(2L, TestDatabase.Scalar(Db, "SELECT Req_WF_Order FROM Request_WorkFlow WHERE Req_WF_ID = @p0", first));
+                admin.Post("__EVENTTARGET", RowButton(admin, second, "Lbtn_Up"));
+                Assert.Equal(1L, TestDatabase.Scalar(HrDb, "SELECT Req_WF_Order FROM Request_WorkFlow WHERE Req_WF_ID = @p0", second));
+                Assert.Equal(2L, TestDatabase.Scalar(HrDb, "SELECT Req_WF_Order FROM Request_WorkFlow WHERE Req_WF_ID = @p0", first));
                 Assert.True(admin.Html.IndexOf("<td>HR check</td>") < admin.Html.IndexOf("<td>Manager approval</td>"));
 
-                admin.Post("__EVENTTARGET", RowButton(admin.Html, "GridView_RequestWorkFlow", first, "LinkButton_delete"));
+                admin.Post("__EVENTTARGET", RowButton(admin, first, "LinkButton_delete"));
                 Assert.DoesNotContain("Manager approval", admin.Html);
-                Assert.Equal(false, TestDatabase.Scalar(Db, "SELECT Req_WF_Status FROM Request_WorkFlow WHERE Req_WF_ID = @p0", first));
+                Assert.Equal(false, TestDatabase.Scalar(HrDb, "SELECT Req_WF_Status FROM Request_WorkFlow WHERE Req_WF_ID = @p0", first));
             }
         }
 
@@ -189,22 +188,22 @@ namespace Tests.Web
                     Content + "DropDownList_RequestType", "2");
                 browser.Post(Content + "DropDownList_RequestType", "2", Content + "Addressee", addressee, Content + "Button1", "Send");
                 Assert.Contains("لا يوجد مسير أعمال لهذا الطلب", browser.Html);
-                Assert.Null(TestDatabase.Scalar(Db, "SELECT FK_Emp_Req_ID FROM Requset_Value WHERE Req_Val_Value = @p0", addressee));
+                Assert.Null(TestDatabase.Scalar(HrDb, "SELECT FK_Emp_Req_ID FROM Requset_Value WHERE Req_Val_Value = @p0", addressee));
 
-                int executable = Badge(new Browser().Login("hr", "hr123456").Html, "ExecuteRequ_New");
-                TestDatabase.Execute(Db, "UPDATE Branch_Setting SET Branch_Sett_Value = '1' WHERE FK_Sett_ID = 81");
+                int executable = new Browser().Login("hr", "hr123456").Badge("ExecuteRequ_New");
+                TestDatabase.Execute(HrDb, "UPDATE Branch_Setting SET Branch_Sett_Value = '1' WHERE FK_Sett_ID = 81");
                 try
                 {
                     browser.Post(Content + "DropDownList_RequestType", "2", Content + "Addressee", addressee, Content + "Button1", "Send");
                 }
                 finally
                 {
-                    TestDatabase.Execute(Db, "UPDATE Branch_Setting SET Branch_Sett_Value = '0' WHERE FK_Sett_ID = 81");
+                    TestDatabase.Execute(HrDb, "UPDATE Branch_Setting SET Branch_Sett_Value = '0' WHERE FK_Sett_ID = 81");
                 }
                 Assert.Contains("تم ارسال الطلب بنجاح", browser.Html);
                 long id = RequestWith(addressee);
-                Assert.Equal(true, TestDatabase.Scalar(Db, "SELECT Emp_FinalApprove FROM Employee_Request WHERE Emp_Req_ID = @p0", id));
-                Assert.Equal(executable + 1, Badge(new Browser().Login("hr", "hr123456").Html, "ExecuteRequ_New"));
+                Assert.Equal(true, TestDatabase.Scalar(HrDb, "SELECT Emp_FinalApprove FROM Employee_Request WHERE Emp_Req_ID = @p0", id));
+                Assert.Equal(executable + 1, new Browser().Login("hr", "hr123456").Badge("ExecuteRequ_New"));
             }
         }
 
@@ -213,7 +212,7 @@ namespace Tests.Web
         public void FirstStepOnAPositionGoesToTheEmployeeInThatPosition()
         {
             int type = NewRequestType();
-            TestDatabase.Execute(Db, "INSERT INTO Request_WorkFlow (Req_WF_StepName, FK_Position_ID, Req_WF_Order, FK_Req_Type_ID, Req_WF_Status) " +
+            TestDatabase.Execute(HrDb, "INSERT INTO Request_WorkFlow (Req_WF_StepName, FK_Position_ID, Req_WF_Order, FK_Req_Type_ID, Req_WF_Status) " +
                 "VALUES ('HR', 1, 1, @p0, 1);" +
                 "INSERT INTO Request_Attribute (Req_Attrib_Name, Req_Attrib_Type, Req_Attrib_Status, FK_Req_Type_ID, Req_Attrib_Lable) " +
                 "VALUES ('Note', 'Text', 1, @p0, 'Note')", type);
@@ -224,7 +223,7 @@ namespace Tests.Web
                 browser.Post(Content + "DropDownList_RequestType", type.ToString(), Content + "Note", note, Content + "Button1", "Send");
                 Assert.Contains("تم ارسال الطلب بنجاح", browser.Html);
             }
-            Assert.Equal(3L, TestDatabase.Scalar(Db, "SELECT FK_Emp_ID FROM Request_Trace WHERE FK_Emp_Req_ID = @p0", RequestWith(note)));
+            Assert.Equal(3L, TestDatabase.Scalar(HrDb, "SELECT FK_Emp_ID FROM Request_Trace WHERE FK_Emp_Req_ID = @p0", RequestWith(note)));
         }
 
         private static void PostTypeOne(Browser browser, string purpose)
@@ -257,35 +256,26 @@ namespace Tests.Web
         /// <summary>A new active request type of its own that the employee may post.</summary>
         private static int NewRequestType()
         {
-            int type = Convert.ToInt32(TestDatabase.Scalar(Db, "INSERT INTO Request_Type (Req_Type_Name, Req_Type_Status, FK_Position_ID, FK_BranchID) " +
+            int type = Convert.ToInt32(TestDatabase.Scalar(HrDb, "INSERT INTO Request_Type (Req_Type_Name, Req_Type_Status, FK_Position_ID, FK_BranchID) " +
                 "VALUES (@p0, 1, 1, 1); SELECT last_insert_rowid();", "Test type " + Guid.NewGuid().ToString("N")));
-            TestDatabase.Execute(Db, "INSERT INTO EmployeeRequest_Type (FK_Emp_ID, FK_Req_Type_ID) VALUES (2, @p0)", type);
+            TestDatabase.Execute(HrDb, "INSERT INTO EmployeeRequest_Type (FK_Emp_ID, FK_Req_Type_ID) VALUES (2, @p0)", type);
             return type;
         }
 
         private static long Step(int type, string name)
         {
-            return (long)TestDatabase.Scalar(Db, "SELECT Req_WF_ID FROM Request_WorkFlow WHERE FK_Req_Type_ID = @p0 AND Req_WF_StepName = @p1", type, name);
+            return (long)TestDatabase.Scalar(HrDb, "SELECT Req_WF_ID FROM Request_WorkFlow WHERE FK_Req_Type_ID = @p0 AND Req_WF_StepName = @p1", type, name);
         }
 
         private static long RequestWith(string value)
         {
-            return (long)TestDatabase.Scalar(Db, "SELECT FK_Emp_Req_ID FROM Requset_Value WHERE Req_Val_Value = @p0", value);
+            return (long)TestDatabase.Scalar(HrDb, "SELECT FK_Emp_Req_ID FROM Requset_Value WHERE Req_Val_Value = @p0", value);
         }
 
         /// <summary>The post-back name of a link in the grid row that shows this id (or this text).</summary>
-        private static string RowButton(string html, string grid, long id, string button, string rowText = null)
+        private static string RowButton(Browser browser, long id, string button, string rowText = null)
         {
-            string marker = rowText != null ? "<td>" + rowText + "</td>" : ">" + id + "</";
-            foreach (Match row in Regex.Matches(html, "(?s)<tr>.*?</tr>"))
-                if (row.Value.Contains(marker))
-                    return Regex.Match(row.Value, "(" + Regex.Escape(Content) + grid + "\\$ctl\\d+\\$" + button + ")&#39;").Groups[1].Value;
-            throw new Xunit.Sdk.XunitException("no row " + marker + " in " + grid);
-        }
-
-        private static int Badge(string html, string id)
-        {
-            return int.Parse(Regex.Match(html, "<b id=\"ctl00_" + id + "\">(\\d+)</b>").Groups[1].Value);
+            return browser.RowControl(rowText != null ? "<td>" + rowText + "</td>" : ">" + id + "</", button);
         }
     }
 }

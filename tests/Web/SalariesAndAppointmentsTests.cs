@@ -1,16 +1,14 @@
 using System;
-using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Tests.Web.Browser;
 
 namespace Tests.Web
 {
     /// <summary>Jobs 20 (salaries: payslips, print, vacations and balance) and 21 (my appointments) through the running portal.</summary>
     public class SalariesAndAppointmentsTests
     {
-        private const string Content = "ctl00$ContentPlaceHolder1$";
         private const string Form = Content + "ASPxScheduler1$AppointmentForm$";
-        private static readonly string Db = Path.Combine(Browser.Run, "site", "App_Data", "hrms.db");
 
         [Fact]
         public void SalariesListThePayslipsByYearAndPrintOne()
@@ -21,7 +19,7 @@ namespace Tests.Web
                 Assert.Contains("<td>2025</td><td>11</td><td>12150</td><td>300</td>", html);
                 Assert.Contains("<td>2026</td><td>1</td><td>11250</td><td>650</td>", html);
                 Assert.Contains("<td>اجازة مرضية</td><td>2025/10/05</td><td>2025/10/07</td><td>3</td>", html);
-                Assert.Contains("Label_VacationDaysCount\">" + TestDatabase.Scalar(Db, "SELECT Emp_Vac_Balance FROM Employee WHERE Emp_ID = 2") + "<", html);
+                Assert.Contains("Label_VacationDaysCount\">" + TestDatabase.Scalar(HrDb, "SELECT Emp_Vac_Balance FROM Employee WHERE Emp_ID = 2") + "<", html);
 
                 browser.Post("__EVENTTARGET", Content + "TextBox_PayrollSearchByYear", Content + "TextBox_PayrollSearchByYear", "2026");
                 html = Flat(browser.Html);
@@ -44,7 +42,7 @@ namespace Tests.Web
         [Fact]
         public void PayslipsAndTheirAmountsAreTheEmployeesOwn()
         {
-            TestDatabase.Execute(Db,
+            TestDatabase.Execute(HrDb,
                 "INSERT INTO Payroll_Employee_Addition (FK_PYRL_ID, FK_Emp_ID, PYRL_Emp_Add_Amount) VALUES (2002, 1, 4321);" +
                 "INSERT INTO Payroll_Employee_Deduction (FK_PYRL_ID, FK_Emp_ID, PYRL_Emp_Ded_Amount) VALUES (2002, 1, 777);");
             using (var browser = new Browser().Login("manager", "manager123").Get("/HR/PG_EmployeeInqueries.aspx"))
@@ -77,12 +75,12 @@ namespace Tests.Web
                 browser.Post(Form + "Subject", subject, Form + "Start", "2026-12-28 08:30", Form + "End", "2026-12-28 09:00",
                     Form + "Location", "Clinic 2", Form + "Description", "Filling", Form + "Add", "add");
                 Assert.Contains("<td>" + subject + "</td><td>2026-12-28 08:30</td><td>2026-12-28 09:00</td><td>Clinic 2</td><td>Filling</td>", Flat(browser.Html));
-                Assert.Equal(2L, TestDatabase.Scalar(Db, "SELECT Fk_Emp_ID FROM Appointment WHERE Appointment_Subject = @p0", subject));
+                Assert.Equal(2L, TestDatabase.Scalar(HrDb, "SELECT Fk_Emp_ID FROM Appointment WHERE Appointment_Subject = @p0", subject));
 
                 string id = Regex.Match(browser.Html, Regex.Escape(subject) + ".*?ASPxScheduler1&#39;,&#39;(\\d+)&#39;", RegexOptions.Singleline).Groups[1].Value;
                 browser.Post("__EVENTTARGET", Content + "ASPxScheduler1", "__EVENTARGUMENT", id);
                 Assert.DoesNotContain(subject, browser.Html);
-                Assert.Equal(0L, TestDatabase.Scalar(Db, "SELECT COUNT(*) FROM Appointment WHERE Appointment_Subject = @p0", subject));
+                Assert.Equal(0L, TestDatabase.Scalar(HrDb, "SELECT COUNT(*) FROM Appointment WHERE Appointment_Subject = @p0", subject));
             }
         }
 
@@ -93,7 +91,7 @@ namespace Tests.Web
             {
                 browser.Post("__EVENTTARGET", Content + "ASPxScheduler1", "__EVENTARGUMENT", "2103");
                 Assert.Contains("/AdminCP/Error.aspx", browser.Url);
-                Assert.Equal(1L, TestDatabase.Scalar(Db, "SELECT COUNT(*) FROM Appointment WHERE Appointment_ID = 2103"));
+                Assert.Equal(1L, TestDatabase.Scalar(HrDb, "SELECT COUNT(*) FROM Appointment WHERE Appointment_ID = 2103"));
             }
         }
 

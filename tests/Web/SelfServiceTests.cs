@@ -4,15 +4,13 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Tests.Web.Browser;
 
 namespace Tests.Web
 {
     /// <summary>Jobs 2, 18, 19, 22 and 23 through the running portal.</summary>
     public class SelfServiceTests
     {
-        private const string Content = "ctl00$ContentPlaceHolder1$";
-        private static readonly string Hrms = Path.Combine(Browser.Run, "site", "App_Data", "hrms.db");
-        private static readonly string Security = Path.Combine(Browser.Run, "site", "App_Data", "security.db");
         private static readonly string EmpFiles = Path.Combine(Browser.Run, "ftp", "EMPFILES");
 
         [Fact]
@@ -43,7 +41,7 @@ namespace Tests.Web
         public void MobileLogInIsRefusedOnceTheTrialHasEnded()
         {
             Action restore = KeepPassword();
-            TestDatabase.Execute(Security, "UPDATE Branch_Application SET Org_RegisterDate = datetime('now', 'localtime', '-20 days') WHERE FK_App_ID = 2");
+            TestDatabase.Execute(SecurityDb, "UPDATE Branch_Application SET Org_RegisterDate = datetime('now', 'localtime', '-20 days') WHERE FK_App_ID = 2");
             try
             {
                 using (var browser = new Browser().Get("/HR/Multi_Login.aspx"))
@@ -56,7 +54,7 @@ namespace Tests.Web
             }
             finally
             {
-                TestDatabase.Execute(Security, "UPDATE Branch_Application SET Org_RegisterDate = datetime('now', 'localtime') WHERE FK_App_ID = 2");
+                TestDatabase.Execute(SecurityDb, "UPDATE Branch_Application SET Org_RegisterDate = datetime('now', 'localtime') WHERE FK_App_ID = 2");
                 restore();
             }
         }
@@ -73,11 +71,11 @@ namespace Tests.Web
 
                 SearchFiles(browser, "1102");
                 Assert.DoesNotContain("passport_copy.png", browser.Html);
-                browser.Post("__EVENTTARGET", Command(browser.Html, "employment_letter.txt", "Download"));
+                browser.Post("__EVENTTARGET", browser.RowControl("employment_letter.txt</span>", "LinkButton_Download"));
                 Assert.Equal(File.ReadAllBytes(Path.Combine(EmpFiles, "E002-1102.txt")), Encoding.UTF8.GetBytes(browser.Html));
 
                 SearchFiles(browser, "1101");
-                browser.Post("__EVENTTARGET", Command(browser.Html, "passport_copy.png", "Preview"));
+                browser.Post("__EVENTTARGET", browser.RowControl("passport_copy.png</span>", "LinkButton_Preview"));
                 Assert.Contains("src=\"../LocalFiles/passport_copy.png\"", browser.Html);
                 Assert.Equal(File.ReadAllBytes(Path.Combine(EmpFiles, "E002-1101.png")), browser.Download("/LocalFiles/passport_copy.png"));
             }
@@ -87,15 +85,15 @@ namespace Tests.Web
         public void FileMissingFromTheFtpServerIsReportedAndNoLongerListed()
         {
             string name = "gone-" + Guid.NewGuid().ToString("N") + ".txt";
-            TestDatabase.Execute(Hrms, "INSERT INTO File (File_Name, FK_File_Type_ID, FK_Emp_ID, File_Server_Name, File_Status) VALUES (@p0, 1102, 2, @p1, 1)",
+            TestDatabase.Execute(HrDb, "INSERT INTO File (File_Name, FK_File_Type_ID, FK_Emp_ID, File_Server_Name, File_Status) VALUES (@p0, 1102, 2, @p1, 1)",
                 name, "missing-" + name);
             using (var browser = new Browser().Login("employee", "employee123"))
             {
                 SearchFiles(browser, "1102");
-                browser.Post("__EVENTTARGET", Command(browser.Html, name, "Download"));
+                browser.Post("__EVENTTARGET", browser.RowControl(name + "</span>", "LinkButton_Download"));
                 Assert.Contains("Sorry, This File is Not Exist", browser.Html);
                 Assert.DoesNotContain(name, browser.Html);
-                Assert.Equal(false, TestDatabase.Scalar(Hrms, "SELECT File_Status FROM File WHERE File_Name = @p0", name));
+                Assert.Equal(false, TestDatabase.Scalar(HrDb, "SELECT File_Status FROM File WHERE File_Name = @p0", name));
             }
         }
 
@@ -138,28 +136,21 @@ namespace Tests.Web
         private static string SendPassword(Browser browser, string mobile)
         {
             browser.Post("txt_Mobile", mobile, "__EVENTTARGET", "Btn_Resend");
-            string sms = File.ReadAllLines(Path.Combine(Browser.Run, "sms-messages.jsonl")).Last(l => l.Contains("\"numbers\": \"" + mobile + "\""));
-            return Regex.Match(sms, "Password:(\\d+)\"").Groups[1].Value;
+            return Regex.Match(Sms(mobile).Last(), "Password:(\\d+)$").Groups[1].Value;
         }
 
         /// <summary>A one-time password replaces the employee's password: put the seeded one back afterwards.</summary>
         private static Action KeepPassword()
         {
-            object salt = TestDatabase.Scalar(Security, "SELECT Usr_Salt FROM User WHERE Usr_ID = 1");
-            object hash = TestDatabase.Scalar(Security, "SELECT Usr_Password FROM User WHERE Usr_ID = 1");
-            return () => TestDatabase.Execute(Security,
+            object salt = TestDatabase.Scalar(SecurityDb, "SELECT Usr_Salt FROM User WHERE Usr_ID = 1");
+            object hash = TestDatabase.Scalar(SecurityDb, "SELECT Usr_Password FROM User WHERE Usr_ID = 1");
+            return () => TestDatabase.Execute(SecurityDb,
                 "UPDATE User SET Usr_Salt = @p0, Usr_Password = @p1, Usr_PasswordExpire = NULL WHERE Usr_ID = 1", salt, hash);
         }
 
         private static void SearchFiles(Browser browser, string fileType)
         {
             browser.Get("/HR/PG_EmployeeFiles_View.aspx").Post("__EVENTTARGET", Content + "LinkButton_Search", Content + "DropDownList_FileType", fileType);
-        }
-
-        /// <summary>The event target of a grid command on the row of the named file.</summary>
-        private static string Command(string html, string fileName, string command)
-        {
-            return Regex.Match(html, Regex.Escape(fileName) + "</span>.*?__doPostBack\\(&#39;([^&]+\\$LinkButton_" + command + ")&#39;", RegexOptions.Singleline).Groups[1].Value;
         }
 
         private static void ShowAttendance(Browser browser, string from, string to)
