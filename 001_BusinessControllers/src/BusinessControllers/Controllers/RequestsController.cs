@@ -22,11 +22,13 @@ namespace BusinessControllers.Controllers
         }
 
         /// <summary>
-        /// Finally approved requests, not yet executed, whose request type is executed by one of the positions.
+        /// Finally approved requests (accepted, with no step still waiting for a decision), not yet executed, whose
+        /// request type is executed by one of the positions.
         /// </summary>
         public ICollection<Employee_Request> GetExecutRequests(List<long> positions)
         {
             return context.Employee_Request.Where(r => r.Emp_Req_Status == true && r.Emp_FinalApprove == true && r.Emp_Req_Executed != true
+                && !r.Request_Trace.Any(t => t.Req_Trace_Status == null)
                 && r.Request_Type.FK_Position_ID != null && positions.Contains(r.Request_Type.FK_Position_ID.Value)).ToList();
         }
 
@@ -173,14 +175,14 @@ namespace BusinessControllers.Controllers
         }
 
         /// <summary>
-        /// Finally approved requests whose type one of the positions executes, by type, executed state, request
+        /// Finally approved requests (no step still waiting) whose type one of the positions executes, by type, executed state, request
         /// day and a part of the title; a null filter takes all.
         /// </summary>
         public ICollection<Employee_Request> searchRequests(List<long> positions, int? reqType, bool? executed, DateTime? date, string title)
         {
             DateTime? before = date.HasValue ? date.Value.Date.AddDays(1) : (DateTime?)null;
             return context.Employee_Request.Where(r => r.Emp_Req_Status == true && r.Emp_FinalApprove == true
-                && r.Request_Type.FK_Position_ID != null && positions.Contains(r.Request_Type.FK_Position_ID.Value)
+                && !r.Request_Trace.Any(t => t.Req_Trace_Status == null) && r.Request_Type.FK_Position_ID != null && positions.Contains(r.Request_Type.FK_Position_ID.Value)
                 && (reqType == null || r.FK_Req_Type_ID == reqType)
                 && (executed == null || (r.Emp_Req_Executed == true) == executed)
                 && (date == null || (r.Emp_Req_Date >= date && r.Emp_Req_Date < before))
