@@ -136,6 +136,9 @@ namespace Tests.Web
             string tag = Guid.NewGuid().ToString("N");
             long executed = NewRequest("Done " + tag, 1, true, true, DateTime.Now);
             long waiting = NewRequest("Waiting " + tag, 2, true, false, new DateTime(2025, 3, 4, 9, 30, 0));
+            int visa = Convert.ToInt32(TestDatabase.Scalar(HrDb, "INSERT INTO Request_Type (Req_Type_Name, Req_Type_Status, FK_Position_ID, FK_BranchID) " +
+                "VALUES (@p0, 1, 1, 1); SELECT last_insert_rowid();", "Visa " + tag));
+            long visaRequest = NewRequest("Stamp " + tag, visa, true, false, DateTime.Now);
             using (var hr = new Browser().Login("hr", "hr123456"))
             {
                 hr.Get(Execute).Post("__EVENTTARGET", Content + "LinkButton_Search", Content + "DropDownList_ReqType", "1",
@@ -150,8 +153,12 @@ namespace Tests.Web
 
                 hr.Post("__EVENTTARGET", Content + "LinkButton_Search", Content + "DropDownList_ReqType", "-1",
                     Content + "DropDownList_ExcutionStatus", "-1", Content + "HijirCalender_EntryDate$TextBox_Date", "", Content + "txt_RequestTitle", tag);
-                Assert.Matches(Row(waiting), hr.Html);
-                Assert.Matches(Row(executed), hr.Html);
+                Assert.Matches(Row(visaRequest) + "<td[^>]*>Visa " + tag + "</td>", hr.Html);           // the title column shows the type's name
+                Assert.DoesNotMatch(Row(executed), hr.Html);
+
+                hr.Post("__EVENTTARGET", Content + "LinkButton_Search", Content + "DropDownList_ReqType", "-1",
+                    Content + "DropDownList_ExcutionStatus", "-1", Content + "HijirCalender_EntryDate$TextBox_Date", "", Content + "txt_RequestTitle", "No such type " + tag);
+                Assert.DoesNotMatch(Row(visaRequest), hr.Html);
             }
         }
 

@@ -55,7 +55,7 @@ namespace Tests.Web
                     "(SELECT 1 FROM Request_Trace t WHERE t.FK_Emp_Req_ID = r.Emp_Req_ID AND t.FK_Emp_ID = 1 AND t.Req_Trace_Status IS NULL)");
                 Assert.NotEqual(0L, pending);
                 Assert.Contains("<b id=\"ctl00_BRequestNumerNotify\">" + pending + "</b>", browser.Html);
-                Assert.Contains("<li>Salary certificate please (2026/12/12)</li>", browser.Html);
+                Assert.Contains("<li>Salary certificate (2026/12/12)</li>", browser.Html);   // its type, not its title
             }
         }
 

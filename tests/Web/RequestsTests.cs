@@ -59,6 +59,26 @@ namespace Tests.Web
 
                 browser.Post("__EVENTTARGET", RowButton(browser, id, "LinkButton_Edit"));
                 Assert.Contains("<option selected=\"selected\" value=\"1\">Salary advance</option>", browser.Html);
+                Assert.Equal("900", browser.Value(Content + "Amount"));
+                Assert.Equal(purpose, browser.Value(Content + "Purpose"));
+                Assert.Contains("<option selected=\"selected\" value=\"Cash\">Cash</option>", browser.Html);
+                browser.Post(Content + "DropDownList_ReqType", "1", Content + "Amount", "950", Content + "Purpose", purpose, Content + "NeededBy", "01/02/2027",
+                    Content + "Details", "Repair", Content + "PayIn", "Bank transfer", Content + "LinkButton_Save", "Send");
+                Assert.Contains("تم ارسال الطلب بنجاح", browser.Html);
+                Assert.Equal(1L, TestDatabase.Scalar(HrDb, "SELECT COUNT(*) FROM Requset_Value WHERE Req_Val_Value = @p0", purpose));
+                Assert.Equal(1L, TestDatabase.Scalar(HrDb, "SELECT COUNT(*) FROM Request_Trace WHERE FK_Emp_Req_ID = @p0 AND FK_Emp_ID = 1", id));
+                browser.Get("/HR/PG_MyRequestStatus.aspx").Post("__EVENTTARGET", RowButton(browser, id, "LinkButton_ViewRequest"));
+                Assert.Contains("<td>Amount / المبلغ</td><td>950</td>", browser.Html);
+                Assert.Contains("<td>Paid in / طريقة الصرف</td><td>Bank transfer</td>", browser.Html);
+
+                browser.Get("/HR/PG_Employee_Request.aspx");
+                browser.Post("__EVENTTARGET", RowButton(browser, id, "LinkButton_Edit"));
+                string other = "Bike " + Guid.NewGuid().ToString("N");          // the page opened again starts a new request
+                browser.Get("/HR/PG_Employee_Request.aspx").Post("__EVENTTARGET", Content + "DropDownList_ReqType", Content + "DropDownList_ReqType", "1");
+                browser.Post(Content + "DropDownList_ReqType", "1", Content + "Amount", "300", Content + "Purpose", other, Content + "NeededBy", "01/03/2027",
+                    Content + "Details", "Bike", Content + "PayIn", "Cash", Content + "LinkButton_Save", "Send");
+                Assert.NotEqual(id, RequestWith(other));
+                Assert.Equal(purpose, TestDatabase.Scalar(HrDb, "SELECT Req_Val_Value FROM Requset_Value WHERE FK_Emp_Req_ID = @p0 AND FK_Req_Attrib_ID = 2", id));
 
                 browser.Post("__EVENTTARGET", RowButton(browser, id, "LinkButton_Delete"));
                 Assert.Contains("alert('تم الحذف بنجاح')", browser.Html);

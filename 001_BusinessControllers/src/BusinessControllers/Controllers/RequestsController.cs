@@ -176,7 +176,7 @@ namespace BusinessControllers.Controllers
 
         /// <summary>
         /// Finally approved requests (no step still waiting) whose type one of the positions executes, by type, executed state, request
-        /// day and a part of the title; a null filter takes all.
+        /// day and a part of the title (the type's name); a null filter takes all.
         /// </summary>
         public ICollection<Employee_Request> searchRequests(List<long> positions, int? reqType, bool? executed, DateTime? date, string title)
         {
@@ -186,7 +186,7 @@ namespace BusinessControllers.Controllers
                 && (reqType == null || r.FK_Req_Type_ID == reqType)
                 && (executed == null || (r.Emp_Req_Executed == true) == executed)
                 && (date == null || (r.Emp_Req_Date >= date && r.Emp_Req_Date < before))
-                && (title == null || r.Emp_Req_Title.Contains(title)))
+                && (title == null || r.Request_Type.Req_Type_Name.Contains(title)))
                 .OrderByDescending(r => r.Emp_Req_Date).ToList();
         }
 

@@ -110,7 +110,27 @@ namespace EmployeePortal.HR
                 long? Fk_EmpID = null;
                 request_WorkFlow = ReqControl.GetRequestWorkFlow(Convert.ToInt32(DropDownList_ReqType.SelectedValue)).FirstOrDefault(o => o.Req_WF_Order == 1);
                 request_Type = ReqControl.Select_RequestType_ByID(Convert.ToInt32(DropDownList_ReqType.SelectedValue));
-                if (ReqControl.TakeActionWithoutWorkflow() == "0")
+                if (Req_ID != null)
+                {
+                    EmpReq_Entity = ReqControl.SelectByID(Req_ID.Value);
+                    Fill_EditedEmpRequestEntity();
+                    foreach (Requset_Value value in EmpReq_Entity.Requset_Value)
+                    {
+                        Control field = Panel_Controls.FindControl(value.Request_Attribute.Req_Attrib_Name);
+                        if (field is TextBox)
+                        {
+                            value.Req_Val_Value = ((TextBox)field).Text;
+                        }
+                        else if (field is DropDownList && ((DropDownList)field).SelectedItem != null)
+                        {
+                            value.Req_Val_Value = ((DropDownList)field).SelectedItem.Text;
+                        }
+                    }
+                    ReqControl.Update(EmpReq_Entity);
+                    ReqControl.Save();
+                    ShowNotification("ارسال طلب", "تم ارسال الطلب بنجاح", CommonClasses.NotificationIcon.Ok);
+                }
+                else if (ReqControl.TakeActionWithoutWorkflow() == "0")
                 {
                     if (request_WorkFlow != null)
                     {
@@ -396,6 +416,7 @@ namespace EmployeePortal.HR
                 DropDownList_ReqType.DataSource = ReqControl.SelectRequestType();
                 DropDownList_ReqType.DataBind();
 
+                Req_ID = null;
                 GridBind();
             }
         }
@@ -419,6 +440,21 @@ namespace EmployeePortal.HR
         private void ControlsEditedBind()
         {
             DropDownList_ReqType.SelectedValue = EmpReq_Entity.FK_Req_Type_ID.ToString();
+            Panel_Controls.Controls.OfType<HtmlGenericControl>().ToList().ForEach(cell => Panel_Controls.Controls.Remove(cell));
+            ViewState["isTextBoxCreated"] = null;
+            DropDownList_ReqType_SelectedIndexChanged(DropDownList_ReqType, EventArgs.Empty);
+            foreach (Requset_Value value in EmpReq_Entity.Requset_Value)
+            {
+                Control field = Panel_Controls.FindControl(value.Request_Attribute.Req_Attrib_Name);
+                if (field is TextBox)
+                {
+                    ((TextBox)field).Text = value.Req_Val_Value;
+                }
+                else if (field is DropDownList)
+                {
+                    ((DropDownList)field).SelectedValue = value.Req_Val_Value;
+                }
+            }
         }
         private void GridEdit(object sender)
         {

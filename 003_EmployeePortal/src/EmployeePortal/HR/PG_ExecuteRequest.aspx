@@ -35,7 +35,7 @@
                             OnPageIndexChanging="GridView_Requests_PageIndexChanging" OnRowDataBound="GridView_Requests_RowDataBound" EmptyDataText="No requests / لا توجد طلبات">
                             <Columns>
                                 <asp:BoundField DataField="Emp_Req_ID" HeaderText="No. / رقم" />
-                                <asp:BoundField DataField="Emp_Req_Title" HeaderText="Title / العنوان" />
+                                <asp:TemplateField HeaderText="Title / العنوان"><ItemTemplate><%# HttpUtility.HtmlEncode(Eval("Request_Type.Req_Type_Name")) %></ItemTemplate></asp:TemplateField>
                                 <asp:TemplateField HeaderText="Type / النوع"><ItemTemplate><%# HttpUtility.HtmlEncode(Eval("Request_Type.Req_Type_Name")) %></ItemTemplate></asp:TemplateField>
                                 <asp:TemplateField HeaderText="Employee / الموظف">
                                     <ItemTemplate><%# HttpUtility.HtmlEncode(Eval("Employee.Emp_First_Name")) %> <%# HttpUtility.HtmlEncode(Eval("Employee.Emp_Last_Name")) %></ItemTemplate>
