@@ -85,8 +85,9 @@ INSERT INTO Warning_Type (War_Type_ID, War_Type_Name) VALUES (1, 'First warning 
 INSERT INTO Employee_Warning (Emp_Warn_ID, FK_Emp_ID, Emp_Warn_Title, Emp_Warn_Message, Emp_Warn_Date, Emp_Warn_Status, FK_War_Type_ID, FK_Creator_ID, IsReadable) VALUES
  (1, 2, 'Absence without notice', 'You were absent on 2026-11-10 without notice.', '2026-11-15 00:00:00', 1, 1, 1, 0);
 -- Self-service pages (my files, notifications, attendance): the employee's files, whose contents are in
--- seed/files under their server names (start.sh puts them in the FTP server's EMPFILES folder).
-INSERT INTO File_Type (File_Type_ID, File_Type_Name) VALUES (1101, 'Passport copy'), (1102, 'Letter');
+-- seed/files under their server names (start.sh puts them in the FTP server's EMPFILES folder). File type 29 is
+-- the one that PG_AssignVacation gives a vacation's attachment.
+INSERT INTO File_Type (File_Type_ID, File_Type_Name) VALUES (1101, 'Passport copy'), (1102, 'Letter'), (29, 'Vacation attachment');
 INSERT INTO File (File_ID, File_Name, FK_File_Type_ID, FK_Emp_ID, File_Server_Name, File_Status, File_Description) VALUES
  (1101, 'passport_copy.png', 1101, 2, 'E002-1101.png', 1, 'Passport copy'),
  (1102, 'employment_letter.txt', 1102, 2, 'E002-1102.txt', 1, 'Employment letter');

@@ -98,6 +98,8 @@ namespace Tests.Web
                 Act(browser, "LinkButton_WorkDirectly");
                 Assert.Contains("Work Decicion Made successfully", browser.Html);
                 Assert.Equal("2026-03-04", TestDatabase.Scalar(HrDb, "SELECT substr(WorkDirectly_ReturnDate, 1, 10) FROM WorkDirectly WHERE FK_WorkDirectly_Vac_ID = 1"));
+                Assert.Equal("2026-03-04", TestDatabase.Scalar(HrDb, "SELECT substr(Vac_Date_End, 1, 10) FROM Vacation WHERE Vac_ID = 1"));
+                Assert.Contains("<td>04/03/2026</td>", PickManager().Row("01/03/2026"));
                 Act(browser, "LinkButton_WorkDirectly");
                 Assert.Contains("Work Decision For This Vaccination Before That", browser.Html);
                 Assert.Equal(1L, TestDatabase.Scalar(HrDb, "SELECT COUNT(*) FROM WorkDirectly WHERE FK_WorkDirectly_Vac_ID = 1"));
@@ -134,6 +136,11 @@ namespace Tests.Web
                 Assert.Contains("saved successfully", browser.Html);
                 string uploaded = Directory.GetFiles(Path.Combine(Browser.Run, "ftp", "EMPFILES"), "*.pdf").Single(f => File.ReadAllBytes(f).SequenceEqual(file));
                 Assert.Equal("ticket.pdf", TestDatabase.Scalar(HrDb, "SELECT File_Name FROM File WHERE FK_Emp_ID = 1 AND File_Server_Name = @p0", Path.GetFileName(uploaded)));
+            }
+            using (var manager = new Browser().Login("manager", "manager123"))
+            {
+                manager.Get("/HR/PG_EmployeeFiles_View.aspx").Post("__EVENTTARGET", Content + "LinkButton_Search", Content + "DropDownList_FileType", "-1");
+                Assert.Contains("<td>Vacation attachment</td>", manager.Row("ticket.pdf"));    // My Files on "All", with its type
             }
         }
 

@@ -35,6 +35,13 @@ namespace Tests.Web
                 Assert.Contains("alert('تم التعديل بنجاح')", browser.Html);
                 Assert.Contains("<td>" + title + " (edited)</td>", browser.Get("/HR/PG_EmployeeComplaints.aspx?ID=" + id).Html);
 
+                string next = "Canteen " + Guid.NewGuid().ToString("N");      // a new complaint after the edit, from the menu
+                browser.Get("/HR/PG_EmployeeComplaints.aspx").Post("__EVENTTARGET", Content + "LinkButton_Save",
+                    Content + "TextBoxTitle", next, Content + "TextBox_Body", "Longer hours");
+                Assert.Equal(1L, TestDatabase.Scalar(HrDb, "SELECT COUNT(*) FROM Employee_Complaint WHERE Emp_Comp_Title = @p0", next));
+                Assert.Contains("<td>" + title + " (edited)</td>", browser.Get("/HR/PG_EmployeeComplaints.aspx").Html);
+                Assert.Contains("<td>" + next + "</td>", browser.Html);
+
                 browser.Post("__EVENTTARGET", browser.RowControl(title, "LinkButton_delete"));
                 Assert.DoesNotContain(title, Grid(browser.Html, "GridView_Complaint"));
             }

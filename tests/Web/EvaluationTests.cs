@@ -28,13 +28,20 @@ namespace Tests.Web
                     Assert.Contains("Evaluation saved successfully", browser.Html);
                     Assert.Contains("<td>Annual performance / الأداء السنوي</td>", browser.Html);
                     long id = Convert.ToInt64(TestDatabase.Scalar(HrDb, "SELECT MAX(Emp_Eval_ID) FROM Employee_Evaluation WHERE FK_Emp_ID = 2"));
+                    View(browser);
+                    Submit(browser, Content + "LinkButton_Save", Answer(0, "2"), Answer(1, "4"), Answer(2, "8"));
+                    long newer = Convert.ToInt64(TestDatabase.Scalar(HrDb, "SELECT MAX(Emp_Eval_ID) FROM Employee_Evaluation WHERE FK_Emp_ID = 2"));
+                    Assert.NotEqual(id, newer);
 
-                    Submit(browser, Grid + "LinkButton_Edit");
+                    View(browser);
+                    Submit(browser, Content + "GridView_EmployeeEvaluation$ctl03$LinkButton_Edit");        // the older evaluation
                     Assert.Equal(new[] { "1", "5", "9" }, Checked(browser.Html));
                     Submit(browser, Content + "LinkButton_Save", Answer(0, "3"), Answer(1, "5"), Answer(2, "9"));
                     Assert.Contains("updated successfully", browser.Html);
                     Assert.Equal("3:1", Convert.ToString(TestDatabase.Scalar(HrDb,
                         "SELECT FK_Eval_Opt_ID || ':' || CAST(Eval_Opt_Mark AS INTEGER) FROM Employee_Evaluation_Options WHERE FK_Emp_Eval_ID = @p0 AND FK_Eval_ID = 1", id)));
+                    Assert.Equal(2L, TestDatabase.Scalar(HrDb, "SELECT FK_Eval_Opt_ID FROM Employee_Evaluation_Options WHERE FK_Emp_Eval_ID = @p0 AND FK_Eval_ID = 1", newer));
+                    View(browser);
 
                     Submit(browser, Grid + "LinkButton_Print");
                     Assert.Contains("window.open(\"../Reports/PG_ReportViewer.aspx\"", browser.Html);

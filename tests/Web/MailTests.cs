@@ -56,7 +56,11 @@ namespace Tests.Web
             {
                 employee.Get("/HR/PG_OutBox.aspx");
                 Pick(employee, "عمر", Omar);
-                Send(employee, subject, "My leave plan is attached", "plan.pdf", file);
+                Attach(employee, "plan.pdf", file, "draft.pdf", "%PDF draft");
+                employee.Post("__EVENTTARGET", employee.RowControl("draft.pdf", "Lbtn_Deletefile"));
+                Assert.NotNull(employee.Row("plan.pdf"));
+                Assert.Null(employee.Row("draft.pdf"));
+                Send(employee, subject, "My leave plan is attached");
             }
             // The site's own copy is gone, as on another server: the download must come from the FTP server.
             string stored = Path.GetFileName(Directory.GetFiles(Attachments).Single(f => File.ReadAllText(f) == file));
@@ -78,6 +82,7 @@ namespace Tests.Web
                 Assert.NotNull(Search(manager, "", "", true).Row(subject));
 
                 manager.Post("__EVENTTARGET", manager.RowControl(subject, "Lbtn_DownFile"));
+                Assert.Null(manager.Row("draft.pdf"));
                 manager.Post("__EVENTTARGET", manager.RowControl("plan.pdf", "Lbtn_DownloadFile"));
                 Assert.Equal(Encoding.UTF8.GetBytes(file), Encoding.UTF8.GetBytes(manager.Html));
 
@@ -115,10 +120,16 @@ namespace Tests.Web
         /// <summary>Attaches the files (name, content pairs) one by one, then sends the message.</summary>
         private static void Send(Browser browser, string subject, string body, params string[] files)
         {
+            Attach(browser, files);
+            browser.Post("__EVENTTARGET", Content + "LinkButton_SendMessage", Content + "Txt_Sub", subject, Content + "Txt_body", body);
+        }
+
+        /// <summary>Attaches the files (name, content pairs) one by one, each upload a request of its own.</summary>
+        private static void Attach(Browser browser, params string[] files)
+        {
             browser.Post("__EVENTTARGET", Content + "Lbtn_Addfiles");
             for (int i = 0; i < files.Length; i += 2)
                 browser.PostFile(Content + "FileUploadJquery", files[i], Encoding.UTF8.GetBytes(files[i + 1]), "__EVENTTARGET", Content + "LinkButton_Upload");
-            browser.Post("__EVENTTARGET", Content + "LinkButton_SendMessage", Content + "Txt_Sub", subject, Content + "Txt_body", body);
         }
 
         private static Browser Search(Browser browser, string from, string to, bool read)

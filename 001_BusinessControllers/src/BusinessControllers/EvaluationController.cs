@@ -55,13 +55,13 @@ namespace BusinessControllers
         }
 
         /// <summary>
-        /// The latest answer to a question among the evaluations that are not deleted; it throws when the question
-        /// has none. The question alone is the key, so this is the answer of the newest evaluation that answered it.
+        /// The latest answer to a question (evalId) within an employee's evaluation (empEvalId); it throws when that
+        /// evaluation has none.
         /// </summary>
-        public Employee_Evaluation_Options Select_FKEvalOptID_by_FKEvalID(long evalId)
+        public Employee_Evaluation_Options Select_FKEvalOptID_by_FKEvalID(long evalId, long empEvalId)
         {
-            return context.Employee_Evaluation_Options.Where(o => o.FK_Eval_ID == evalId && o.Emp_Eval_Opt_Status == true
-                && o.Employee_Evaluation.Emp_Eval_Status == true).OrderByDescending(o => o.Emp_Eval_Opt_ID).First();
+            return context.Employee_Evaluation_Options.Where(o => o.FK_Eval_ID == evalId && o.FK_Emp_Eval_ID == empEvalId
+                && o.Emp_Eval_Opt_Status == true).OrderByDescending(o => o.Emp_Eval_Opt_ID).First();
         }
 
         /// <summary>The answers of an evaluation as rows of the printed evaluation, in the questions' order.</summary>

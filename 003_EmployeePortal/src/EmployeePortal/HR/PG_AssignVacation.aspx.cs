@@ -2733,6 +2733,7 @@ namespace EmployeePortal.HR
 
         Vac.Vac_Date_End = startdate;
         employeeController.UpdateEmpVacation(Vac);
+        employeeController.Save();
 
 
         employeeController.SelectEmploeeAllDataReport(SessionData.Organization_ID, (long) objEmployee.Emp_ID);

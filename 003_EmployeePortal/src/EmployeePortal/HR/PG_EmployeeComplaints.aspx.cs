@@ -86,6 +86,10 @@ namespace EmployeePortal.HR
             {
                 Session["toEdit"] = true;
             }
+            else
+            {
+                Session["employee_Complaint"] = null;
+            }
         }
 
         private void SaveComplaints()

@@ -657,11 +657,11 @@ namespace EmployeePortal.HR
                 string emp_eval_opt_id;
                 try
                 {
-                    // The lookup goes by question ID alone. When nothing is stored for a question
-                    // the call throws and is caught, the question is left unselected and pk stays
-                    // 0, so Update inserts a new answer for it.
-                    emp_eval_opt_id = Convert.ToString(evalController.Select_FKEvalOptID_by_FKEvalID(Convert.ToInt64(FK_Eval_ID.Text)).FK_Eval_Opt_ID);
-                    pk = evalController.Select_FKEvalOptID_by_FKEvalID(Convert.ToInt64(FK_Eval_ID.Text)).Emp_Eval_Opt_ID;
+                    // The lookup goes by question ID within the evaluation being edited. When nothing is
+                    // stored for a question the call throws and is caught, the question is left unselected
+                    // and pk stays 0, so Update inserts a new answer for it.
+                    emp_eval_opt_id = Convert.ToString(evalController.Select_FKEvalOptID_by_FKEvalID(Convert.ToInt64(FK_Eval_ID.Text), Convert.ToInt64(ViewState["Eval_ID"])).FK_Eval_Opt_ID);
+                    pk = evalController.Select_FKEvalOptID_by_FKEvalID(Convert.ToInt64(FK_Eval_ID.Text), Convert.ToInt64(ViewState["Eval_ID"])).Emp_Eval_Opt_ID;
                 }
                 catch (Exception ex)
                 {

@@ -256,6 +256,7 @@ namespace EmployeePortal.HR
         private void UploadAttachments()
         {
             HttpFileCollection file1 = Request.Files;
+            attch_id = ((List<Message_Attachments>)Session["attachmentlist"]).Select(a => a.MsgAtt_ID).DefaultIfEmpty().Max();
 
             for (int i = 0; i < file1.Count; i++)
             {
