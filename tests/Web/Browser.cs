@@ -97,6 +97,15 @@ namespace Tests.Web
                 .Select(line => Regex.Match(line, "\"message\": \"(.*)\"}").Groups[1].Value).ToList();
         }
 
+        /// <summary>A new active request type of that name that the employee may post, executed by HR's position (1).</summary>
+        public static int NewRequestType(string name)
+        {
+            int type = Convert.ToInt32(TestDatabase.Scalar(HrDb, "INSERT INTO Request_Type (Req_Type_Name, Req_Type_Status, FK_Position_ID, FK_BranchID) " +
+                "VALUES (@p0, 1, 1, 1); SELECT last_insert_rowid();", name));
+            TestDatabase.Execute(HrDb, "INSERT INTO EmployeeRequest_Type (FK_Emp_ID, FK_Req_Type_ID) VALUES (2, @p0)", type);
+            return type;
+        }
+
         private Dictionary<string, string> Fields(string[] nameValues)
         {
             var fields = new Dictionary<string, string>();

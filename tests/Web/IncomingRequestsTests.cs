@@ -136,9 +136,7 @@ namespace Tests.Web
             string tag = Guid.NewGuid().ToString("N");
             long executed = NewRequest("Done " + tag, 1, true, true, DateTime.Now);
             long waiting = NewRequest("Waiting " + tag, 2, true, false, new DateTime(2025, 3, 4, 9, 30, 0));
-            int visa = Convert.ToInt32(TestDatabase.Scalar(HrDb, "INSERT INTO Request_Type (Req_Type_Name, Req_Type_Status, FK_Position_ID, FK_BranchID) " +
-                "VALUES (@p0, 1, 1, 1); SELECT last_insert_rowid();", "Visa " + tag));
-            long visaRequest = NewRequest("Stamp " + tag, visa, true, false, DateTime.Now);
+            long visaRequest = NewRequest("Stamp " + tag, NewRequestType("Visa " + tag), true, false, DateTime.Now);
             using (var hr = new Browser().Login("hr", "hr123456"))
             {
                 hr.Get(Execute).Post("__EVENTTARGET", Content + "LinkButton_Search", Content + "DropDownList_ReqType", "1",

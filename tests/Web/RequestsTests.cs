@@ -127,7 +127,7 @@ namespace Tests.Web
         [Fact]
         public void AdminAddsEditsAndDeletesAFieldAndThePostingFormFollows()
         {
-            int type = NewRequestType();
+            int type = NewRequestType("Test type " + Guid.NewGuid().ToString("N"));
             string name = "F" + Guid.NewGuid().ToString("N").Substring(0, 8);
             using (var admin = new Browser().Login("hr", "hr123456"))
             using (var employee = new Browser().Login("employee", "employee123"))
@@ -156,7 +156,7 @@ namespace Tests.Web
         [Fact]
         public void AdminAddsEditsReordersAndDeletesWorkflowSteps()
         {
-            int type = NewRequestType();
+            int type = NewRequestType("Test type " + Guid.NewGuid().ToString("N"));
             using (var admin = new Browser().Login("hr", "hr123456"))
             {
                 admin.Get("/HR/Admin/PG_Request_WorkFlow.aspx").Post("__EVENTTARGET", Content + "ddl_RequestType", Content + "ddl_RequestType", type.ToString());
@@ -231,7 +231,7 @@ namespace Tests.Web
         [Fact]
         public void FirstStepOnAPositionGoesToTheEmployeeInThatPosition()
         {
-            int type = NewRequestType();
+            int type = NewRequestType("Test type " + Guid.NewGuid().ToString("N"));
             TestDatabase.Execute(HrDb, "INSERT INTO Request_WorkFlow (Req_WF_StepName, FK_Position_ID, Req_WF_Order, FK_Req_Type_ID, Req_WF_Status) " +
                 "VALUES ('HR', 1, 1, @p0, 1);" +
                 "INSERT INTO Request_Attribute (Req_Attrib_Name, Req_Attrib_Type, Req_Attrib_Status, FK_Req_Type_ID, Req_Attrib_Lable) " +
@@ -271,15 +271,6 @@ namespace Tests.Web
             string footer = Regex.Match(admin.Html, "name=\"(" + Regex.Escape(Content) + "GridView_RequestWorkFlow\\$ctl\\d+\\$)txt_newReqWFStepName\"").Groups[1].Value;
             admin.Post("__EVENTTARGET", footer + "LinkButton_Insert", Content + "ddl_RequestType", type.ToString(), footer + "txt_newReqWFStepName", name,
                 footer + "ddl_newPosition_ID", position, footer + "ddl_newReqWFAccept", "0", footer + "ddl_newReqWFReject", "0");
-        }
-
-        /// <summary>A new active request type of its own that the employee may post.</summary>
-        private static int NewRequestType()
-        {
-            int type = Convert.ToInt32(TestDatabase.Scalar(HrDb, "INSERT INTO Request_Type (Req_Type_Name, Req_Type_Status, FK_Position_ID, FK_BranchID) " +
-                "VALUES (@p0, 1, 1, 1); SELECT last_insert_rowid();", "Test type " + Guid.NewGuid().ToString("N")));
-            TestDatabase.Execute(HrDb, "INSERT INTO EmployeeRequest_Type (FK_Emp_ID, FK_Req_Type_ID) VALUES (2, @p0)", type);
-            return type;
         }
 
         private static long Step(int type, string name)
