@@ -377,8 +377,10 @@ namespace EmployeePortal.HR
                                                                   + ";");
                         response.TransmitFile(Server.MapPath(newTempPath));
                         response.Flush();
-                        response.SuppressContent = true; // Mono's End does not always stop the page, which would follow the file
-                        response.End();
+                        // The page renders nothing after the file. End's thread abort, taken by the catch below,
+                        // was left pending under Mono and failed a later request on this thread.
+                        response.SuppressContent = true;
+                        Context.ApplicationInstance.CompleteRequest();
                     }
                 }
             }
