@@ -77,12 +77,12 @@ namespace Shared
                 if (CultureID == "1")
                 {
                     string str = string.Format("<script type=\"text/javascript\"> alert('" + System.Web.HttpUtility.JavaScriptStringEncode(msg_En) + "');</script>");
-                    System.Web.UI.ScriptManager.RegisterClientScriptBlock(page, page.GetType(), "ShowMessage", str, true);
+                    System.Web.UI.ScriptManager.RegisterClientScriptBlock(page, page.GetType(), "ShowMessage", str, false);
                 }
                 else
                 {
                     string str = string.Format("<script type=\"text/javascript\"> alert('" + System.Web.HttpUtility.JavaScriptStringEncode(msg_Ar) + "');</script>");
-                    System.Web.UI.ScriptManager.RegisterClientScriptBlock(page, page.GetType(), "ShowMessage", str, true);
+                    System.Web.UI.ScriptManager.RegisterClientScriptBlock(page, page.GetType(), "ShowMessage", str, false);
 
                 }
             }
@@ -91,7 +91,7 @@ namespace Shared
                 // Without a culture cookie this method falls back to the Arabic text, unlike
                 // ShowAlert.
                 string str = string.Format("<script type=\"text/javascript\"> alert('" + System.Web.HttpUtility.JavaScriptStringEncode(msg_Ar) + "');</script>");
-                System.Web.UI.ScriptManager.RegisterClientScriptBlock(page, page.GetType(), "ShowMessage", str, true);
+                System.Web.UI.ScriptManager.RegisterClientScriptBlock(page, page.GetType(), "ShowMessage", str, false);
             }
         }
         /// <summary>
@@ -152,9 +152,9 @@ namespace Shared
                 string CultureID = System.Convert.ToString(_Cookie["CultureID"]);
                 if (CultureID == "1")
                 {
-                    // Doubled braces are not used here, so the template contains no literal
-                    // braces. Only the indexed placeholders are substituted.
-                    string str = string.Format(@"swal(
+                    // Doubled braces emit the literal braces of the swal options object through
+                    // string.Format.
+                    string str = string.Format(@"swal({{
                 title: '{0}',
                 text: '{1}',
                 type: '{2}',
@@ -164,11 +164,11 @@ namespace Shared
                 animation: true,
                 closeOnConfirm: true ,
                 confirmButtonText: '{3}'
-            );", type.ToString(), System.Web.HttpUtility.JavaScriptStringEncode(msg_En.ToString()), type.ToString(), "OK");
+            }});", type.ToString(), System.Web.HttpUtility.JavaScriptStringEncode(msg_En.ToString()), type.ToString(), "OK");
                     // This branch uses the key "swal" as a startup script. It does not collide
                     // with the "ShowMessage" client blocks registered by the other branches and
                     // methods.
-                    System.Web.UI.ScriptManager.RegisterStartupScript(page, page.GetType(), "swal", str, false);
+                    System.Web.UI.ScriptManager.RegisterStartupScript(page, page.GetType(), "swal", str, true);
                 }
                 else
                 {
