@@ -28,8 +28,13 @@ namespace Tests.Web
             {
                 manager.Get(Pending).Post("__EVENTTARGET", RowButton(manager, "GridView_PendingRequests", id, "LinkButton_RequestDetails"));
                 Assert.Contains("<td>Amount / المبلغ</td><td>750</td>", manager.Html);
-                Assert.Contains("<td>Accountant</td><td>محاسب</td><td>01/02/2020</td><td>Morning</td>", manager.Html); // position, shift
-                Assert.Contains("On vacation / في إجازة", manager.Html);
+                // position, shift, the department's employees, those on vacation today (Sara's vacations have ended) and the others
+                Assert.Contains("<td>Accountant</td><td>محاسب</td><td>01/02/2020</td><td>Morning</td><td>2</td><td>0</td><td>2</td>", manager.Html);
+                long vacation = (long)TestDatabase.Scalar(HrDb, "INSERT INTO Vacation (FK_Vac_Type_ID, FK_Emp_ID, Vac_Date_Start, Vac_Date_End, Vac_Duration, Vac_Status, " +
+                    "Vac_CreateDate, Is_Settelment) VALUES (2, 1, date('now', '-1 day'), date('now', '+1 day'), 3, 1, date('now', '-2 days'), 0); SELECT last_insert_rowid();");
+                manager.Post("__EVENTTARGET", RowButton(manager, "GridView_PendingRequests", id, "LinkButton_RequestDetails"));
+                TestDatabase.Execute(HrDb, "UPDATE Vacation SET Vac_Status = 0 WHERE Vac_ID = @p0", vacation);
+                Assert.Contains("<td>Morning</td><td>2</td><td>1</td><td>1</td>", manager.Html);    // Omar is on vacation today
 
                 manager.Post("__EVENTTARGET", RowButton(manager, "GridView_PendingRequests", id, "LinkButton_Excute"));
                 Assert.Contains("id=\"ctl00_ContentPlaceHolder1_Panel_Excute\" class=\"popup\" style=\"display:block;\"", manager.Html);
@@ -41,6 +46,7 @@ namespace Tests.Web
                 string code = ResentCode(manager, "0500000002");
                 manager.Post("__EVENTTARGET", Content + "Lbtn_AcceptRequest", Content + "TextBox_ConfirmCode", code, Content + "txt_Reason", "Fine by me");
                 Assert.Equal(3L, TestDatabase.Scalar(HrDb, "SELECT FK_Emp_ID FROM Request_Trace WHERE FK_Emp_Req_ID = @p0 AND Req_Trace_Status IS NULL AND FK_Req_WF_ID = 2", id));
+                Assert.Equal(1L, TestDatabase.Scalar(HrDb, "SELECT Emp_FinalApprove IS NULL FROM Employee_Request WHERE Emp_Req_ID = @p0", id)); // HR's step waits
             }
             using (var hr = new Browser().Login("hr", "hr123456"))
             {
@@ -78,6 +84,27 @@ namespace Tests.Web
                 employee.Post("__EVENTTARGET", status);
                 Assert.Contains("مرفوضة</span></td><td>" + reason + "</td>", employee.Html);
             }
+        }
+
+        /// <summary>A step whose reject goes back to an earlier step: the request waits there for that step's approver.</summary>
+        [Fact]
+        public void RejectedStepWithARejectTargetGoesBackToThatStepsApprover()
+        {
+            int type = NewRequestType("Loan " + Guid.NewGuid().ToString("N"));
+            long back = (long)TestDatabase.Scalar(HrDb, "INSERT INTO Request_WorkFlow (Req_WF_StepName, Req_WF_Order, FK_Req_Type_ID, Req_WF_Status, Req_Direct_Manager) " +
+                "VALUES ('Manager', 1, @p0, 1, 1); SELECT last_insert_rowid();", type);
+            long hrStep = (long)TestDatabase.Scalar(HrDb, "INSERT INTO Request_WorkFlow (Req_WF_StepName, FK_Position_ID, Req_WF_Order, Req_WF_Reject, FK_Req_Type_ID, " +
+                "Req_WF_Status) VALUES ('HR', 1, 2, @p1, @p0, 1); SELECT last_insert_rowid();", type, back);
+            long id = NewRequest("Loan " + Guid.NewGuid().ToString("N"), type, null, false, DateTime.Now);
+            TestDatabase.Execute(HrDb, "INSERT INTO Request_Trace (FK_Emp_Req_ID, FK_Req_WF_ID, FK_Emp_ID) VALUES (@p0, @p1, 3)", id, hrStep);
+            using (var hr = new Browser().Login("hr", "hr123456"))
+            {
+                hr.Get(Pending).Post("__EVENTTARGET", RowButton(hr, "GridView_PendingRequests", id, "LinkButton_Excute"));
+                string code = ResentCode(hr, "0500000003");
+                hr.Post("__EVENTTARGET", Content + "Lbtn_RejectRequest", Content + "TextBox_ConfirmCode", code, Content + "txt_Reason", "Ask your manager first");
+            }
+            Assert.Equal(1L, TestDatabase.Scalar(HrDb, "SELECT FK_Emp_ID FROM Request_Trace WHERE FK_Emp_Req_ID = @p0 AND FK_Req_WF_ID = @p1 AND Req_Trace_Status IS NULL", id, back));
+            Assert.Equal(1L, TestDatabase.Scalar(HrDb, "SELECT Emp_FinalApprove IS NULL FROM Employee_Request WHERE Emp_Req_ID = @p0", id));
         }
 
         [Fact]
@@ -127,6 +154,19 @@ namespace Tests.Web
                 Assert.Equal(new[] { "تم تنفيذ طلبك رقم " + id }, Sms("0500000001").Skip(sms));
                 Assert.True(MailedTo("employee@hrms.local", id));
                 Assert.DoesNotMatch(Row(id), hr.Html);   // executed requests leave the list
+
+                long unmailed = NewRequest("Letter " + Guid.NewGuid().ToString("N"), 1, true, false, DateTime.Now);
+                object port = TestDatabase.Scalar(HrDb, "SELECT Branch_Sett_Value FROM Branch_Setting WHERE FK_Sett_ID = 16");
+                TestDatabase.Execute(HrDb, "UPDATE Branch_Setting SET Branch_Sett_Value = '1' WHERE FK_Sett_ID = 16");   // no SMTP server there
+                try
+                {
+                    hr.Get(Execute).Post("__EVENTTARGET", RowButton(hr, "GridView_Requests", unmailed, "LinkButton_ExecuteRequest"));
+                }
+                finally
+                {
+                    TestDatabase.Execute(HrDb, "UPDATE Branch_Setting SET Branch_Sett_Value = @p0 WHERE FK_Sett_ID = 16", port);
+                }
+                Assert.Contains("تم تنفيذ الطلب بنجاح ولم يتم الرسال الايميل", hr.Html);
             }
         }
 
@@ -157,6 +197,15 @@ namespace Tests.Web
                 hr.Post("__EVENTTARGET", Content + "LinkButton_Search", Content + "DropDownList_ReqType", "-1",
                     Content + "DropDownList_ExcutionStatus", "-1", Content + "HijirCalender_EntryDate$TextBox_Date", "", Content + "txt_RequestTitle", "No such type " + tag);
                 Assert.DoesNotMatch(Row(visaRequest), hr.Html);
+
+                string paged = "Paged " + Guid.NewGuid().ToString("N");
+                int pagedType = NewRequestType(paged);
+                long[] found = Enumerable.Range(0, 11).Select(i => NewRequest(paged + " " + i, pagedType, true, false, DateTime.Now)).ToArray();
+                hr.Get(Execute).Post("__EVENTTARGET", Content + "LinkButton_Search", Content + "DropDownList_ReqType", "-1",
+                    Content + "DropDownList_ExcutionStatus", "-1", Content + "HijirCalender_EntryDate$TextBox_Date", "", Content + "txt_RequestTitle", paged);
+                hr.Post("__EVENTTARGET", Content + "GridView_Requests", "__EVENTARGUMENT", "Page$2");
+                Assert.Single(found, request => Regex.IsMatch(hr.Html, Row(request)));      // the eleventh found request, alone on the search's second page
+                Assert.Single(Regex.Matches(hr.Html, "<tr[^>]*>\\s*<td[^>]*>\\d+</td>").Cast<Match>());
             }
         }
 

@@ -36,8 +36,23 @@ namespace Tests.Web
                 Assert.Equal(5L, TestDatabase.Scalar(HrDb, "SELECT COUNT(*) FROM Requset_Value WHERE FK_Emp_Req_ID = @p0", id));
                 string stored = (string)TestDatabase.Scalar(HrDb, "SELECT Original_file_name FROM Emp_Request_Attachment WHERE Fk_Emp_Req_ID = @p0", id);
                 Assert.Equal(Photo, File.ReadAllBytes(Path.Combine(Browser.Run, "ftp", "EMPIMAGES", stored)));
+
+                string unattached = "Rent " + Guid.NewGuid().ToString("N");
+                object ftp = TestDatabase.Scalar(HrDb, "SELECT Branch_Sett_Value FROM Branch_Setting WHERE FK_Sett_ID = 1");
+                TestDatabase.Execute(HrDb, "UPDATE Branch_Setting SET Branch_Sett_Value = 'ftp://127.0.0.1:1' WHERE FK_Sett_ID = 1");   // no FTP server there
+                try
+                {
+                    browser.Get("/HR/PG_Post_Request.aspx").Post("__EVENTTARGET", Content + "DropDownList_RequestType", Content + "DropDownList_RequestType", "1");
+                    PostTypeOne(browser, unattached);
+                }
+                finally
+                {
+                    TestDatabase.Execute(HrDb, "UPDATE Branch_Setting SET Branch_Sett_Value = @p0 WHERE FK_Sett_ID = 1", ftp);
+                }
+                Assert.Contains("تم ارسال الطلب ولم يتم رفع المرفق", browser.Html);        // the request is kept, without its file
+                Assert.Equal(0L, TestDatabase.Scalar(HrDb, "SELECT COUNT(*) FROM Emp_Request_Attachment WHERE Fk_Emp_Req_ID = @p0", RequestWith(unattached)));
             }
-            Assert.Equal(pending + 1, new Browser().Login("manager", "manager123").Badge("BRequestNumerNotify"));
+            Assert.Equal(pending + 2, new Browser().Login("manager", "manager123").Badge("BRequestNumerNotify"));     // both requests
         }
 
         [Fact]
@@ -109,10 +124,11 @@ namespace Tests.Web
                 Assert.Contains("<td>Direct manager</td><td>Omar Saleh</td>", browser.Html);
                 Assert.Contains("تحت الطلب", browser.Html);
 
-                browser.Post("__EVENTTARGET", RowButton(browser, id, "LinkButton_Prev"));
                 string stored = (string)TestDatabase.Scalar(HrDb, "SELECT Original_file_name FROM Emp_Request_Attachment WHERE Fk_Emp_Req_ID = @p0", id);
-                Assert.Contains("window.open('../TempFiles/" + stored + "');printImage.print();", browser.Html);
-                Assert.Equal(Photo, browser.Download("/TempFiles/" + stored));
+                File.Delete(Path.Combine(Browser.Run, "site", "TempFiles", stored));    // the copy that the upload left; the preview fetches the file from FTP
+                browser.Post("__EVENTTARGET", RowButton(browser, id, "LinkButton_Prev"));
+                Assert.Contains("window.open('../TempFiles/note.png');printImage.print();", browser.Html);
+                Assert.Equal(Photo, browser.Download("/TempFiles/note.png"));
 
                 browser.Post("__EVENTTARGET", RowButton(browser, id, "LinkButton_ViewRequestStatus"));
                 Assert.Contains("window.open(\"../Reports/PG_ReportViewer.aspx\", \"mywindow\"", browser.Html);
@@ -179,6 +195,13 @@ namespace Tests.Web
                 Assert.Equal(2L, TestDatabase.Scalar(HrDb, "SELECT Req_WF_Order FROM Request_WorkFlow WHERE Req_WF_ID = @p0", first));
                 Assert.True(admin.Html.IndexOf("<td>HR check</td>") < admin.Html.IndexOf("<td>Manager approval</td>"));
 
+                long third = (long)TestDatabase.Scalar(HrDb, "INSERT INTO Request_WorkFlow (Req_WF_StepName, FK_Position_ID, Req_WF_Order, FK_Req_Type_ID, Req_WF_Status) " +
+                    "VALUES ('Finance check', 2, 4, @p0, 1); SELECT last_insert_rowid();", type);      // after a deleted step 3
+                admin.Get("/HR/Admin/PG_Request_WorkFlow.aspx").Post("__EVENTTARGET", Content + "ddl_RequestType", Content + "ddl_RequestType", type.ToString());
+                admin.Post("__EVENTTARGET", RowButton(admin, third, "Lbtn_Up"));
+                Assert.Equal(2L, TestDatabase.Scalar(HrDb, "SELECT Req_WF_Order FROM Request_WorkFlow WHERE Req_WF_ID = @p0", third));
+                Assert.Equal(4L, TestDatabase.Scalar(HrDb, "SELECT Req_WF_Order FROM Request_WorkFlow WHERE Req_WF_ID = @p0", first));
+
                 admin.Post("__EVENTTARGET", RowButton(admin, first, "LinkButton_delete"));
                 Assert.DoesNotContain("Manager approval", admin.Html);
                 Assert.Equal(false, TestDatabase.Scalar(HrDb, "SELECT Req_WF_Status FROM Request_WorkFlow WHERE Req_WF_ID = @p0", first));
@@ -244,6 +267,37 @@ namespace Tests.Web
                 Assert.Contains("تم ارسال الطلب بنجاح", browser.Html);
             }
             Assert.Equal(3L, TestDatabase.Scalar(HrDb, "SELECT FK_Emp_ID FROM Request_Trace WHERE FK_Emp_Req_ID = @p0", RequestWith(note)));
+        }
+
+        /// <summary>A first step on the head of the employee's department, for an employee without a position, is refused on both posting pages.</summary>
+        [Fact]
+        public void HeadManagerStepWithoutAPositionIsRefused()
+        {
+            int type = NewRequestType("Test type " + Guid.NewGuid().ToString("N"));
+            TestDatabase.Execute(HrDb, "INSERT INTO Request_WorkFlow (Req_WF_StepName, Req_WF_Order, FK_Req_Type_ID, Req_WF_Status, Req_Head_Manager) " +
+                "VALUES ('Head', 1, @p0, 1, 1);" +
+                "INSERT INTO Request_Attribute (Req_Attrib_Name, Req_Attrib_Type, Req_Attrib_Status, FK_Req_Type_ID, Req_Attrib_Lable) " +
+                "VALUES ('Note', 'Text', 1, @p0, 'Note')", type);
+            string note = "Note " + Guid.NewGuid().ToString("N");
+            TestDatabase.Execute(HrDb, "UPDATE Employee_Position SET Emp_Position_Status = 0 WHERE FK_Emp_ID = 2");
+            try
+            {
+                using (var browser = new Browser().Login("employee", "employee123"))
+                {
+                    PostingForm(browser, type);
+                    browser.Post(Content + "DropDownList_RequestType", type.ToString(), Content + "Note", note, Content + "Button1", "Send");
+                    Assert.Contains("لا يوجد موظف في الموقع الوظيفي التالي مخول بالموافقة", browser.Html);
+
+                    browser.Get("/HR/PG_Employee_Request.aspx").Post("__EVENTTARGET", Content + "DropDownList_ReqType", Content + "DropDownList_ReqType", type.ToString());
+                    browser.Post(Content + "DropDownList_ReqType", type.ToString(), Content + "Note", note, Content + "LinkButton_Save", "Send");
+                    Assert.Contains("لا يوجد موظف في الموقع الوظيفي التالي مخول بالموافقة", browser.Html);
+                }
+            }
+            finally
+            {
+                TestDatabase.Execute(HrDb, "UPDATE Employee_Position SET Emp_Position_Status = 1 WHERE FK_Emp_ID = 2");
+            }
+            Assert.Null(TestDatabase.Scalar(HrDb, "SELECT FK_Emp_Req_ID FROM Requset_Value WHERE Req_Val_Value = @p0", note));
         }
 
         private static void PostTypeOne(Browser browser, string purpose)

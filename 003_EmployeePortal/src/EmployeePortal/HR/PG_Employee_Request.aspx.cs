@@ -69,6 +69,7 @@ namespace EmployeePortal.HR
                 List<string> ftpPaths = new List<string>();
                 foreach (string key in req.Files)
                 {
+                    if (key != FileUploadControl.UniqueID) continue;
                     var t = req.Files[key];
                     var filename = System.Web.HttpContext.Current.Server.MapPath("~/" + t.FileName);
                     var filename2 = System.Web.HttpContext.Current.Server.MapPath("~/TempFiles/" + GuidName);
@@ -136,7 +137,7 @@ namespace EmployeePortal.HR
                     {
                         if (request_WorkFlow.Req_Head_Manager == true && request_WorkFlow.Req_Head_Manager != null)
                         {
-                            employee_Position = _employeeController.SelectEmployeePositionsByEmpID(Convert.ToInt64(CommonClasses.SessionData.Employee_ID)).FirstOrDefault();
+                            employee_Position = _employeeController.SelectEmployeePositionsByEmpID(Convert.ToInt64(CommonClasses.SessionData.Employee_ID))?.FirstOrDefault();
                             if (employee_Position != null)
                             {
                                 Department_Head head = _departmentController.SelectDepartment_Head(employee_Position.Branch_Department.Branch_Dept_ID);
@@ -153,6 +154,11 @@ namespace EmployeePortal.HR
                                     RadNotification1.Show();
                                     return;
                                 }
+                            }
+                            else
+                            {
+                                ShowNotification("خطأ", "لا يوجد موظف في الموقع الوظيفي التالي مخول بالموافقة", CommonClasses.NotificationIcon.Warning);
+                                return;
                             }
                         }
                         else if (request_WorkFlow.Req_Direct_Manager == true && request_WorkFlow.Req_Direct_Manager != null)
@@ -249,7 +255,7 @@ namespace EmployeePortal.HR
                         catch (Exception ex)
                         {
                             RadNotification1.Title = "فشل";
-                            RadNotification1.Text = "حدث خطأ عند الحفظ";
+                            RadNotification1.Text = newentity.Emp_Req_ID > 0 ? "تم ارسال الطلب ولم يتم رفع المرفق: " + ex.Message : "حدث خطأ عند الحفظ";
                             RadNotification1.ContentIcon = "delete";
                             RadNotification1.TitleIcon = "delete";
                             RadNotification1.Show();
@@ -322,7 +328,7 @@ namespace EmployeePortal.HR
                     catch (Exception ex)
                     {
                         RadNotification1.Title = "فشل";
-                        RadNotification1.Text = "حدث خطأ عند الحفظ";
+                        RadNotification1.Text = newentity.Emp_Req_ID > 0 ? "تم ارسال الطلب ولم يتم رفع المرفق: " + ex.Message : "حدث خطأ عند الحفظ";
                         RadNotification1.ContentIcon = "delete";
                         RadNotification1.TitleIcon = "delete";
                         RadNotification1.Show();
@@ -340,7 +346,7 @@ namespace EmployeePortal.HR
                 FileUpload FileUploadControl = (FileUpload)Panel_Controls.FindControl("FileUploadControl");
 
 
-                if (FileUploadControl.HasFile) // Mono's FileUpload has no PostedFiles
+                if (FileUploadControl.HasFile && ss.GetKey(i) == FileUploadControl.UniqueID) // Mono's FileUpload has no PostedFiles
                 {
 
                     var Myext = System.IO.Path.GetExtension(FileUploadControl.FileName);
@@ -370,7 +376,7 @@ namespace EmployeePortal.HR
 
                         HRMSNewEntities entity = new HRMSNewEntities();
 
-                        var result = entity.Employee_Request.ToList();
+                        var result = entity.Employee_Request.Where(r => r.FK_Emp_ID == MainEntity.FK_Emp_ID).OrderBy(r => r.Emp_Req_ID).ToList();
 
                         AttachmentEntity.Fk_Emp_Req_ID = result.Last().Emp_Req_ID;
                         AttachmentEntity.Original_file_name = Convert.ToString(Session["adsFile"]);

@@ -72,7 +72,10 @@ namespace EmployeePortal.HR
         protected void GridView_Requests_PageIndexChanging(object sender, GridViewPageEventArgs e)
         {
             GridView_Requests.PageIndex = e.NewPageIndex;
-            BindRequests();
+            if (ViewState["Searched"] != null)
+                LinkButton_Search_Click(sender, e);
+            else
+                BindRequests();
         }
         /// <summary>
         /// The grid is cleared first so that an exception below leaves it empty rather than showing
@@ -95,8 +98,6 @@ namespace EmployeePortal.HR
                 }
             });
 
-            // Paging calls this method again, so paging always shows the unfiltered list even
-            // after a search.
             GridView_Requests.DataSource = ReqControl.GetExecutRequests(Positions).ToList();
             GridView_Requests.DataBind();
         }
@@ -356,9 +357,9 @@ namespace EmployeePortal.HR
             // Settings 15, 16 and 17 are used below as the sender address and SMTP login name
             // (15), the SMTP port (16) and the SMTP server host (17); all three must be
             // non-empty or no mail is attempted.
-            Branch_Setting setting = _organizationSettingsController.SelectByID(15L, (long)SessionData.Organization_ID);
-            Branch_Setting setting1 = _organizationSettingsController.SelectByID(16L, (long)SessionData.Organization_ID);
-            Branch_Setting setting2 = _organizationSettingsController.SelectByID(17L, (long)SessionData.Organization_ID);
+            Branch_Setting setting = _organizationSettingsController.SelectByID(15L, (long)SessionData.Branch_ID);
+            Branch_Setting setting1 = _organizationSettingsController.SelectByID(16L, (long)SessionData.Branch_ID);
+            Branch_Setting setting2 = _organizationSettingsController.SelectByID(17L, (long)SessionData.Branch_ID);
             Employee_Request emp_req = ReqControl.SelectByID(Emp_Req_ID);
             if (emp_req == null) return false;
             Employee emp = EmployeeController.Select_EmployeeByID(emp_req.FK_Emp_ID);
@@ -431,11 +432,10 @@ namespace EmployeePortal.HR
             #region Send Mail
             try
             {
-                // SendEmail reports failure by returning false rather than throwing, so this call
-                // only reaches the catch for errors raised while building its arguments (for
-                // example a null CurrentUser or UserBranch); a failed send still returns true from
-                // CreateMail.
-                SendEmail(setting.Branch_Sett_Value, SecurityModule.SecurityModuleWeb.CurrentUser.UserBranch.Organization.Org_Name, _to, emp.Emp_First_Name + " " + emp.Emp_Middle_Name + " " + emp.Emp_Last_Name, "تم تنفيذ طلبك", htmlSkeleton, true, null, setting2.Branch_Sett_Value, setting.Branch_Sett_Value, setting1.Branch_Sett_Value);
+                // SendEmail reports a failed send by returning false; the catch takes errors raised
+                // while building its arguments (for example a null CurrentUser or UserBranch).
+                if (!SendEmail(setting.Branch_Sett_Value, SecurityModule.SecurityModuleWeb.CurrentUser.UserBranch.Organization.Org_Name, _to, emp.Emp_First_Name + " " + emp.Emp_Middle_Name + " " + emp.Emp_Last_Name, "تم تنفيذ طلبك", htmlSkeleton, true, null, setting2.Branch_Sett_Value, setting.Branch_Sett_Value, setting1.Branch_Sett_Value))
+                    return false;
 
             }
             catch (Exception)
@@ -618,6 +618,7 @@ namespace EmployeePortal.HR
             });
             GridView_Requests.DataSource = ReqControl.searchRequests(Positions, ReqType, state, CreateDate, ReqTitle);
             GridView_Requests.DataBind();
+            ViewState["Searched"] = true;
         }
 
         protected void LinkButton_VieawAll_Click(object sender, EventArgs e)
@@ -636,6 +637,7 @@ namespace EmployeePortal.HR
             });
             GridView_Requests.DataSource = ReqControl.searchRequests(Positions, null, null, null, null);
             GridView_Requests.DataBind();
+            ViewState["Searched"] = null;
         }
     }
 }

@@ -146,24 +146,24 @@ namespace EmployeePortal.HR
                     {
 
 
-                        var imagesExte = Path.GetExtension(OrgLogoFilepath);
+                        var imagesExte = Path.GetExtension(OrgLogoFilepath1);
 
                         if (imagesExte == ".xlsx" || imagesExte == ".pdf" || imagesExte == ".docx" || imagesExte == ".doc")
                         {
 
                             ScriptManager.RegisterStartupScript(Page, typeof(Page), "OpenWindow",
-                        string.Format("window.open('{0}');", ResolveClientUrl(OrgLogoFilepath1)), true);
+                        string.Format("window.open('{0}');", HttpUtility.JavaScriptStringEncode(ResolveClientUrl(OrgLogoFilepath1))), true);
                         }
                         else
                         {
-                            RadBinaryImage1.ImageUrl = OrgLogoFilepath;
+                            RadBinaryImage1.ImageUrl = OrgLogoFilepath1;
                             RadBinaryImage1.SavedImageName = Filename;
                             string jsFun = "function f(){$find(\"" + RadWindow1.ClientID + "\").show(); Sys.Application.remove_load(f);}Sys.Application.add_load(f);";
 
-                            ScriptManager.RegisterStartupScript(RadBinaryImage1, typeof(Page), "OpenWindow", "var printImage=window.open('" + ResolveClientUrl(OrgLogoFilepath) + "');printImage.print();", true);
+                            ScriptManager.RegisterStartupScript(RadBinaryImage1, typeof(Page), "OpenWindow", "var printImage=window.open('" + HttpUtility.JavaScriptStringEncode(ResolveClientUrl(OrgLogoFilepath1)) + "');printImage.print();", true);
 
 
-                            ResolveClientUrl(OrgLogoFilepath);
+                            ResolveClientUrl(OrgLogoFilepath1);
 
 
                         }
@@ -171,7 +171,7 @@ namespace EmployeePortal.HR
                     else
                     {
                         ScriptManager.RegisterStartupScript(Page, typeof(Page), "OpenWindow",
-                        string.Format("window.open('{0}');", ResolveClientUrl(OrgLogoFilepath1)), true);
+                        string.Format("window.open('{0}');", HttpUtility.JavaScriptStringEncode(ResolveClientUrl(OrgLogoFilepath1))), true);
                     }
 
                 }

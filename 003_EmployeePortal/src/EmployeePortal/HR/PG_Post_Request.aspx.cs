@@ -104,12 +104,14 @@ namespace EmployeePortal.HR
                         //Arabic 
                         DropDownList_RequestType.Items.Insert(0, new ListItem("-- أختر --", "-1"));
                     }
-                    else if (Culture["CultureID"] == "1")
+                    else
                     {
                         //English 
                         DropDownList_RequestType.Items.Insert(0, new ListItem("-- Choose --", "-1"));
                     }
                 }
+                else
+                    DropDownList_RequestType.Items.Insert(0, new ListItem("-- Choose --", "-1"));
             }
 
         }
@@ -270,7 +272,7 @@ namespace EmployeePortal.HR
                                 employee_Position =
                              _employeeController.SelectEmployeePositionsByEmpID(
                                  Convert.ToInt64(CommonClasses.SessionData.Employee_ID))
-                      .FirstOrDefault();
+                      ?.FirstOrDefault();
 
                                 if (employee_Position != null)
                                 {
@@ -291,6 +293,11 @@ namespace EmployeePortal.HR
                                         return;
                                     }
 
+                                }
+                                else
+                                {
+                                    ShowNotification("خطأ", "لا يوجد موظف في الموقع الوظيفي التالي مخول بالموافقة", CommonClasses.NotificationIcon.Warning);
+                                    return;
                                 }
                             }
                             else if (request_WorkFlow.Req_Direct_Manager == true)
@@ -395,7 +402,7 @@ namespace EmployeePortal.HR
                             catch (Exception ex)
                             {
                                 RadNotification1.Title = "فشل";
-                                RadNotification1.Text = "حدث خطأ عند الحفظ";
+                                RadNotification1.Text = employee_Request.Emp_Req_ID > 0 ? "تم ارسال الطلب ولم يتم رفع المرفق: " + ex.Message : "حدث خطأ عند الحفظ";
                                 RadNotification1.ContentIcon = "delete";
                                 RadNotification1.TitleIcon = "delete";
                                 RadNotification1.Show();
@@ -472,7 +479,7 @@ namespace EmployeePortal.HR
                         catch (Exception ex)
                         {
                             RadNotification1.Title = "فشل";
-                            RadNotification1.Text = "حدث خطأ عند الحفظ";
+                            RadNotification1.Text = employee_Request.Emp_Req_ID > 0 ? "تم ارسال الطلب ولم يتم رفع المرفق: " + ex.Message : "حدث خطأ عند الحفظ";
                             RadNotification1.ContentIcon = "delete";
                             RadNotification1.TitleIcon = "delete";
                             RadNotification1.Show();
@@ -537,7 +544,7 @@ namespace EmployeePortal.HR
 
 
                 FileUpload fileUpload = (FileUpload)Panel_Controls.FindControl("FileUploadControl");
-                if (fileUpload.HasFile) // Mono's FileUpload has no PostedFiles
+                if (fileUpload.HasFile && fileCollection.GetKey(i) == fileUpload.UniqueID) // Mono's FileUpload has no PostedFiles
                 {
 
                     var ext = Path.GetExtension(fileUpload.FileName);
@@ -656,6 +663,7 @@ namespace EmployeePortal.HR
                 var files = HttpContext.Current.Request.Files;
                 foreach (string t in files)
                 {
+                    if (t != FileUploadControl.UniqueID) continue;
                     var file = files[t];
 
 

@@ -599,7 +599,7 @@ namespace EmployeePortal.HR.Admin
 
                     if (preview)
                     {
-                        string fileExtension = System.IO.Path.GetExtension(localPath);
+                        string fileExtension = System.IO.Path.GetExtension(FullPath);
 
                         if (fileExtension == ".xlsx" || fileExtension == ".pdf" || fileExtension == ".docx" || fileExtension == ".doc")
                         {
@@ -609,13 +609,13 @@ namespace EmployeePortal.HR.Admin
                         else
                         {
                          
-                            RadBinaryImage1.ImageUrl = localPath;
+                            RadBinaryImage1.ImageUrl = FullPath;
                             RadBinaryImage1.SavedImageName = Filename;
 
                             string script = "function f(){$find(\"" + RadWindow1.ClientID + "\").show(); Sys.Application.remove_load(f);}Sys.Application.add_load(f);";
                             // Add the script to the Page and tell the ScriptManager to run it during an async postback
-                            ScriptManager.RegisterStartupScript(RadBinaryImage1, typeof(Page), "OpenWindow", "var printImage=window.open('" + this.ResolveClientUrl(localPath) + "');printImage.print();", true);
-                            ResolveClientUrl(localPath);
+                            ScriptManager.RegisterStartupScript(RadBinaryImage1, typeof(Page), "OpenWindow", "var printImage=window.open('" + this.ResolveClientUrl(FullPath) + "');printImage.print();", true);
+                            ResolveClientUrl(FullPath);
                             return;
                         }
                     }
@@ -716,7 +716,7 @@ namespace EmployeePortal.HR.Admin
 
             try
             {
-                if (!IsInsideFolder(localpath, System.Web.HttpContext.Current.Server.MapPath(tempDirPath)))
+                if (!IsInsideFolder(localpath, System.Web.HttpContext.Current.Server.MapPath(tempDirPath)) || FileNameToDownload != Path.GetFileName(FileNameToDownload))
                     return isSuccessed;
 
                 #region Check File if Exist
@@ -817,7 +817,7 @@ namespace EmployeePortal.HR.Admin
                 #region Reauest of Vacation
 
               
-                var all = _employeeController.SelectAllVacationByEmpId(EmployeeID);
+                var all = _employeeController.SearchVacationByEmpId(null, null, null);
                 #endregion
 
 
@@ -840,8 +840,8 @@ namespace EmployeePortal.HR.Admin
                 foreach (var item in emp)
                 {
                     var result = all.Where(a => a.FK_Emp_ID == item.Employeeids
-                                        &&
-                                        a.Vac_Date_End <= System.DateTime.Now);
+                                        && a.Vac_Date_Start <= System.DateTime.Now &&
+                                        a.Vac_Date_End >= System.DateTime.Now.Date);
                     if (result.Count() > 0)
                     {
                         insidevaction++;
@@ -868,7 +868,11 @@ namespace EmployeePortal.HR.Admin
 
             catch (Exception ex)
             {
-                System.Windows.Forms.MessageBox.Show(ex.Message);
+                RadNotification1.Title = "خطأ";
+                RadNotification1.Text = ex.Message;
+                RadNotification1.ContentIcon = "warning";
+                RadNotification1.TitleIcon = "warning";
+                RadNotification1.Show();
             }
         }
 
@@ -904,7 +908,7 @@ namespace EmployeePortal.HR.Admin
                     {
                         if (_WorkFlow2.Req_Head_Manager == true)
                         {
-                            employee_Position = _employeeController.SelectEmployeePositionsByEmpID(Convert.ToInt64(request_Trace.Employee_Request.FK_Emp_ID)).FirstOrDefault();
+                            employee_Position = _employeeController.SelectEmployeePositionsByEmpID(Convert.ToInt64(request_Trace.Employee_Request.FK_Emp_ID))?.FirstOrDefault();
                             if (employee_Position != null)
                             {
                                 employeeId = _departmentController.SelectDepartment_Head(employee_Position.Branch_Department.Branch_Dept_ID).FK_Emp_ID;
@@ -970,7 +974,7 @@ namespace EmployeePortal.HR.Admin
                     request_Trace.Req_Trace_Status = true;
                     request_Trace.Req_Trace_Reason = txt_Reason.Text;
                     request_Trace.Req_Trace_DateTime = DateTime.Now;
-                    ingtem.Emp_FinalApprove = true;
+                    ingtem.Emp_FinalApprove = null;
                    
                     _requestsController.UpdateRequestTrace(request_Trace);
                     _requestsController.Save();
@@ -1142,7 +1146,7 @@ namespace EmployeePortal.HR.Admin
             //Send default unless the email is doesn't exist
             try
             {
-                SendEmail(MailFrom.Branch_Sett_Value,
+                if (!SendEmail(MailFrom.Branch_Sett_Value,
                     SecurityModule.SecurityModuleWeb.CurrentUser.UserBranch.Organization.Org_Name,
                     MailTo,
                     _Employee.Emp_First_Name + " " + _Employee.Emp_Middle_Name + " " + _Employee.Emp_Last_Name,
@@ -1153,7 +1157,8 @@ namespace EmployeePortal.HR.Admin
                     ServiceURL.Branch_Sett_Value,
                     MailFrom.Branch_Sett_Value,
                     ServicePort.Branch_Sett_Value
-                    );
+                    ))
+                    return false;
             }
             catch (Exception ex)
             {
@@ -1325,7 +1330,7 @@ namespace EmployeePortal.HR.Admin
                 request_Trace.Req_Trace_Status = false;
                 request_Trace.Req_Trace_Reason = txt_Reason.Text;
                 request_Trace.Req_Trace_DateTime = DateTime.Now;
-                ingtem.Emp_FinalApprove = false;
+                ingtem.Emp_FinalApprove = request_WorkFlow != null && request_WorkFlow.Req_WF_Reject != null ? (bool?)null : false;
                 if (request_WorkFlow != null)
                 {
                     if (request_WorkFlow.Req_WF_Reject == null)
@@ -1342,6 +1347,20 @@ namespace EmployeePortal.HR.Admin
                         request_Trace = new DataLayer.Request_Trace();
                         request_Trace.FK_Req_WF_ID = request_WorkFlow.Req_WF_Reject;
                         request_Trace.FK_Emp_Req_ID = Convert.ToInt64(ViewState["RId"]);
+                        // The step's approver, found as for an accepted step.
+                        DataLayer.Request_WorkFlow rejectStep = _requestsController.GetRequestWorkFlowById(request_WorkFlow.Req_WF_Reject.Value);
+                        long requesterId = Convert.ToInt64(ingtem.FK_Emp_ID);
+                        if (rejectStep.Req_Head_Manager == true)
+                        {
+                            employee_Position = _employeeController.SelectEmployeePositionsByEmpID(requesterId)?.FirstOrDefault();
+                            request_Trace.FK_Emp_ID = employee_Position == null ? null : _departmentController.SelectDepartment_Head(employee_Position.Branch_Department.Branch_Dept_ID)?.FK_Emp_ID;
+                        }
+                        else if (rejectStep.Req_Direct_Manager == true)
+                            request_Trace.FK_Emp_ID = _employeeController.SelectByID(requesterId).FK_Manager_Emp_ID;
+                        else if (rejectStep.Req_Emp_ID != -1 && rejectStep.Req_Emp_ID != null)
+                            request_Trace.FK_Emp_ID = rejectStep.Req_Emp_ID;
+                        else if (rejectStep.FK_Position_ID > 0)
+                            request_Trace.FK_Emp_ID = _employeeController.SelectEmployeePositionByPositionID(Convert.ToInt64(rejectStep.FK_Position_ID))?.FK_Emp_ID;
                         try
                         {
                             _requestsController.AddRequestTrace(request_Trace);

@@ -335,9 +335,8 @@ namespace EmployeePortal.HR.Admin
         }
 
         /// <summary>
-        /// Swaps order with the step above by lowering this step's order and raising the
-        /// neighbour's by one, e.g. orders 2 and 1 become 1 and 2. Relies on the grid being sorted
-        /// by order with consecutive values.
+        /// Swaps order with the step above, e.g. orders 3 and 1 become 1 and 3. Relies on the grid
+        /// being sorted by order.
         /// </summary>
         private void MoveUp(object sender)
         {
@@ -357,7 +356,8 @@ namespace EmployeePortal.HR.Admin
                 }
                           
                 request_WorkFlow = _requestFlowController.SelectByID(_id);
-                request_WorkFlow.Req_WF_Order = request_WorkFlow.Req_WF_Order - 1;
+                int? order = request_WorkFlow.Req_WF_Order;
+                request_WorkFlow.Req_WF_Order = _requestFlowController.SelectByID(Convert.ToInt64(((LinkButton)GridView_RequestWorkFlow.Rows[row.RowIndex - 1].FindControl("Lbtn_Up")).CommandArgument)).Req_WF_Order;
 
                 // The two changes are saved separately, so a failure between the saves leaves two
                 // steps with the same order.
@@ -370,7 +370,7 @@ namespace EmployeePortal.HR.Admin
                 // id.
                 Int64 _aboveid = Convert.ToInt64(((LinkButton)AboveRow.FindControl("Lbtn_Up")).CommandArgument);
                 request_WorkFlow = _requestFlowController.SelectByID(_aboveid);
-                request_WorkFlow.Req_WF_Order = request_WorkFlow.Req_WF_Order + 1;
+                request_WorkFlow.Req_WF_Order = order;
                 _requestFlowController.Update(request_WorkFlow);
                 _requestFlowController.Save();
 
@@ -380,8 +380,7 @@ namespace EmployeePortal.HR.Admin
         }
 
         /// <summary>
-        /// Mirror of MoveUp: raises this step's order and lowers the step below, e.g. orders 2 and
-        /// 3 become 3 and 2.
+        /// Mirror of MoveUp: swaps order with the step below, e.g. orders 2 and 4 become 4 and 2.
         /// </summary>
         private void MoveDown(object sender)
         {
@@ -400,7 +399,8 @@ namespace EmployeePortal.HR.Admin
                 }
                 
                 request_WorkFlow = _requestFlowController.SelectByID(_id);
-                request_WorkFlow.Req_WF_Order = request_WorkFlow.Req_WF_Order + 1;
+                int? order = request_WorkFlow.Req_WF_Order;
+                request_WorkFlow.Req_WF_Order = _requestFlowController.SelectByID(Convert.ToInt64(((LinkButton)GridView_RequestWorkFlow.Rows[row.RowIndex + 1].FindControl("Lbtn_Down")).CommandArgument)).Req_WF_Order;
 
                 _requestFlowController.Update(request_WorkFlow);
                 _requestFlowController.Save();
@@ -409,7 +409,7 @@ namespace EmployeePortal.HR.Admin
                 GridViewRow BelowRow = GridView_RequestWorkFlow.Rows[row.RowIndex + 1]; //Below Row
                 Int64 _Belowid = Convert.ToInt64(((LinkButton)BelowRow.FindControl("Lbtn_Down")).CommandArgument);
                 request_WorkFlow = _requestFlowController.SelectByID(_Belowid);
-                request_WorkFlow.Req_WF_Order = request_WorkFlow.Req_WF_Order - 1;
+                request_WorkFlow.Req_WF_Order = order;
                 _requestFlowController.Update(request_WorkFlow);
                 _requestFlowController.Save();
 
