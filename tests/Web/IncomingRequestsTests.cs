@@ -35,6 +35,16 @@ namespace Tests.Web
                 manager.Post("__EVENTTARGET", RowButton(manager, "GridView_PendingRequests", id, "LinkButton_RequestDetails"));
                 TestDatabase.Execute(HrDb, "UPDATE Vacation SET Vac_Status = 0 WHERE Vac_ID = @p0", vacation);
                 Assert.Contains("<td>Morning</td><td>2</td><td>1</td><td>1</td>", manager.Html);    // Omar is on vacation today
+                TestDatabase.Execute(HrDb, "UPDATE Employee_Position SET Emp_Position_Status = 0 WHERE FK_Emp_ID = 2");
+                try
+                {
+                    manager.Post("__EVENTTARGET", RowButton(manager, "GridView_PendingRequests", id, "LinkButton_RequestDetails"));
+                }
+                finally
+                {
+                    TestDatabase.Execute(HrDb, "UPDATE Employee_Position SET Emp_Position_Status = 1 WHERE FK_Emp_ID = 2");
+                }
+                Assert.Contains("<td>Amount / المبلغ</td><td>750</td>", manager.Html);     // a requester without a position: the details show all the same
 
                 manager.Post("__EVENTTARGET", RowButton(manager, "GridView_PendingRequests", id, "LinkButton_Excute"));
                 Assert.Contains("id=\"ctl00_ContentPlaceHolder1_Panel_Excute\" class=\"popup\" style=\"display:block;\"", manager.Html);
