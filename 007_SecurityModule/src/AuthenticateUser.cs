@@ -110,8 +110,9 @@ namespace SecurityModule
         }
 
         /// <summary>
-        /// User that logged into the system
+        /// User that logged into the system, kept for the thread of the request that set it
         /// </summary>
+        [field: ThreadStatic]
         public static SDataLayer.User LoggedUser { get; set; }
 
         #region Static methods

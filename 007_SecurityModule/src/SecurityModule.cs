@@ -87,7 +87,19 @@ namespace SecurityModule
         private void OnAccessDenied(string actionName)
         {
             if (_eventHandlerDenied != null)
-                _eventHandlerDenied(this, new PermissionStateEventArgs(SecurityModuleWeb.CurrentUser.UserActions.FirstOrDefault(a => a.Action_Name == actionName && a.FK_App_ID == SecurityModuleWeb.ApplicationID)));
+            {
+                // A denied action is not among the user's actions: it is read from the application's.
+                var action = new ActionController().SearchActionName(actionName, SecurityModuleWeb.ApplicationID);
+                _eventHandlerDenied(this, new PermissionStateEventArgs(new Action()
+                {
+                    Action_ID = action.Action_ID,
+                    Action_Name = action.Action_Name,
+                    Action_Description = action.Action_Description,
+                    Action_Status = action.Action_Status,
+                    FK_Action_Cate_ID = action.FK_Action_Cate_ID,
+                    FK_App_ID = action.FK_App_ID
+                }));
+            }
         }
 
         private void OnAccessGranted(string actionName)
@@ -157,7 +169,7 @@ namespace SecurityModule
             }
 
 
-            if (DateTime.Now > user.User_ConfirmExpiration.Value)
+            if (DateTime.Now >= user.User_ConfirmExpiration.Value)
             {
                 UpdateConfirmation(userController, user);
             }

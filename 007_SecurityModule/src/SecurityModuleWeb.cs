@@ -263,7 +263,8 @@ namespace SecurityModule
         }
         public static void SignOut()
         {
-           
+            if (CurrentUser == null)
+                return;
             BusinessController.UserController userController = new BusinessController.UserController();
             CurrentUser.OnSignOut();
 

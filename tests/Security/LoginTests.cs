@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using BusinessController;
+using SecurityBusinessControllers;
+using SecurityDataLayer;
 using SecurityModule;
 using Xunit;
 
@@ -66,6 +70,82 @@ namespace Tests.Security
             TestDatabase.Execute(db, "UPDATE Branch_Application SET Org_RegisterDate = @p0", DateTime.Now.AddDays(-15).ToString("yyyy-MM-dd HH:mm:ss"));
             Assert.False(new SecurityModuleWeb().Login("employee", "secret1"));
             Assert.Null(SecurityModuleWeb.CurrentUser);
+        }
+
+        [Fact]
+        public void SignOutWithoutASignedInUserLeavesNoUser()
+        {
+            SecurityModuleWeb.SignOut();
+            Assert.Null(SecurityModuleWeb.CurrentUser);
+        }
+
+        [Fact]
+        public void DeniedPermissionEventCarriesTheDeniedAction()
+        {
+            Assert.True(new SecurityModuleWeb().Login("employee", "secret1"));
+            PermissionStateEventArgs denied = null;
+            SecurityModuleWeb.CurrentUser.AccessDenied += (sender, e) => denied = e;
+
+            Assert.False(SecurityModuleWeb.CurrentUser.CheckPermission("EditSalaries"));
+            Assert.Equal("EditSalaries", denied.CurrentAction.Action_Name);
+            Assert.Equal(App, denied.CurrentAction.FK_App_ID);
+        }
+
+        [Fact]
+        public void UserListingCarriesNoPasswords()
+        {
+            using (var users = new UserController())
+            {
+                object rows = users.GetDynamicData();
+                object row = ((IEnumerable<object>)rows).Single();
+                Assert.Equal("employee", row.GetType().GetProperty("UserName").GetValue(row));
+                Assert.Null(row.GetType().GetProperty("Password"));
+            }
+        }
+
+        [Fact]
+        public void UpdateSavesTheUsersApplicationRowsAndDiscountNeedsItsApplication()
+        {
+            User user = new UserController().SelectByID(1);
+            user.User_Application.Single().User_Discount = 5;
+            using (var users = new UserController())
+            {
+                Assert.True(users.Update(user));
+                users.Save();
+                Assert.False(users.UpdateUserDiscount("employee", 7));
+            }
+            Assert.Equal(5m, Convert.ToDecimal(TestDatabase.Scalar(db, "SELECT User_Discount FROM User_Application WHERE FK_User_ID = 1")));
+        }
+
+        [Fact]
+        public void ActionSearchesKeepToTheApplication()
+        {
+            TestDatabase.Execute(db, "INSERT INTO Action (Action_ID, Action_Name, FK_App_ID, Action_Status) VALUES (2, 'EditSalaries', 2, 1), (3, 'ViewProfile', 3, 1)");
+            using (var actions = new ActionController())
+            {
+                Assert.Equal(new long[] { 1 }, actions.SelectAllSearch("ViewProfile", 0, App).Select(a => a.Action_ID));
+                Assert.Equal(new long[] { 1, 2 }, actions.GetAlluserActions(App).Select(a => a.Action_ID).OrderBy(id => id));
+            }
+        }
+
+        [Fact]
+        public void MovingEventOfAControllerWithoutACollectionCarriesNoElement()
+        {
+            using (var roles = new RoleController())
+            {
+                CurrentElementArgs<Role> moved = null;
+                roles.MoveThroughElements += (sender, e) => moved = e;
+                roles.OnMoveThroughElements();
+                Assert.Null(moved.GetCurrentElement);
+            }
+        }
+
+        [Fact]
+        public void RefreshedContextReadsTheSharedConnection()
+        {
+            Common.SharedData.ConnectionString = "data source=" + db;
+            using (var context = new SecurityEntities().Refresh())
+                Assert.Equal("employee", context.Users.Single().Usr_User_Name);
         }
     }
 }

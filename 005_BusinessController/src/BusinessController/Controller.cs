@@ -47,15 +47,16 @@ namespace BusinessController
                     CurrentElementIndex = 0;
                     break;
                 case MoveDirection.Next:
-                    // There is no bounds check here, so Next at the last element, or Previous at
-                    // the first, makes ElementAt throw; the overload below stops at the ends
-                    // instead.
-                    element = Collection.ElementAt(CurrentElementIndex + 1);
-                    CurrentElementIndex++;
+                    // Next at the last element, or Previous at the first, stays there, as in the
+                    // overload below.
+                    if (CurrentElementIndex < Collection.Count() - 1)
+                        CurrentElementIndex++;
+                    element = Collection.ElementAt(CurrentElementIndex);
                     break;
                 case MoveDirection.Previous:
-                    element = Collection.ElementAt(CurrentElementIndex - 1);
-                    CurrentElementIndex--;
+                    if (CurrentElementIndex > 0)
+                        CurrentElementIndex--;
+                    element = Collection.ElementAt(CurrentElementIndex);
                     break;
                 case MoveDirection.Last:
                     // With an empty collection the index is -1, so ElementAt throws; First throws
@@ -116,8 +117,9 @@ namespace BusinessController
             if (MoveThroughElements != null)
             {
                 // Reads from the constructor's collection, not one passed to the two-argument
-                // Navigate, so the index may not match that collection.
-                MoveThroughElements(this, new CurrentElementArgs<T> { GetCurrentElement = Collection.ElementAt(CurrentElementIndex) });
+                // Navigate, so the index may not match that collection; without one the element
+                // is the default value, as the one-argument Navigate returns.
+                MoveThroughElements(this, new CurrentElementArgs<T> { GetCurrentElement = Collection == null ? default(T) : Collection.ElementAt(CurrentElementIndex) });
             }
         }
     }

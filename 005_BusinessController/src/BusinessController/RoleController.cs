@@ -1,6 +1,7 @@
 using BusinessController;
 using System;
 using System.Collections.Generic;
+using System.Data.Entity;
 using System.Linq;
 using SecurityDataLayer;
 
@@ -34,6 +35,9 @@ namespace BusinessController
             }
             catch
             {
+                // A row that failed to save is not left to fail every later Save.
+                if (entity != null)
+                    context.Entry(entity).State = EntityState.Detached;
                 return false;
             }
 
@@ -52,6 +56,9 @@ namespace BusinessController
             }
             catch
             {
+                // A row that failed to save is not left to fail every later Save.
+                if (entity != null)
+                    context.Entry(entity).State = EntityState.Detached;
                 return false;
             }
 

@@ -35,7 +35,7 @@ namespace BusinessController
 
             var query = from u in context.Users
 
-                         select new { UserName = u.Usr_User_Name, Password = u.Usr_Password};
+                         select new { UserName = u.Usr_User_Name };
 
 
             
@@ -49,12 +49,12 @@ namespace BusinessController
             {
                 User _User = context.Users.Where(c => c.Usr_ID == entity.Usr_ID).Single();
                 context.Entry(_User).CurrentValues.SetValues(entity);
-                foreach (var item in context.User_Application)
+                foreach (var item in entity.User_Application.ToList())
                 {
-                    var tempApp = context.User_Application.Where(c => c.User_App_ID == item.User_App_ID).Single();
-                    if (tempApp.User_App_Status == true)
+                    var tempApp = context.User_Application.Where(c => c.User_App_ID == item.User_App_ID).SingleOrDefault();
+                    if (tempApp != null && tempApp.User_App_Status == true)
                     {
-                        context.Entry(tempApp).CurrentValues.SetValues(entity.User_Application);
+                        context.Entry(tempApp).CurrentValues.SetValues(item);
                     }
 
                 }
@@ -222,6 +222,9 @@ namespace BusinessController
             }
             catch (Exception exc)
             {
+                // A row that failed to save is not left to fail every later Save.
+                if (entity != null)
+                    context.Entry(entity).State = System.Data.Entity.EntityState.Detached;
                 return false;
             }
         }
@@ -236,6 +239,9 @@ namespace BusinessController
             }
             catch (Exception exc)
             {
+                // A row that failed to save is not left to fail every later Save.
+                if (entity != null)
+                    context.Entry(entity).State = System.Data.Entity.EntityState.Detached;
                 return false;
             }
         }
@@ -244,6 +250,8 @@ namespace BusinessController
         {
             SecurityDataLayer.User user = this.SelectByUserName(UserName);
             SecurityDataLayer.User_Application userApp = user.User_Application.FirstOrDefault(u => u.FK_App_ID == 6L && u.User_App_Status == true);
+            if (userApp == null)
+                return false;
             userApp.User_Discount = DisCount;
             context.SaveChanges();
             return true;

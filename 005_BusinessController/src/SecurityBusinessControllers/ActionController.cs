@@ -132,8 +132,8 @@ namespace SecurityBusinessControllers
         public ICollection<Action> GetAlluserActions(long appID)
         {
             // SingleOrDefault returns null when no category has this name and throws when more
-            // than one does; a null result makes the next line fail.
-            var GetCat = context.Action_Category.SingleOrDefault(c => c.Action_Cate_Name == "Talvenix Cat");
+            // than one does; with none, no action is left out.
+            var GetCat = context.Action_Category.SingleOrDefault(c => c.Action_Cate_Name == "Talvenix Cat") ?? new Action_Category();
             var Actions = context.Actions.Where(a => a.FK_App_ID == appID && a.FK_Action_Cate_ID != GetCat.Action_Cate_ID).ToList();
             return Actions;
 
@@ -173,9 +173,9 @@ namespace SecurityBusinessControllers
             // branch always runs.
             if (!String.IsNullOrEmpty(name + category + app))
             {
-                // Inactive actions still match by category, because the status check only applies
-                // to the application match.
-                Actions = context.Actions.Where(a => a.FK_Action_Cate_ID == category || (a.FK_App_ID == app && a.Action_Status == true)).ToList();
+                // Active actions of the application, narrowed by the name and the category when
+                // they are given.
+                Actions = context.Actions.Where(a => a.FK_App_ID == app && a.Action_Status == true && (name == null || name == "" || a.Action_Name == name) && (category == 0 || a.FK_Action_Cate_ID == category)).ToList();
             }
             return Actions;
         }
