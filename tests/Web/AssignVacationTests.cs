@@ -51,8 +51,9 @@ namespace Tests.Web
                 Act(browser, "LinkButton_Save", "txtVacationAllowance", "2", Content + "CheckBox_TicketEntitiement", "on");
                 Assert.Contains("saved successfully", browser.Html);
                 Assert.Equal((before - 3).ToString(), browser.Value(Content + "Rest_Vac_Days"));
-                Assert.Equal(1L, TestDatabase.Scalar(HrDb, "SELECT NoOfTickets FROM Vacation WHERE FK_Emp_ID = 1 AND Vac_Status = 1 AND Vac_Date_Start = @p0",
-                    DateTime.ParseExact(start, "dd/MM/yyyy", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd HH:mm:ss")));
+                string stored = DateTime.ParseExact(start, "dd/MM/yyyy", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd HH:mm:ss");
+                Assert.Equal(1L, TestDatabase.Scalar(HrDb, "SELECT NoOfTickets FROM Vacation WHERE FK_Emp_ID = 1 AND Vac_Status = 1 AND Vac_Date_Start = @p0", stored));
+                Assert.Equal(true, TestDatabase.Scalar(HrDb, "SELECT IsTicketEntitiement FROM Vacation WHERE FK_Emp_ID = 1 AND Vac_Status = 1 AND Vac_Date_Start = @p0", stored));
 
                 browser.Get(Page);
                 Act(browser, "DropDownList_Employees", "DropDownList_Employees", "1");
@@ -98,6 +99,7 @@ namespace Tests.Web
                 Act(browser, "LinkButton_WorkDirectly");
                 Assert.Contains("Work Decicion Made successfully", browser.Html);
                 Assert.Equal("2026-03-04", TestDatabase.Scalar(HrDb, "SELECT substr(WorkDirectly_ReturnDate, 1, 10) FROM WorkDirectly WHERE FK_WorkDirectly_Vac_ID = 1"));
+                Assert.Equal(3L, TestDatabase.Scalar(HrDb, "SELECT WorkDirectly_UserID FROM WorkDirectly WHERE FK_WorkDirectly_Vac_ID = 1"));    // HR's user
                 Assert.Equal("2026-03-04", TestDatabase.Scalar(HrDb, "SELECT substr(Vac_Date_End, 1, 10) FROM Vacation WHERE Vac_ID = 1"));
                 Assert.Contains("<td>04/03/2026</td>", PickManager().Row("01/03/2026"));
                 Act(browser, "LinkButton_WorkDirectly");
@@ -107,6 +109,31 @@ namespace Tests.Web
                 Act(browser, RowControl(browser, "01/03/2026", "LinkButton_Geiddelete"));
                 Assert.Contains("it has been worked directly before", browser.Html);
                 Assert.Equal(true, TestDatabase.Scalar(HrDb, "SELECT Vac_Status FROM Vacation WHERE Vac_ID = 1"));
+            }
+        }
+
+        [Fact]
+        public void EditedSickLeaveCarriesTheBalanceToTheNextContract()
+        {
+            TestDatabase.Execute(HrDb, "INSERT INTO Contract (Contract_ID, Contract_Name, FK_Emp_ID, Contract_StartDate, Contract_EndDate, Contract_Is_Active, Contract_Status, " +
+                "Contract_VacationDays, Contract_Vac_Balance, FK_Contract_Type_ID) VALUES (90, 'Next E003', 3, '2028-01-01 00:00:00', '2028-12-31 00:00:00', 0, 0, 30, 7, 25);" +
+                "INSERT INTO Vacation (FK_Vac_Type_ID, FK_Emp_ID, Fk_Contract_ID, Vac_Date_Start, Vac_Date_End, Vac_Duration, Vac_Status, FK_Vac_Step_ID, Vac_CreateDate, Is_Settelment) " +
+                "VALUES (2, 3, 3, '2026-05-10 00:00:00', '2026-05-12 00:00:00', 2, 1, 3, '2026-01-01 00:00:00', 0)");
+            try
+            {
+                using (var browser = new Browser().Login("hr", "hr123456"))
+                {
+                    browser.Get(Page);
+                    Act(browser, "DropDownList_Employees", "DropDownList_Employees", "3");
+                    Act(browser, RowControl(browser, "10/05/2026", "LinkButton_GeidEdit"));
+                    Act(browser, "LinkButton_Save");
+                    Assert.Contains("updated successfully", browser.Html);
+                    Assert.Equal(30L, TestDatabase.Scalar(HrDb, "SELECT Contract_Vac_Balance FROM Contract WHERE Contract_ID = 90"));   // Huda's balance, less no days
+                }
+            }
+            finally
+            {
+                TestDatabase.Execute(HrDb, "DELETE FROM Contract WHERE Contract_ID = 90; UPDATE Vacation SET Vac_Status = 0 WHERE FK_Emp_ID = 3 AND Vac_Date_Start LIKE '2026-05-10%'");
             }
         }
 

@@ -27,6 +27,9 @@ namespace Tests.Web
                     Content + "TextBoxTitle", title, Content + "TextBox_Body", "More parking, please");
                 string id = Regex.Match(browser.Html, @"window.location ='PG_EmployeeComplaints.aspx\?ID=(\d+)'").Groups[1].Value;
                 Assert.Contains("<td>" + title + "</td><td>More parking, please</td>", browser.Get("/HR/PG_EmployeeComplaints.aspx?ID=" + id).Html);
+                Assert.Contains("value=\"" + title + "\"", browser.Html);                 // the saved complaint, open to edit
+                browser.Post("__EVENTTARGET", Content + "LinkButton_Save", Content + "TextBoxTitle", title, Content + "TextBox_Body", "More parking, please!");
+                Assert.Equal(1L, TestDatabase.Scalar(HrDb, "SELECT COUNT(*) FROM Employee_Complaint WHERE Emp_Comp_Title = @p0", title));
 
                 browser.Post("__EVENTTARGET", browser.RowControl(title, "LinkButton_Edit"));
                 Assert.Contains("value=\"" + title + "\"", browser.Html);
@@ -71,6 +74,12 @@ namespace Tests.Web
                 Assert.Contains("<td>Final warning / إنذار نهائي</td><td>" + title + " (final)</td><td>Late four times</td>",
                     browser.Get("/HR/PG_EmployeeWarning.aspx").Html);
                 Assert.Contains("Absence without notice", browser.Html); // the seeded warning that the manager posted
+
+                object id = TestDatabase.Scalar(HrDb, "SELECT Emp_Warn_ID FROM Employee_Warning WHERE Emp_Warn_Title = @p0", title + " (final)");
+                Assert.Contains("value=\"" + title + " (final)\"", browser.Get("/HR/PG_EmployeeWarning.aspx?ID=" + id).Html);   // opened to edit by its ID
+                browser.Post("__EVENTTARGET", Content + "LinkButton_Save", Content + "DropDownList_Employees", "2",
+                    Content + "DropDownList_Warning_Type", "3", Content + "TextBoxTitle", title + " (final)", Content + "TextBox_Body", "Late five times");
+                Assert.Equal("Late five times", TestDatabase.Scalar(HrDb, "SELECT Emp_Warn_Message FROM Employee_Warning WHERE Emp_Warn_ID = @p0", id));
 
                 browser.Post("__EVENTTARGET", browser.RowControl(title, "LinkButton_delete"));
                 Assert.Equal(0L, TestDatabase.Scalar(HrDb, "SELECT COUNT(*) FROM Employee_Warning WHERE Emp_Warn_Title IN (@p0, @p1) AND Emp_Warn_Status = 1", title + " (final)", other));

@@ -72,16 +72,24 @@ namespace Tests.Web
                 using (var browser = new Browser().Login("manager", "manager123"))
                 {
                     View(browser);
-                    Submit(browser, Content + "LinkButton_Save", Answer(0, "2"), Answer(1, "4"));
+                    Submit(browser, Content + "LinkButton_Save", Answer(0, "2"), Answer(2, "8"));
                     Assert.Contains("Evaluation saved successfully", browser.Html);
                     long id = Convert.ToInt64(TestDatabase.Scalar(HrDb, "SELECT MAX(Emp_Eval_ID) FROM Employee_Evaluation WHERE FK_Emp_ID = 2"));
                     Assert.Equal(2L, TestDatabase.Scalar(HrDb, "SELECT COUNT(*) FROM Employee_Evaluation_Options WHERE FK_Emp_Eval_ID = @p0", id));
 
                     Submit(browser, Grid + "LinkButton_Edit");
-                    Assert.Equal(new[] { "2", "4" }, Checked(browser.Html));
-                    Submit(browser, Content + "LinkButton_Save", Answer(0, "2"), Answer(1, "4"), Answer(2, "8"));
+                    Assert.Equal(new[] { "2", "8" }, Checked(browser.Html));
+                    Submit(browser, Content + "LinkButton_Save", Answer(0, "3"), Answer(2, "8"));   // the middle question still unanswered: no change
+                    Assert.Equal(2L, TestDatabase.Scalar(HrDb, "SELECT FK_Eval_Opt_ID FROM Employee_Evaluation_Options WHERE FK_Emp_Eval_ID = @p0 AND FK_Eval_ID = 1", id));
+                    Submit(browser, Grid + "LinkButton_Edit");
+                    Submit(browser, Content + "LinkButton_Save", Answer(0, "2"), Answer(1, "5"), Answer(2, "8"));
                     Assert.Contains("updated successfully", browser.Html);
-                    Assert.Equal(2L, TestDatabase.Scalar(HrDb, "SELECT CAST(Eval_Opt_Mark AS INTEGER) FROM Employee_Evaluation_Options WHERE FK_Emp_Eval_ID = @p0 AND FK_Eval_ID = 3", id));
+                    Assert.Equal(2L, TestDatabase.Scalar(HrDb, "SELECT CAST(Eval_Opt_Mark AS INTEGER) FROM Employee_Evaluation_Options WHERE FK_Emp_Eval_ID = @p0 AND FK_Eval_ID = 2", id));
+
+                    Submit(browser, Content + "LinkButton1");                                          // View, then a new evaluation
+                    Submit(browser, Content + "LinkButton_Save", Answer(0, "1"), Answer(1, "4"), Answer(2, "7"));
+                    Assert.Contains("Evaluation saved successfully", browser.Html);
+                    Assert.NotEqual(id, Convert.ToInt64(TestDatabase.Scalar(HrDb, "SELECT MAX(Emp_Eval_ID) FROM Employee_Evaluation WHERE FK_Emp_ID = 2")));
                 }
             }
             finally

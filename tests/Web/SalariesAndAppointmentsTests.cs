@@ -21,6 +21,10 @@ namespace Tests.Web
                 Assert.Contains("<td>اجازة مرضية</td><td>2025/10/05</td><td>2025/10/07</td><td>3</td>", html);
                 Assert.Contains("Label_VacationDaysCount\">" + TestDatabase.Scalar(HrDb, "SELECT Emp_Vac_Balance FROM Employee WHERE Emp_ID = 2") + "<", html);
 
+                browser.Post("__EVENTTARGET", Content + "TextBox_PayrollSearchByYear", Content + "TextBox_PayrollSearchByYear", "2O26");   // mistyped: no payslips
+                Assert.Equal("2O26", browser.Value(Content + "TextBox_PayrollSearchByYear"));
+                Assert.DoesNotContain("11250", Flat(browser.Html));
+
                 browser.Post("__EVENTTARGET", Content + "TextBox_PayrollSearchByYear", Content + "TextBox_PayrollSearchByYear", "2026");
                 html = Flat(browser.Html);
                 Assert.Contains("<td>2026</td><td>1</td><td>11250</td>", html);

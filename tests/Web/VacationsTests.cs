@@ -29,6 +29,8 @@ namespace Tests.Web
 
                     Submit(browser, "__EVENTTARGET", browser.RowControl("2040/03/01", "LinkButton_GridEdits"));
                     Assert.Equal("04/03/2040", browser.Value(To));
+                    Submit(browser, "__EVENTTARGET", To, To, "");                   // the end date cleared before the new one
+                    Assert.Equal("3", browser.Value(Content + "TextBox_Duration"));
                     Submit(browser, "__EVENTTARGET", To, To, "06/03/2040");
                     Assert.Equal("5", browser.Value(Content + "TextBox_Duration"));
                     Submit(browser, "__EVENTTARGET", Content + "LinkButton_Save");

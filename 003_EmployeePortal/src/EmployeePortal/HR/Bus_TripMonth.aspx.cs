@@ -355,7 +355,7 @@ namespace EmployeePortal.HR
         }
         private void CalculateDuration()
         {
-            if (HijirCalender_EntryDateFrom.SelectedCalendareDate.ToString("s") != "0001-01-01T00:00:00")
+            if (HijirCalender_EntryDateFrom.SelectedCalendareDate.ToString("s") != "0001-01-01T00:00:00" && HijirCalender_To.SelectedCalendareDate.ToString("s") != "0001-01-01T00:00:00")
             {
                 TextBox_Duration.Text = (DateTime.ParseExact(HijirCalender_To.getGregorianDateText, "dd/MM/yyyy", new CultureInfo("en-US")) - DateTime.ParseExact(HijirCalender_EntryDateFrom.getGregorianDateText, "dd/MM/yyyy", new CultureInfo("en-US"))).Days.ToString();
             }
@@ -363,7 +363,7 @@ namespace EmployeePortal.HR
 
         protected void TextBox_StartDate_TextChanged(object sender, EventArgs e)
         {
-            if (HijirCalender_To.SelectedCalendareDate.ToString("s") != "0001-01-01T00:00:00")
+            if (HijirCalender_To.SelectedCalendareDate.ToString("s") != "0001-01-01T00:00:00" && HijirCalender_EntryDateFrom.SelectedCalendareDate.ToString("s") != "0001-01-01T00:00:00")
             {
                 TextBox_Duration.Text = (DateTime.ParseExact(HijirCalender_To.getGregorianDateText, "dd/MM/yyyy", new CultureInfo("en-US")) - DateTime.ParseExact(HijirCalender_EntryDateFrom.getGregorianDateText, "dd/MM/yyyy", new CultureInfo("en-US"))).Days.ToString();
             }

@@ -238,6 +238,7 @@ namespace EmployeePortal.HR
                 vacation.FK_Vac_Step_ID = 3;
                 vacation.Vac_CreateDate = System.DateTime.Now;
                 vacation.Vac_Status = true;
+                vacation.IsTicketEntitiement = CheckBox_TicketEntitiement.Checked;
 
                 if (txt_NoOfTickets.Text == "")
                 {
@@ -821,7 +822,7 @@ namespace EmployeePortal.HR
                 this.ViewState["isDisplayFNameAndLName"] = employeeController.getDiplayFnameAndLName();
 
                 HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
-                String CutureID = Convert.ToString(aCookie["CultureID"]);
+                String CutureID = Convert.ToString(aCookie?["CultureID"]);
                 if (CutureID == "1")
                 {
                     lblvacationallowance.Text = "The vacation allowance was paid in cash for a number";
@@ -1158,7 +1159,7 @@ namespace EmployeePortal.HR
                      XtraReport rpt = new Reports.RPT_VacationForm();
 
                      HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
-                     String CutureID = Convert.ToString(aCookie["CultureID"]);
+                     String CutureID = Convert.ToString(aCookie?["CultureID"]);
                      if (CutureID == "1")
                      {
                          rpt .DataSource = employeeController.SelectEmploeeAllDataReport(( int)SessionData.Organization_ID, (long)emp.Emp_ID);
@@ -1407,7 +1408,7 @@ namespace EmployeePortal.HR
                 {
                     XtraReport rpt = new Reports.RPT_VacationForm();
                     HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
-                    String CutureID = Convert.ToString(aCookie["CultureID"]);
+                    String CutureID = Convert.ToString(aCookie?["CultureID"]);
                     if (CutureID == "1")
                     {
                         rpt.DataSource = employeeController.SelectEmploeeAllDataReport((int)SessionData.Organization_ID, (long)emp.Emp_ID);
@@ -1662,7 +1663,7 @@ namespace EmployeePortal.HR
             {
                 XtraReport rpt = new Reports.RPT_VacationForm();
                 HttpCookie aCookie = HttpContext.Current.Request.Cookies["Culture"];
-                String CutureID = Convert.ToString(aCookie["CultureID"]);
+                String CutureID = Convert.ToString(aCookie?["CultureID"]);
                 if (CutureID == "1")
                 {
                     rpt.DataSource = employeeController.SelectEmploeeAllDataReport((int)SessionData.Organization_ID, (long)emp.Emp_ID);
@@ -2068,6 +2069,10 @@ namespace EmployeePortal.HR
                        {
                            RestBalance = 0;
                        }
+                   }
+                   else
+                   {
+                       RestBalance = (String.IsNullOrEmpty(VacationbalanceHidden.Text) ? 0 : Convert.ToDecimal(VacationbalanceHidden.Text));
                    }
 
                 }
@@ -2657,7 +2662,7 @@ namespace EmployeePortal.HR
 
         _WorkDirectly.FK_WorkDirectly_Vac_ID = Vac_ID;
         _WorkDirectly.WorkDirectly_ReturnDate = startdate;
-        _WorkDirectly.WorkDirectly_UserID = 11;
+        _WorkDirectly.WorkDirectly_UserID = SecurityModule.SecurityModuleWeb.CurrentUser.UserID;
         _WorkDirectly.WorkDirectly_Status = true;
 
        bool IsDublicated =  employeeController.CheckEmpWorkDirectly(_WorkDirectly);
@@ -3102,6 +3107,11 @@ namespace EmployeePortal.HR
                 HttpPostedFile postedFile = uploadedFiles[i];
                 if (postedFile.ContentLength > 0)
                 {
+                    if (!new[] { ".jpeg", ".jpg", ".png", ".gif", ".bmp", ".zip", ".rar", ".doc", ".pdf", ".xlsx", ".docx" }.Contains(Path.GetExtension(postedFile.FileName).ToLower()))
+                    {
+                        ShowNotification("attention", "Not allowed extension", NotificationIcon.Alert);
+                        continue;
+                    }
                     string filename = Guid.NewGuid() + Path.GetExtension(postedFile.FileName);
                     this.ViewState["filename"] = postedFile.FileName;
                     Session["adsFile"] = filename;
@@ -3133,7 +3143,8 @@ namespace EmployeePortal.HR
                         }
                         catch (Exception ex)
                         {
-
+                            ShowNotification("error", "error during save ", NotificationIcon.Delete);
+                            continue;
                         }
 
                     }

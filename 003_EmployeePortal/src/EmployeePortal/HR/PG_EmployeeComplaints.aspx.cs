@@ -82,9 +82,10 @@ namespace EmployeePortal.HR
 
         private void CheckIfToEdit()
         {
-            if (Request.QueryString["ID"] != null)
+            if (Request.QueryString["ID"] != null && Session["employee_Complaint"] != null)
             {
-                Session["toEdit"] = true;
+                toEdit = true;
+                BindComplaints();
             }
             else
             {

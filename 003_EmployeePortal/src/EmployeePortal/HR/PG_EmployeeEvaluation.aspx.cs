@@ -63,6 +63,7 @@ namespace EmployeePortal.HR
                 if (DropDownList_OptValue.SelectedItem == null)
                 {
                     CheckState = false;
+                    break;
 
                   
 
@@ -253,6 +254,7 @@ namespace EmployeePortal.HR
             // false means no evaluation is loaded for editing; Edit stores the record ID here
             // instead.
             ViewState["Eval_ID"] = false;
+            ViewState["ToUpdate"] = false;
 
 
             if (DropDownList_Emp.SelectedIndex == 0)
@@ -714,6 +716,7 @@ namespace EmployeePortal.HR
             FillDropDownList_EvalType();
             FillDropDownList_Emp();
             ViewState["Eval_ID"] = false;
+            ViewState["ToUpdate"] = false;
 
         }
 
@@ -759,6 +762,7 @@ namespace EmployeePortal.HR
             DropDownList_Emp.Enabled = true;
 
             DropDownList_EvalType.Enabled = true;
+            ViewState["ToUpdate"] = false;
 
 
 

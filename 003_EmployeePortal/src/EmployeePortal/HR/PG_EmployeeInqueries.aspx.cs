@@ -142,7 +142,8 @@ namespace EmployeePortal.HR
             var lists = _PayrollController.SelectPayroll(Employee_ID.Value);
             if (lists.Count > 0)
             {
-                int year = Convert.ToInt32(yearToSearch);
+                int year;
+                int.TryParse(yearToSearch, out year);
                 var listss = lists.Where(p => p.PYRL_Year == year).ToList();
                 if (listss.Count > 0)
                 {

@@ -129,6 +129,8 @@ namespace EmployeePortal.HR
             if (Request.QueryString["ID"] != null)//null =new ,عرض للتعديل
             {
                 this.ViewState["toEdit"] = true;
+                Session["employee_Warning"] = warningController.SelectAllWarning(Convert.ToInt32(CommonClasses.SessionData.Employee_ID)).Find(w => w.Emp_Warn_ID.ToString() == Request.QueryString["ID"]);
+                BindWarning();
             }
         }
         private void SaveWarnings()
