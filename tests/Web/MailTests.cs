@@ -36,9 +36,20 @@ namespace Tests.Web
                 employee.Post("__EVENTTARGET", employee.RowControl(subject, "Lbtn_viewFile"));
                 Assert.NotNull(employee.Row("budget.pdf"));
                 Assert.NotNull(employee.Row("notes.docx"));
+                WithFtpRefused(() => employee.Post("__EVENTTARGET", employee.RowControl("notes.docx", "Lbtn_Down")));
+                Assert.Contains("Sorry, FTP server connection is not established", employee.Html);
 
                 Assert.Equal(unread + 1, manager.Get("/HR/PG_InBox.aspx").Badge("BMessageNumerNotify"));
                 Assert.NotNull(manager.Row(subject));
+
+                // A second message from the same page goes to its own recipients, each once, without the first one's files.
+                string again = "Budget again " + Guid.NewGuid();
+                Pick(employee, "عمر", Omar);
+                Pick(employee, "عمر", Omar);
+                Assert.Equal(Omar + "; ", employee.Value(Content + "Txt_To"));
+                Send(employee, again, "One more figure");
+                Assert.Equal(1L, TestDatabase.Scalar(HrDb, "SELECT COUNT(*) FROM Message_To t JOIN Message m ON m.Msg_ID = t.FK_Msg_ID WHERE m.Msg_Subject = @p0", again));
+                Assert.Equal(0L, TestDatabase.Scalar(HrDb, "SELECT COUNT(*) FROM Message_Attachments a JOIN Message m ON m.Msg_ID = a.Fk_Msg_ID WHERE m.Msg_Subject = @p0", again));
 
                 // Deleting from the sent items leaves the message in the recipients' inboxes.
                 employee.Post("__EVENTTARGET", employee.RowControl(subject, "Lbtn_DeleteMsg"));
@@ -71,7 +82,7 @@ namespace Tests.Web
                 string today = DateTime.Today.ToString("dd/MM/yyyy"), tomorrow = DateTime.Today.AddDays(1).ToString("dd/MM/yyyy");
                 manager.Get("/HR/PG_InBox.aspx");
                 Assert.Contains("New / جديدة", manager.Row(subject));
-                Assert.NotNull(Search(manager, today, tomorrow, false).Row(subject));
+                Assert.NotNull(Search(manager, today, today, false).Row(subject));   // the end day counts whole
                 Assert.Null(Search(manager, tomorrow, "", false).Row(subject));
                 Assert.Null(Search(manager, "", "", true).Row(subject));
 
@@ -83,12 +94,17 @@ namespace Tests.Web
 
                 manager.Post("__EVENTTARGET", manager.RowControl(subject, "Lbtn_DownFile"));
                 Assert.Null(manager.Row("draft.pdf"));
+                WithFtpRefused(() => manager.Post("__EVENTTARGET", manager.RowControl("plan.pdf", "Lbtn_DownloadFile")));
+                Assert.Contains("Sorry, FTP server connection is not established", manager.Html);
                 manager.Post("__EVENTTARGET", manager.RowControl("plan.pdf", "Lbtn_DownloadFile"));
                 Assert.Equal(Encoding.UTF8.GetBytes(file), Encoding.UTF8.GetBytes(manager.Html));
 
+                // The manager's other messages were deleted elsewhere: once this last one goes, a search lists none.
+                TestDatabase.Execute(HrDb, "UPDATE Message SET Msg_In_Status = 0 WHERE Msg_Subject <> @p0 AND Msg_ID IN (SELECT FK_Msg_ID FROM Message_To WHERE MsgTo_EmpID = 1)", subject);
                 manager.Get("/HR/PG_InBox.aspx");
                 manager.Post("__EVENTTARGET", manager.RowControl(subject, "Lbtn_DeleteMsg"));
                 Assert.Null(manager.Row(subject));
+                Assert.Null(Search(manager, "", "", true).Row(subject));
             }
             using (var hr = new Browser().Login("hr", "hr123456"))
                 Assert.DoesNotContain(subject, hr.Get("/HR/PG_InBox.aspx").Html);
@@ -130,6 +146,21 @@ namespace Tests.Web
             browser.Post("__EVENTTARGET", Content + "Lbtn_Addfiles");
             for (int i = 0; i < files.Length; i += 2)
                 browser.PostFile(Content + "FileUploadJquery", files[i], Encoding.UTF8.GetBytes(files[i + 1]), "__EVENTTARGET", Content + "LinkButton_Upload");
+        }
+
+        /// <summary>Does the step while the FTP server refuses the site's log-in (a wrong password in setting 3).</summary>
+        private static void WithFtpRefused(Action step)
+        {
+            object password = TestDatabase.Scalar(HrDb, "SELECT Branch_Sett_Value FROM Branch_Setting WHERE FK_Sett_ID = 3");
+            TestDatabase.Execute(HrDb, "UPDATE Branch_Setting SET Branch_Sett_Value = 'wrong' WHERE FK_Sett_ID = 3");
+            try
+            {
+                step();
+            }
+            finally
+            {
+                TestDatabase.Execute(HrDb, "UPDATE Branch_Setting SET Branch_Sett_Value = @p0 WHERE FK_Sett_ID = 3", password);
+            }
         }
 
         private static Browser Search(Browser browser, string from, string to, bool read)

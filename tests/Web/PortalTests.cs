@@ -49,13 +49,42 @@ namespace Tests.Web
                 Assert.Equal(true, TestDatabase.Scalar(HrDb, "SELECT IsReadable FROM Employee_Warning WHERE Emp_Warn_Title = 'Late arrival'"));
                 Assert.Contains("style=\"display:none;\"", browser.Get("/HR/PG_EmployeeProfile.aspx").Html);
             }
+            string paged = "Paged " + Guid.NewGuid().ToString("N");
+            for (int day = 1; day <= 6; day++)
+                TestDatabase.Execute(HrDb, "INSERT INTO Employee_Warning (FK_Emp_ID, Emp_Warn_Title, Emp_Warn_Message, Emp_Warn_Date, Emp_Warn_Status, IsReadable) " +
+                    "VALUES (1, @p0, 'Paged warning', @p1, 1, 0)", paged + " " + day, "2026-01-0" + day + " 00:00:00");
             using (var browser = new Browser().Login("manager", "manager123"))
             {
+                // Six new warnings: the oldest is on the popup grid's second page.
+                Assert.DoesNotContain(paged + " 1<", browser.Html);
+                browser.Post("__EVENTTARGET", "ctl00$GridView_WarningSearch", "__EVENTARGUMENT", "Page$2");
+                Assert.Contains(paged + " 1<", browser.Html);
+                Assert.Contains("id=\"ctl00_Panel_UploadPhoto1\" class=\"popup\" style=\"display:block;\"", browser.Html);
+                TestDatabase.Execute(HrDb, "UPDATE Employee_Warning SET IsReadable = 1 WHERE Emp_Warn_Title LIKE @p0", paged + "%");
+
                 object pending = TestDatabase.Scalar(HrDb, "SELECT COUNT(*) FROM Employee_Request r WHERE Emp_Req_Status = 1 AND EXISTS " +
                     "(SELECT 1 FROM Request_Trace t WHERE t.FK_Emp_Req_ID = r.Emp_Req_ID AND t.FK_Emp_ID = 1 AND t.Req_Trace_Status IS NULL)");
                 Assert.NotEqual(0L, pending);
                 Assert.Contains("<b id=\"ctl00_BRequestNumerNotify\">" + pending + "</b>", browser.Html);
                 Assert.Contains("<li>Salary certificate (2026/12/12)</li>", browser.Html);   // its type, not its title
+            }
+        }
+
+        [Fact]
+        public void FrameAndProfileShowWhenTheSignedInEmployeesRecordIsGone()
+        {
+            using (var browser = new Browser().Login("employee", "employee123"))
+            {
+                TestDatabase.Execute(HrDb, "UPDATE Employee SET Emp_ID = 9002 WHERE Emp_ID = 2");
+                try
+                {
+                    Assert.Contains("Inbox Messages", browser.Get("/HR/PG_InBox.aspx").Html);   // the frame
+                    Assert.DoesNotContain("/AdminCP/Error.aspx", browser.Get("/HR/PG_EmployeeProfile.aspx").Url);
+                }
+                finally
+                {
+                    TestDatabase.Execute(HrDb, "UPDATE Employee SET Emp_ID = 2 WHERE Emp_ID = 9002");
+                }
             }
         }
 
@@ -109,6 +138,11 @@ namespace Tests.Web
         public void NewPhotoGoesToTheFtpServerAndShows()
         {
             byte[] photo = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 1, 2, 3, 4 };
+            // Today's upload folder is there already, beside older folders and contract templates that hold folders.
+            string temp = Path.Combine(Browser.Run, "site", "TempFiles");
+            Directory.CreateDirectory(Path.Combine(temp, DateTime.Now.ToString("ddMMyyyy")));
+            Directory.CreateDirectory(Path.Combine(temp, "ContractTemplates", "Arabic"));
+            Directory.CreateDirectory(Path.Combine(temp, "01012020", "Scans"));
             using (var browser = new Browser().Login("hr", "hr123456"))
             {
                 browser.Post(Content + "BtnChangePhoto", "Change photo");
@@ -120,6 +154,8 @@ namespace Tests.Web
                 string name = Path.GetFileName(uploaded);
                 Assert.Contains("src=\"LocalFiles/" + name + "\"", browser.Html);
                 Assert.Equal(photo, browser.Download("/HR/LocalFiles/" + name));
+                Assert.True(Directory.Exists(Path.Combine(temp, "ContractTemplates", "Arabic")));
+                Assert.False(Directory.Exists(Path.Combine(temp, "01012020")));
             }
         }
 

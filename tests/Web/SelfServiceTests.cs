@@ -16,7 +16,7 @@ namespace Tests.Web
         [Fact]
         public void MobileNumberLogsInWithThePasswordSentBySms()
         {
-            Action restore = KeepPassword();
+            Action restore = KeepPassword(1), restoreGuest = KeepPassword(4);
             try
             {
                 using (var browser = new Browser().Get("/HR/Multi_Login.aspx"))
@@ -29,18 +29,30 @@ namespace Tests.Web
                     browser.Post("txt_Mobile", "0500000001", "txt_Password", resent, "__EVENTTARGET", "Btn_Login");
                     Assert.EndsWith("/HR/PG_EmployeeProfile.aspx", browser.Url);
                     Assert.Contains("E002", browser.Html);
+                    Assert.Contains("css/qualenor-en.css\" rel=\"stylesheet\"", browser.Html);   // no language chosen yet: the frame's English styles
+                }
+                // A user of the e-service portal who is not an employee, signed in by mobile, gets no error page on the profile.
+                TestDatabase.Execute(SecurityDb, "INSERT INTO User_Application (FK_User_ID, FK_App_ID, User_App_Status, Fk_User_Type_ID, User_Discount) VALUES (4, 2, 1, 2, 0)");
+                using (var browser = new Browser().Get("/HR/Multi_Login.aspx"))
+                {
+                    string password = SendPassword(browser, "0500000004");
+                    browser.Post("txt_Mobile", "0500000004", "txt_Password", password, "__EVENTTARGET", "Btn_Login");
+                    Assert.DoesNotContain("/AdminCP/Error.aspx", browser.Get("/HR/PG_EmployeeProfile.aspx").Url);
+                    Assert.Contains("Label_FullName", browser.Html);
                 }
             }
             finally
             {
+                TestDatabase.Execute(SecurityDb, "DELETE FROM User_Application WHERE FK_User_ID = 4 AND FK_App_ID = 2");
                 restore();
+                restoreGuest();
             }
         }
 
         [Fact]
         public void MobileLogInIsRefusedOnceTheTrialHasEnded()
         {
-            Action restore = KeepPassword();
+            Action restore = KeepPassword(1);
             TestDatabase.Execute(SecurityDb, "UPDATE Branch_Application SET Org_RegisterDate = datetime('now', 'localtime', '-20 days') WHERE FK_App_ID = 2");
             try
             {
@@ -62,6 +74,10 @@ namespace Tests.Web
         [Fact]
         public void MyFilesFilterByTypeDownloadAndPreviewFromTheFtpServer()
         {
+            File.WriteAllText(Path.Combine(EmpFiles, "E001-1101.png"), "the manager's passport");
+            File.WriteAllText(Path.Combine(EmpFiles, "E002-O'Neil.pdf"), "%PDF O'Neil");
+            TestDatabase.Execute(HrDb, "INSERT INTO File (File_Name, FK_File_Type_ID, FK_Emp_ID, File_Server_Name, File_Status) VALUES " +
+                "('passport_copy.png', 1101, 1, 'E001-1101.png', 1), ('O''Neil letter.pdf', 1102, 2, 'E002-O''Neil.pdf', 1)");
             using (var browser = new Browser().Login("employee", "employee123"))
             {
                 SearchFiles(browser, "-1");
@@ -76,8 +92,19 @@ namespace Tests.Web
 
                 SearchFiles(browser, "1101");
                 browser.Post("__EVENTTARGET", browser.RowControl("passport_copy.png</span>", "LinkButton_Preview"));
-                Assert.Contains("src=\"../LocalFiles/passport_copy.png\"", browser.Html);
-                Assert.Equal(File.ReadAllBytes(Path.Combine(EmpFiles, "E002-1101.png")), browser.Download("/LocalFiles/passport_copy.png"));
+                Assert.Contains("src=\"../LocalFiles/E002-1101.png\"", browser.Html);
+                // The manager previews a file of his own of the same name meanwhile: each keeps his own copy.
+                using (var manager = new Browser().Login("manager", "manager123"))
+                {
+                    SearchFiles(manager, "1101");
+                    manager.Post("__EVENTTARGET", manager.RowControl("passport_copy.png</span>", "LinkButton_Preview"));
+                }
+                Assert.Equal(File.ReadAllBytes(Path.Combine(EmpFiles, "E002-1101.png")), browser.Download("/LocalFiles/E002-1101.png"));
+
+                SearchFiles(browser, "1102");
+                browser.Post("__EVENTTARGET", browser.RowControl("O'Neil letter.pdf</span>", "LinkButton_Preview"));
+                Assert.Contains("window.open('../LocalFiles/E002-O\\u0027Neil.pdf');", browser.Html);
+                Assert.Equal("%PDF O'Neil", Encoding.UTF8.GetString(browser.Download("/LocalFiles/E002-O'Neil.pdf")));
             }
         }
 
@@ -90,6 +117,20 @@ namespace Tests.Web
             using (var browser = new Browser().Login("employee", "employee123"))
             {
                 SearchFiles(browser, "1102");
+                // An FTP server that refuses the log-in is not a missing file: the file stays listed.
+                object password = TestDatabase.Scalar(HrDb, "SELECT Branch_Sett_Value FROM Branch_Setting WHERE FK_Sett_ID = 3");
+                TestDatabase.Execute(HrDb, "UPDATE Branch_Setting SET Branch_Sett_Value = 'wrong' WHERE FK_Sett_ID = 3");
+                try
+                {
+                    browser.Post("__EVENTTARGET", browser.RowControl(name + "</span>", "LinkButton_Download"));
+                    Assert.Contains("Sorry, FTP server connection is not established", browser.Html);
+                    Assert.Equal(true, TestDatabase.Scalar(HrDb, "SELECT File_Status FROM File WHERE File_Name = @p0", name));
+                }
+                finally
+                {
+                    TestDatabase.Execute(HrDb, "UPDATE Branch_Setting SET Branch_Sett_Value = @p0 WHERE FK_Sett_ID = 3", password);
+                }
+
                 browser.Post("__EVENTTARGET", browser.RowControl(name + "</span>", "LinkButton_Download"));
                 Assert.Contains("Sorry, This File is Not Exist", browser.Html);
                 Assert.DoesNotContain(name, browser.Html);
@@ -139,13 +180,13 @@ namespace Tests.Web
             return Regex.Match(Sms(mobile).Last(), "Password:(\\d+)$").Groups[1].Value;
         }
 
-        /// <summary>A one-time password replaces the employee's password: put the seeded one back afterwards.</summary>
-        private static Action KeepPassword()
+        /// <summary>A one-time password replaces the user's password: put the seeded one back afterwards.</summary>
+        private static Action KeepPassword(int user)
         {
-            object salt = TestDatabase.Scalar(SecurityDb, "SELECT Usr_Salt FROM User WHERE Usr_ID = 1");
-            object hash = TestDatabase.Scalar(SecurityDb, "SELECT Usr_Password FROM User WHERE Usr_ID = 1");
+            object salt = TestDatabase.Scalar(SecurityDb, "SELECT Usr_Salt FROM User WHERE Usr_ID = @p0", user);
+            object hash = TestDatabase.Scalar(SecurityDb, "SELECT Usr_Password FROM User WHERE Usr_ID = @p0", user);
             return () => TestDatabase.Execute(SecurityDb,
-                "UPDATE User SET Usr_Salt = @p0, Usr_Password = @p1, Usr_PasswordExpire = NULL WHERE Usr_ID = 1", salt, hash);
+                "UPDATE User SET Usr_Salt = @p0, Usr_Password = @p1, Usr_PasswordExpire = NULL WHERE Usr_ID = @p2", salt, hash, user);
         }
 
         private static void SearchFiles(Browser browser, string fileType)

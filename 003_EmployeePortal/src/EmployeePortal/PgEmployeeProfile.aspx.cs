@@ -59,12 +59,12 @@ namespace EmployeePortal
 
         private void LoadFunctions()
         {
-            // A blank Employee stands in when the session has no employee ID, so the label
-            // assignments below do not dereference null.
+            // A blank Employee stands in when the session has no employee ID, or one whose record
+            // is gone, so the label assignments below do not dereference null.
             _employee = _employee ?? new DataLayer.Employee();
             if (CommonClasses.SessionData.Employee_ID != null)
             {
-                _employee = _employeeController.SelectByID((long)CommonClasses.SessionData.Employee_ID);
+                _employee = _employeeController.SelectByID((long)CommonClasses.SessionData.Employee_ID) ?? _employee;
             }
             Label_FullName.Text = _employee.Emp_First_Name + " " + _employee.Emp_Middle_Name + " " + _employee.Emp_Last_Name;
 
@@ -122,9 +122,8 @@ namespace EmployeePortal
 
         private void BindContactsGridView()
         {
-            // This needs Employee_ID to be set in the session, because casting a null long? to
-            // long throws.
-            if ((long)CommonClasses.SessionData.Employee_ID > 0)
+            // With no employee ID in the session there are no contacts to show.
+            if (CommonClasses.SessionData.Employee_ID > 0)
             {
                 GridView_Contact.DataSource = null;
                 GridView_Contact.DataSource = _employeeController.SelectEmployee_Contact((long)CommonClasses.SessionData.Employee_ID);
@@ -135,14 +134,14 @@ namespace EmployeePortal
         private void BindAddressGridView()
         {
             GridView_Address.DataSource = null;
-            GridView_Address.DataSource = _employeeController.SelectEmployee_Address((long)CommonClasses.SessionData.Employee_ID);
+            GridView_Address.DataSource = _employeeController.SelectEmployee_Address(Convert.ToInt64(CommonClasses.SessionData.Employee_ID));
             GridView_Address.DataBind();
         }
 
         private void BindEmpPostionGridview()
         {
             GridView_Position.DataSource = null;
-            var result = _employeeController.SelectEmployeePositionsByEmpID((long)CommonClasses.SessionData.Employee_ID);
+            var result = _employeeController.SelectEmployeePositionsByEmpID(Convert.ToInt64(CommonClasses.SessionData.Employee_ID));
             DataTable dtEmployeePosition = new DataTable();
             dtEmployeePosition = LINQToDataTable(result);
             // The balance columns are added after the reflected columns, and their values are
@@ -447,7 +446,7 @@ namespace EmployeePortal
                             string Final_EmpImagesPathAs_Ftp = this._configurationsController.SelectByID(1).Branch_Sett_Value + "//EMPIMAGES/";
                             // This has to run before SaveAs because it makes sure today's folder
                             // exists. On a day whose folder already exists, it also deletes every
-                            // other folder under TempFiles except ContractTemplates.
+                            // other folder directly under TempFiles except ContractTemplates.
                             ManageLocalFiles();
                             hpf.SaveAs(Server.MapPath("~/TempFiles/" + CurrentFolder + "//" + photoName));
 
@@ -540,7 +539,7 @@ namespace EmployeePortal
 
         private void ManageLocalFiles()
         {
-            string[] directories = Directory.GetDirectories(Server.MapPath("~/TempFiles/"), "*", SearchOption.AllDirectories);
+            string[] directories = Directory.GetDirectories(Server.MapPath("~/TempFiles/"), "*", SearchOption.TopDirectoryOnly);
             //سم الفولدر اليوم الحالي
             string todayFolder = System.DateTime.Now.ToString("ddMMyyyy");
             //اذا وجد فولدر اليوم
@@ -551,8 +550,8 @@ namespace EmployeePortal
                 foreach (string dir in directories)
                 {
                     // Paths are compared as plain strings against MapPath results, so only an
-                    // exact match is kept. Folders in the search that sit under the kept folders
-                    // can still be deleted.
+                    // exact match is kept. Only the folders directly under TempFiles are listed, so
+                    // the folders inside the kept ones stay.
                     if (dir != Server.MapPath("~/TempFiles/") + todayFolder && dir != Server.MapPath("~/TempFiles/") + "ContractTemplates")
                         Directory.Delete(dir, true);
                 }

@@ -85,8 +85,8 @@ namespace EmployeePortal
                 }
             }
 
-            // With no Culture cookie, the menu labels keep their markup defaults and SetLanguage
-            // is not reached, so no stylesheet is added on this request.
+            // With no Culture cookie, the menu labels keep their markup defaults (English) and
+            // SetLanguage writes the English cookie.
             var cookie = this.Request.Cookies["Culture"];
             if (cookie != null)
             {
@@ -135,10 +135,10 @@ namespace EmployeePortal
                     Attendance.InnerText = "Attendance";
                     AssignVacation.InnerText = "Vacation Request";
                 }
-                // Stylesheets are added on every request because header controls added in code are
-                // not kept across postbacks.
-                SetLanguage();
             }
+            // Stylesheets are added on every request because header controls added in code are
+            // not kept across postbacks.
+            SetLanguage();
         }
 
         /// <summary>
@@ -243,13 +243,12 @@ namespace EmployeePortal
 
                 // Executable requests are those routed to any of the employee's active positions.
                 // Position rows with no position ID are skipped.
-                Employee Emp_session = _employeeController.Select_EmployeeByID(HRMS.Common.CommonClasses.SessionData.Employee_ID);
+                Employee Emp_session = _employeeController.SelectByID(HRMS.Common.CommonClasses.SessionData.Employee_ID.Value);
 
                 var Positions = new List<long>();
 
-                // Emp_session is dereferenced without a null check, so a missing employee throws
-                // here.
-                Emp_session.Employee_Position.Where(c => c.Emp_Position_Status == true).ToList().ForEach(c =>
+                // An employee whose record is gone has no positions, so no executable requests.
+                Emp_session?.Employee_Position.Where(c => c.Emp_Position_Status == true).ToList().ForEach(c =>
                 { if (c.FK_Position_ID != null) { Positions.Add(c.FK_Position_ID.Value); } });
                 int NewDoneCount = ReqControl.GetExecutRequests(Positions).Count();
 
@@ -579,12 +578,13 @@ namespace EmployeePortal
         }
         
         /// <summary>
-        /// Only the page index is set; the grid is not rebound here, so it shows the new page only
-        /// when something else binds it.
+        /// Shows the chosen page of the new warnings, with the popup kept open.
         /// </summary>
         protected void GridView_WarningSearch_PageIndexChanging(object sender, GridViewPageEventArgs e)
         {
             GridView_WarningSearch.PageIndex = e.NewPageIndex;
+            if (ViewAllWarning() == 1)
+                ModalPopupExtender_UploadPhoto.Show();
         }
 
         #endregion

@@ -121,7 +121,7 @@ namespace EmployeePortal.HR
                     {
                         var cultureCookie = System.Web.HttpContext.Current.Request.Cookies["Culture"];
 
-                        successDownload = Download(newFileName, path, _ConfigurationsController.SelectByID((long)(BranchSettings.FTP_User), (long)(SessionData.Branch_ID)).Branch_Sett_Value, _ConfigurationsController.SelectByID((long)(BranchSettings.FTP_Pass), (long)(SessionData.Branch_ID)).Branch_Sett_Value, "~/LocalFiles/" + File_Name);
+                        successDownload = Download(newFileName, path, _ConfigurationsController.SelectByID((long)(BranchSettings.FTP_User), (long)(SessionData.Branch_ID)).Branch_Sett_Value, _ConfigurationsController.SelectByID((long)(BranchSettings.FTP_Pass), (long)(SessionData.Branch_ID)).Branch_Sett_Value, "~/LocalFiles/" + newFileName);
                         if (successDownload == null)
                         {
                             if (cultureCookie != null)
@@ -201,7 +201,9 @@ namespace EmployeePortal.HR
                         }
                     }
 
-                    string docFile = OrgLogoFileLocalTempPath + File_Name;
+                    // The local copy takes the file's server name, which is its own: another employee's file of the
+                    // same name does not overwrite it.
+                    string docFile = OrgLogoFileLocalTempPath + newFileName;
 
                     if (preview)
                     {
@@ -209,7 +211,7 @@ namespace EmployeePortal.HR
                         var ext = Path.GetExtension(File_Name);
                         if (ext == ".pdf" || ext == ".docx" || ext == ".doc" || ext == ".xlsx")
                         {
-                            ScriptManager.RegisterStartupScript(Page, typeof(System.Web.UI.Page), "OpenWindow", string.Format("window.open('{0}');", ResolveClientUrl(docFile)), true);
+                            ScriptManager.RegisterStartupScript(Page, typeof(System.Web.UI.Page), "OpenWindow", string.Format("window.open('{0}');", HttpUtility.JavaScriptStringEncode(ResolveClientUrl(docFile))), true);
                             return;
                         }
                         else
@@ -217,7 +219,7 @@ namespace EmployeePortal.HR
                             RadBinaryImage1.ImageUrl = docFile;
                             RadBinaryImage1.SavedImageName = File_Name;
 
-                            ScriptManager.RegisterStartupScript(RadBinaryImage1, typeof(System.Web.UI.Page), "OpenWindow", @"var printImage=window.open('" + ResolveClientUrl(docFile) + "');printImage.print();", true);
+                            ScriptManager.RegisterStartupScript(RadBinaryImage1, typeof(System.Web.UI.Page), "OpenWindow", @"var printImage=window.open('" + HttpUtility.JavaScriptStringEncode(ResolveClientUrl(docFile)) + "');printImage.print();", true);
                             return;
                         }
 
@@ -287,7 +289,7 @@ namespace EmployeePortal.HR
                     {
                         var cultureCookie = System.Web.HttpContext.Current.Request.Cookies["Culture"];
 
-                        successDownload = Download(newFileName, path, _ConfigurationsController.SelectByID((long)(BranchSettings.FTP_User), (long)(SessionData.Branch_ID)).Branch_Sett_Value, _ConfigurationsController.SelectByID((long)(BranchSettings.FTP_Pass), (long)(SessionData.Branch_ID)).Branch_Sett_Value, "~/LocalFiles/" + File_Name);
+                        successDownload = Download(newFileName, path, _ConfigurationsController.SelectByID((long)(BranchSettings.FTP_User), (long)(SessionData.Branch_ID)).Branch_Sett_Value, _ConfigurationsController.SelectByID((long)(BranchSettings.FTP_Pass), (long)(SessionData.Branch_ID)).Branch_Sett_Value, "~/LocalFiles/" + newFileName);
                         if (successDownload == null)
                         {
                             if (cultureCookie != null)
@@ -366,7 +368,7 @@ namespace EmployeePortal.HR
                             }
                         }
 
-                        string newTempPath = tempDirPath + File_Name;
+                        string newTempPath = tempDirPath + newFileName;
 
                         HttpResponse response = HttpContext.Current.Response;
 
@@ -426,9 +428,11 @@ namespace EmployeePortal.HR
                    
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             { 
-                return successDownload;
+                // Only the server's "file unavailable" (550) means the file is missing; a server that cannot be
+                // reached or refuses the log-in is a failed connection (null).
+                return ((ex as WebException)?.Response as FtpWebResponse)?.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable ? successDownload : null;
             }
             return successDownload;
         }

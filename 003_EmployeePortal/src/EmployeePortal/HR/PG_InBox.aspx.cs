@@ -62,6 +62,7 @@ namespace EmployeePortal.HR
 
             //messages..
             msg_to = messagesController.SelectMessagetoByEmpId();
+            Session["Inboxmessages"] = msgList;
 
             foreach (var msg_t in msg_to)
             {
@@ -79,7 +80,7 @@ namespace EmployeePortal.HR
             {
                 GridView_MessageInbox.DataSource = ((List<DataLayer.Message>)Session["Inboxmessages"])
                                                                .Where(m => (m.Msg_Date >= from || from == null)
-                                                               && (m.Msg_Date <= to || to == null)
+                                                               && (m.Msg_Date < to?.AddDays(1) || to == null)
                                                                && (m.Msg_IsRead == readed))
                                                                .ToList();
             }
@@ -327,7 +328,10 @@ namespace EmployeePortal.HR
                     response.AddHeader("Content-Disposition", "attachment; filename=" + FilePath + ";");
                     response.TransmitFile(Server.MapPath(filepath));
                     response.Flush();
-                    response.End();
+                    // The page renders nothing after the file. End's thread abort, taken by the catch below,
+                    // was left pending under Mono and failed a later request on this thread.
+                    response.SuppressContent = true;
+                    Context.ApplicationInstance.CompleteRequest();
                 }
 
             }
@@ -384,7 +388,9 @@ namespace EmployeePortal.HR
             catch (Exception ex)
             {
                 System.Console.WriteLine(ex.Message);
-                return flag;
+                // Only the server's "file unavailable" (550) means the file is missing; a server that cannot be
+                // reached or refuses the log-in is a failed connection (null).
+                return ((ex as WebException)?.Response as FtpWebResponse)?.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable ? flag : null;
 
             }
             return flag;

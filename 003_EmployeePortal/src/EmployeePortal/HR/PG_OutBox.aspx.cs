@@ -157,6 +157,12 @@ namespace EmployeePortal.HR
                 messagesController.Add(msg);
                 messagesController.Save();
                 ScriptManager.RegisterClientScriptBlock(this.Page, this.Page.GetType(), "alert", "alert('تم الارسال بنجاح');", true);
+                // The next message starts with no recipients and no files of this one.
+                ((List<Message_To>)Session["MsgToList"]).Clear();
+                ((List<Message_Attachments>)Session["attachmentlist"]).Clear();
+                Txt_To.Text = string.Empty;
+                GridView_Files.DataSource = Session["attachmentlist"];
+                GridView_Files.DataBind();
             }
             catch (Exception)
             {
@@ -220,7 +226,9 @@ namespace EmployeePortal.HR
             var sb1 = new StringBuilder();
             for (int i = 0; i < GridView_Employee.Rows.Count; i++)
             {
-                if (((CheckBox)(GridView_Employee.Rows[i].FindControl("chkBenefSelect"))).Checked)
+                // An employee already among the recipients is not added again.
+                if (((CheckBox)(GridView_Employee.Rows[i].FindControl("chkBenefSelect"))).Checked
+                    && !((List<Message_To>)Session["MsgToList"]).Any(m => m.MsgTo_EmpID == Convert.ToInt64(((Label)(GridView_Employee.Rows[i].FindControl("Label_EmpID"))).Text)))
                 {
                     msg_To = new Message_To();
                     msg_To.MsgTo_EmpID = Convert.ToInt64(((Label)(GridView_Employee.Rows[i].FindControl("Label_EmpID"))).Text);
@@ -230,7 +238,7 @@ namespace EmployeePortal.HR
                     Session["Empname"] = ids;
                 }
             }
-            Txt_To.Text = sb1.ToString();
+            Txt_To.Text += sb1.ToString();
         }
 
         protected void Lbtn_Close_Click(object sender, EventArgs e)
@@ -523,7 +531,9 @@ namespace EmployeePortal.HR
             catch (Exception err)
             {
                 Console.WriteLine(err.Message);
-                return result;
+                // Only the server's "file unavailable" (550) means the file is missing; a server that cannot be
+                // reached or refuses the log-in is a failed connection (null).
+                return ((err as WebException)?.Response as FtpWebResponse)?.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable ? result : null;
             }
             return result;
         }
