@@ -67,6 +67,58 @@ namespace Tests.HR
         }
 
         [Fact]
+        public void OvertimeIsOneRowPerEmployeeOverTheBranchShifts()
+        {
+            // Sara works both shifts of branch 1 (+30 and +15 minutes). Omar, listed twice on the day shift, is +20;
+            // his last day has no check-out yet.
+            TestDatabase.Execute(db,
+                "INSERT INTO Shift (Shift_ID, Shift_Name, Shift_StartTime, Shift_EndTime, FK_Branch_ID) VALUES (2, 'Day', '08:00:00', '16:00:00', 1), (3, 'Evening', '16:00:00', '20:00:00', 1);" +
+                "INSERT INTO Shift_Employee (Fk_Shift_ID, FK_Emp_ID, Emp_Shift_Status) VALUES (2, 7, 1), (3, 7, 1), (2, 8, 0), (2, 8, 1);" +
+                "INSERT INTO Attendance (FK_Emp_ID, Attend_Day, Attend_Check_In, Attend_Check_Out, FK_Shift_ID) VALUES " +
+                "(7, '2027-01-04 00:00:00', '08:00:00', '16:30:00', 2), (7, '2027-01-04 00:00:00', '16:00:00', '20:15:00', 3), " +
+                "(8, '2027-01-04 00:00:00', '08:00:00', '16:20:00', 2), (8, '2027-01-05 00:00:00', '08:00:00', NULL, 2);");
+            var controller = new AbsenceController();
+
+            Assert.True(controller.CalculateOverTime(new DateTime(2027, 1, 1), new DateTime(2027, 1, 31), 1));
+            var overtimes = controller.GetOverTimes(new DateTime(2027, 1, 1), new DateTime(2027, 1, 31), 1).OrderBy(o => o.FK_Emp_ID);
+            Assert.Equal(new[] { "7:45", "8:20" }, overtimes.Select(o => o.FK_Emp_ID + ":" + o.Emp_Overtime_OvTime));
+        }
+
+        [Fact]
+        public void BranchPayrollTakesTheDetailsOfItsOwnEmployeesOnly()
+        {
+            // Sara holds a position in branch 1; Omar's is in branch 2. Both have an unpaid deduction and addition detail in December.
+            TestDatabase.Execute(db,
+                "INSERT INTO Branch_Department (Branch_Dept_ID, FK_Branch_ID) VALUES (1, 1), (2, 2);" +
+                "INSERT INTO Employee_Position (FK_Emp_ID, FK_Branch_Dept_ID) VALUES (7, 1), (8, 2);" +
+                "INSERT INTO Employee_Deduction (Emp_Ded_ID, FK_Emp_ID, Emp_Ded_Status, Emp_Ded_Start, Emp_Ded_End) VALUES " +
+                "(1, 7, 1, '2026-12-01 00:00:00', '2026-12-31 00:00:00'), (2, 8, 1, '2026-12-01 00:00:00', '2026-12-31 00:00:00');" +
+                "INSERT INTO Employee_Deduction_Detail (FK_Emp_Ded_ID, Emp_Ded_Det_Date, Emp_Ded_Det_Amount, Emp_Ded_Det_Payed) VALUES " +
+                "(1, '2026-12-15 00:00:00', 100, 0), (2, '2026-12-15 00:00:00', 200, 0);" +
+                "INSERT INTO Employee_Addition (Emp_Add_ID, FK_Emp_ID, Emp_Add_Status, Emp_Add_Start, Emp_Add_End) VALUES " +
+                "(2, 7, 1, '2026-12-01 00:00:00', '2026-12-31 00:00:00'), (3, 8, 1, '2026-12-01 00:00:00', '2026-12-31 00:00:00');" +
+                "INSERT INTO Employee_Addition_Detail (FK_Emp_Add_ID, Emp_Add_Det_Date, Emp_Add_Det_Amount, Emp_Add_Det_Payed) VALUES " +
+                "(2, '2026-12-15 00:00:00', 300, 0), (3, '2026-12-15 00:00:00', 400, 0);");
+            var controller = new PayrollController();
+            string msg = null;
+
+            Assert.True(controller.CalculatePayroll(2, ref msg), msg);
+            Assert.Equal(new long?[] { 7 }, controller.SelectAllPayrollEmployeeDeductionByPYRLID(2).Select(d => d.FK_Emp_ID));
+            Assert.Equal(new long?[] { 7 }, controller.SelectAllPayrollEmployeeAddition(2).Where(a => a.FK_Emp_Add_ID != null).Select(a => a.FK_Emp_ID).Distinct());
+        }
+
+        [Fact]
+        public void ShiftAssignmentAddedBeforeASearchIsSaved()
+        {
+            var controller = new ShiftEmployeeController();
+            controller.Add(new DataLayer.Shift_Employee { Fk_Shift_ID = 1, FK_Emp_ID = 8, Emp_Shift_Status = true });
+            controller.Search(1);
+            controller.Save();
+
+            Assert.Equal(8, Convert.ToInt64(TestDatabase.Scalar(db, "SELECT FK_Emp_ID FROM Shift_Employee WHERE Fk_Shift_ID = 1")));
+        }
+
+        [Fact]
         public void DomainLists()
         {
             TestDatabase.Execute(db,

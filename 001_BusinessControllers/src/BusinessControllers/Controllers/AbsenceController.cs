@@ -80,11 +80,13 @@ namespace BusinessControllers.Controllers
                 foreach (var shift in shifts)
                 {
                    
+                    // An attendance with no check-out yet has no worked time to count.
                     var shiftAttendences = shift.Attendances.Where(a => a.Attend_Day >= start 
                         && a.Attend_Day <= end 
-                        && a.FK_Shift_ID == shift.Shift_ID);
+                        && a.FK_Shift_ID == shift.Shift_ID && a.Attend_Check_Out != null);
 
-                    IEnumerable<long?> emps = shift.Shift_Employee.Select(s => s.FK_Emp_ID);
+                    // An employee listed twice on the shift is counted once.
+                    IEnumerable<long?> emps = shift.Shift_Employee.Select(s => s.FK_Emp_ID).Distinct();
                     foreach (var emp in emps)
                     {
                         var employeeAttendeces = shiftAttendences.Where(a => a.FK_Emp_ID == emp);
@@ -98,6 +100,14 @@ namespace BusinessControllers.Controllers
                             // shift adds 570 - 540 = 30.
                             overTimeMinutes += (int)trans.TotalMinutes - (int)((attend.Shift.Shift_EndTime.Value).Subtract(attend.Shift.Shift_StartTime.Value)).TotalMinutes;
 
+                        }
+                        // A row staged for this employee by an earlier shift of the branch is
+                        // taken back and its minutes added here, so each employee gets one row.
+                        var staged = context.Employee_OverTime.Local.FirstOrDefault(o => o.Emp_Overtime_ID == 0 && o.FK_Emp_ID == emp && o.Emp_Overtime_Start == start && o.Emp_Overtime_End == end);
+                        if (staged != null)
+                        {
+                            overTimeMinutes += (int)(staged.Emp_Overtime_OvTime + staged.Emp_Overtime_DnTime);
+                            context.Employee_OverTime.Remove(staged);
                         }
                         // The net total over the whole period decides the outcome. Thirty minutes
                         // over on one day and thirty short on another cancel out, and no row is

@@ -291,17 +291,16 @@ namespace BusinessControllers.Controllers
                         return false;
                     }
 
-                    // Stays a query, so it is evaluated as a subquery in the two Contains filters
+                    // Stays a query, so it is evaluated as a subquery in the four Contains filters
                     // and enumerated once more by the contract loop. An employee with several
                     // positions in the branch appears more than once.
                     var employees = context.Employee_Position.Where(e => e.Branch_Department.FK_Branch_ID == payroll.FK_Branch_ID).Select(e => e.Employee.Emp_ID);
                     // Only deductions with neither start nor end date count as standing monthly
                     // amounts; dated deductions reach the payroll through their detail rows.
                     var dedList = context.Employee_Deduction.Where(d => employees.Contains(d.FK_Emp_ID.Value) && ((d.Emp_Ded_Start == null) && (d.Emp_Ded_End == null)));
-                    // Detail rows dated in the payroll's month and year and not yet paid. This
-                    // filter does not restrict them to the branch's employees. Nothing here marks
-                    // them as paid.
-                    var dedDet = context.Employee_Deduction_Detail.Where(det => det.Emp_Ded_Det_Date.Value.Month == payroll.PYRL_Month && det.Emp_Ded_Det_Date.Value.Year == payroll.PYRL_Year && det.Emp_Ded_Det_Payed == false);
+                    // Detail rows of the branch's employees dated in the payroll's month and year
+                    // and not yet paid. Nothing here marks them as paid.
+                    var dedDet = context.Employee_Deduction_Detail.Where(det => employees.Contains(det.Employee_Deduction.FK_Emp_ID.Value) && det.Emp_Ded_Det_Date.Value.Month == payroll.PYRL_Month && det.Emp_Ded_Det_Date.Value.Year == payroll.PYRL_Year && det.Emp_Ded_Det_Payed == false);
 
                     foreach (var ded in dedList)
                     {
@@ -336,7 +335,7 @@ namespace BusinessControllers.Controllers
                     // Same rule as for deductions: only undated additions count as standing
                     // amounts.
                     var addList = context.Employee_Addition.Where(d => employees.Contains(d.FK_Emp_ID.Value) && ((d.Emp_Add_Start == null) && (d.Emp_Add_End == null)));
-                    var addDet = context.Employee_Addition_Detail.Where(det => det.Emp_Add_Det_Date.Value.Month == payroll.PYRL_Month && det.Emp_Add_Det_Date.Value.Year == payroll.PYRL_Year && det.Emp_Add_Det_Payed == false);
+                    var addDet = context.Employee_Addition_Detail.Where(det => employees.Contains(det.Employee_Addition.FK_Emp_ID.Value) && det.Emp_Add_Det_Date.Value.Month == payroll.PYRL_Month && det.Emp_Add_Det_Date.Value.Year == payroll.PYRL_Year && det.Emp_Add_Det_Payed == false);
 
                     foreach (var add in addList)
                     {

@@ -88,9 +88,6 @@ namespace BusinessControllers.Controllers
 
         public ICollection<Shift_Employee> Search(int? Shift_ID)
         {
-            // Replaces the shared context with a fresh one so results are read anew, which also
-            // drops any changes staged by Add or Update that Save has not yet written.
-            context = new HRMSNewEntities();
             // A null Shift_ID matches every shift, so only the active filter applies.
             var queriedBanks = context.Shift_Employee.Where(b => b.Emp_Shift_Status == true && (b.Fk_Shift_ID == Shift_ID || Shift_ID == null));
             return queriedBanks.ToList();
