@@ -20,5 +20,17 @@ namespace Tests.HR
             Assert.Equal(new long[] { 2 }, new RequestsController().GetExecutRequests(positions).Select(r => r.Emp_Req_ID));
             Assert.Equal(new long[] { 2 }, new RequestsController().searchRequests(positions, null, null, null, null).Select(r => r.Emp_Req_ID));
         }
+
+        [Fact]
+        public void WorkflowStepAddedBeforeTheStepListIsSaved()
+        {
+            string db = TestDatabase.CreateHr();
+            var controller = new RequestFlowController();
+            controller.Add(new DataLayer.Request_WorkFlow { FK_Req_Type_ID = 1, Req_WF_StepName = "Manager", Req_WF_Order = 1, Req_WF_Status = true });
+            controller.SelectAllByRequestTypeID(1);
+            controller.Save();
+
+            Assert.Equal("Manager", TestDatabase.Scalar(db, "SELECT Req_WF_StepName FROM Request_WorkFlow WHERE FK_Req_Type_ID = 1"));
+        }
     }
 }

@@ -60,8 +60,6 @@ namespace BusinessControllers.Controllers
         /// </summary>
         public ICollection<Request_WorkFlow> SelectAllByRequestTypeID(int? Id)
         {
-            // Replacing the context discards any Add or Update not yet saved.
-            Context = new HRMSNewEntities();
             return Context.Request_WorkFlow.Where(f => f.FK_Req_Type_ID == Id && f.Req_WF_Status == true).OrderBy(e=>e.Req_WF_Order).
                 ToList();
         }
