@@ -1,4 +1,6 @@
 using System;
+using System.Data.Entity.Infrastructure;
+using System.Linq;
 using BusinessControllers;
 using Xunit;
 
@@ -26,6 +28,26 @@ namespace Tests.HR
             // Contracts 1 and 2 give 51 days; 16 deductible days were taken on them (the sick leave and the cancelled one do not count).
             Assert.Equal(35, controller.SelectAllPrevContractByEmpIDForAddition(7, 3, false));
             Assert.Equal(60, controller.SelectAllPrevContractByEmpIDForAddition(7, 3, true));
+        }
+
+        [Fact]
+        public void VacationsOfTheContractThatWereSettled()
+        {
+            TestDatabase.Execute(db, "INSERT INTO Employee_Evacuation (FK_Emp_ID, Fk_Vac_ID) VALUES (7, 1), (7, 3);");
+            Assert.Equal(new long[] { 1 }, new ContractController().GetVacsInThisPeriod(1).Select(v => v.Vac_ID));
+        }
+
+        [Fact]
+        public void SaveReportsAFailedWrite()
+        {
+            var controller = new ContractController();
+            var contract = controller.SelectContractByID(2, 7);
+            contract.Contract_Vac_Balance = 5;
+            controller.Update(contract);
+            // The contract is removed before the change is written.
+            TestDatabase.Execute(db, "DELETE FROM Contract WHERE Contract_ID = 2");
+
+            Assert.Throws<DbUpdateConcurrencyException>(() => controller.Save());
         }
     }
 }

@@ -45,6 +45,13 @@ namespace Tests.HR
         }
 
         [Fact]
+        public void NextEmployeeCodeFollowsTheLargestNumber()
+        {
+            TestDatabase.Execute(db, "INSERT INTO Employee (Emp_ID, Emp_Code, FK_Org_ID) VALUES (9, 'emp-9', 1), (10, 'emp-10', 1);");
+            Assert.Equal("emp-11", new EmployeeController().GetEmployeeCode());
+        }
+
+        [Fact]
         public void VacationBalanceCountsActiveContractsAndDeductibleVacations()
         {
             var balance = new EmployeeController().GETVacationBalanceByEmployee_New(7);

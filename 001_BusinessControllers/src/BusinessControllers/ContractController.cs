@@ -48,6 +48,7 @@ namespace BusinessControllers
         public List<Vacation> GetVacsInThisPeriod(long? Contract_ID)
         {
             List<Vacation> vacs = context.Vacations.Where(v => v.Fk_Contract_ID == Contract_ID).ToList();
+            List<long?> vacIds = vacs.Select(v => (long?)v.Vac_ID).ToList();
 
             // If Employee_Evacuation has no rows at all, this returns null rather than an empty
             // list, so callers must check for null.
@@ -55,7 +56,7 @@ namespace BusinessControllers
             {
                 // Keeps only the vacations of this contract that appear in Employee_Evacuation. A
                 // vacation is listed once for each matching row, so duplicates are possible.
-                return context.Employee_Evacuation.Where(a => vacs.Contains(a.Vacation)).Select(a => a.Vacation).ToList();
+                return context.Employee_Evacuation.Where(a => vacIds.Contains(a.Fk_Vac_ID)).Select(a => a.Vacation).ToList();
             }
             return null;
         }
@@ -235,8 +236,7 @@ namespace BusinessControllers
                                 c.Contract_Is_Active = false;
                             }
                         });
-                    // Save swallows its own exceptions, so a failed write still yields true from
-                    // this method.
+                    // A failed write throws from Save, and this method then returns false.
                     Save();                   
 
                 }
@@ -324,7 +324,7 @@ namespace BusinessControllers
 
         /// <summary>
         /// Staging with Add does not hit the database, so the return value only shows that the
-        /// entity was attached. Insert failures surface later in Save, where they are swallowed.
+        /// entity was attached. Insert failures surface later in Save, which throws them.
         /// </summary>
         public bool Add(Contract entity)
         {
@@ -614,19 +614,12 @@ namespace BusinessControllers
             return context.Contract_Reign.Where(c => c.Contract.FK_Emp_ID == empid && c.Contract_Reign_Status == true).ToList();
         }
         /// <summary>
-        /// Any exception from SaveChanges is discarded, so callers cannot tell whether the write
-        /// succeeded.
+        /// An exception from SaveChanges reaches the caller, so a failed write is not taken for
+        /// success.
         /// </summary>
         public void Save()
         {
-            try
-            {
-                context.SaveChanges();
-            }
-            catch (Exception)
-            {
-                
-            }
+            context.SaveChanges();
         }
         public void Dispose()
         {

@@ -93,10 +93,10 @@ namespace BusinessControllers
             }
             else
             {
-                string[] empCode = context.Employees.Max(e => e.Emp_Code).Split('-');
+                string[] empCode = context.Employees.Select(e => e.Emp_Code).OrderByDescending(c => c.Length).ThenByDescending(c => c).FirstOrDefault().Split('-');
                 // Splits the largest code on '-' and adds one to its second part; "emp-41" gives
-                // "emp-42". Max compares codes as strings, so "emp-9" ranks above "emp-10" and the
-                // next code from that is "emp-10" again. A code with no '-' throws
+                // "emp-42". A longer code ranks above a shorter one, so "emp-10" ranks above
+                // "emp-9" as its number does. A code with no '-' throws
                 // IndexOutOfRangeException, and a non-numeric second part throws FormatException.
                 return empCode[0] + '-' + (Convert.ToInt32(empCode[1]) + 1);
             }
