@@ -111,6 +111,33 @@ namespace Tests.Web
         }
 
         [Fact]
+        public void DatePickerConvertsEachWayAndItsButtonClosesIt()
+        {
+            const string picker = "HijirCalender_From$";
+            const string shown = "ctl00_ContentPlaceHolder1_HijirCalender_From_GreegNewDiv\">";
+            using (var browser = new Browser().Login("hr", "hr123456"))
+            {
+                browser.Get(Page);
+                Act(browser, picker + "Toggle");
+                Act(browser, picker + "Toggle");
+                Assert.DoesNotContain(picker + "hijriDay", browser.Html);                   // the second click closes the lists
+                Act(browser, picker + "Toggle");
+                Act(browser, picker + "hijriDay", picker + "hijriDay", "30", picker + "hijriMonth", "01", picker + "hijriYear", "1448");
+                Assert.Contains(shown + "15/07/2026<", browser.Html);
+                Act(browser, picker + "Toggle");
+                Act(browser, picker + "gregday", picker + "gregday", "31", picker + "gregMonth", "01", picker + "gregYear", "2026");
+                Act(browser, picker + "Toggle");
+                Act(browser, picker + "gregMonth", picker + "gregMonth", "02");
+                Assert.Contains(shown + "28/02/2026<", browser.Html);
+
+                Act(browser, picker + "Toggle");
+                int last = int.Parse(Regex.Match(browser.Html, "hijriYear\".*?<option value=\"(\\d+)\"", RegexOptions.Singleline).Groups[1].Value);
+                Act(browser, picker + "hijriDay", picker + "hijriDay", "01", picker + "hijriMonth", "12", picker + "hijriYear", last.ToString());
+                Assert.Contains(shown + new HijriCalendar().ToDateTime(last, 12, 1, 0, 0, 0, 0).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "<", browser.Html);
+            }
+        }
+
+        [Fact]
         public void HrEditsTheBalanceAndAUserWithoutTheActionCannot()
         {
             using (var browser = PickManager())

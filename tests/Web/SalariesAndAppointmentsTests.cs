@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 using static Tests.Web.Browser;
@@ -71,6 +72,8 @@ namespace Tests.Web
                 string html = Flat(browser.Html);
                 Assert.Contains("<td>Budget review</td><td>2026-12-20 09:00</td><td>2026-12-20 10:00</td><td>Finance room</td>", html);
                 Assert.DoesNotContain("Board meeting", html);  // the manager's
+                Assert.Contains("value=\"New Reservation\"", html);                        // in the user's language
+                Assert.Matches("ASPxScheduler1&#39;,&#39;\\d+&#39;\\)\">[^<]+</a>", html);   // each delete link has its caption
 
                 browser.Post(Form + "Subject", subject, Form + "Start", "2026-12-28 08:30", Form + "End", "2026-12-28 09:00",
                     Form + "Location", "Clinic 2", Form + "Description", "Filling", Form + "Add", "add");
@@ -81,6 +84,30 @@ namespace Tests.Web
                 browser.Post("__EVENTTARGET", Content + "ASPxScheduler1", "__EVENTARGUMENT", id);
                 Assert.DoesNotContain(subject, browser.Html);
                 Assert.Equal(0L, TestDatabase.Scalar(HrDb, "SELECT COUNT(*) FROM Appointment WHERE Appointment_Subject = @p0", subject));
+            }
+        }
+
+        [Fact]
+        public void UserWhoIsNotAnEmployeeIsSentToTheLogInPage()
+        {
+            // The guest, given the portal, signs in by mobile: that log-in keeps a user with no employee signed in.
+            TestDatabase.Execute(SecurityDb, "INSERT INTO User_Application (FK_User_ID, FK_App_ID, User_App_Status, Fk_User_Type_ID, User_Discount) VALUES (4, 2, 1, 2, 0)");
+            object salt = TestDatabase.Scalar(SecurityDb, "SELECT Usr_Salt FROM User WHERE Usr_ID = 4");
+            object hash = TestDatabase.Scalar(SecurityDb, "SELECT Usr_Password FROM User WHERE Usr_ID = 4");
+            try
+            {
+                using (var browser = new Browser().Get("/HR/Multi_Login.aspx"))
+                {
+                    browser.Post("txt_Mobile", "0500000004", "__EVENTTARGET", "Btn_Resend");
+                    string password = Regex.Match(Sms("0500000004").Last(), "Password:(\\d+)$").Groups[1].Value;
+                    browser.Post("txt_Mobile", "0500000004", "txt_Password", password, "__EVENTTARGET", "Btn_Login");
+                    Assert.EndsWith("/AdminCP/Login.aspx", browser.Get("/HR/PG_EmpAppointment.aspx").Url);
+                }
+            }
+            finally
+            {
+                TestDatabase.Execute(SecurityDb, "DELETE FROM User_Application WHERE FK_User_ID = 4 AND FK_App_ID = 2;" +
+                    "UPDATE User SET Usr_Salt = @p0, Usr_Password = @p1, Usr_PasswordExpire = NULL WHERE Usr_ID = 4", salt, hash);
             }
         }
 

@@ -23,6 +23,7 @@ namespace HijriCalenderUserControl
         private string modalToShow;
         private int _futureYears;
         private string isactive = "0";
+        private bool containerShown;
         public int FutureYears
         {
             get { return _futureYears; }
@@ -49,7 +50,9 @@ namespace HijriCalenderUserControl
         protected void Page_PreLoad(object sender, EventArgs e)
         {
             // The dropdown container starts hidden on every request. Only Toggle_Click makes it
-            // visible for that response.
+            // visible for that response; it reads whether the last response showed it (kept in the
+            // view state) from containerShown.
+            containerShown = MyContainer.Visible;
             MyContainer.Visible = false;
           
             if (!IsPostBack) // the lists keep their items in the view state
@@ -235,6 +238,10 @@ namespace HijriCalenderUserControl
             // WorkOnHijriDate returns day/month/year, the reverse order of WorkOnGregDate. That is
             // why index 0 is the day here.
             string result = WorkOnHijriDate(hijriDay.SelectedValue + '/' + hijriMonth.SelectedValue + '/' + hijriYear.SelectedValue);
+            // The last Hijri year listed ends in the year after the last Gregorian one: that year
+            // is added on top when a date falls in it.
+            if (gregYear.Items.FindByValue(result.Split('/')[2]) == null)
+                gregYear.Items.Insert(1, result.Split('/')[2]);
             gregday.SelectedValue = Convert.ToInt16(result.Split('/')[0]).ToString("00");
             gregMonth.SelectedValue = Convert.ToInt16(result.Split('/')[1]).ToString("00");
             gregYear.SelectedValue = result.Split('/')[2];
@@ -243,6 +250,8 @@ namespace HijriCalenderUserControl
         {
             // WorkOnGregDate takes year, month, day in that order. Convert.ToInt16 throws on a
             // non-numeric value, so all three lists must hold a real selection before this runs.
+            // A day past the month's end (31 once the month is changed to April) becomes its last day.
+            gregday.SelectedValue = Math.Min(Convert.ToInt16(gregday.SelectedValue), DateTime.DaysInMonth(Convert.ToInt16(gregYear.SelectedValue), Convert.ToInt16(gregMonth.SelectedValue))).ToString("00");
             string result = WorkOnGregDate(Convert.ToInt16(gregYear.SelectedValue), Convert.ToInt16(gregMonth.SelectedValue), Convert.ToInt16(gregday.SelectedValue));
             hijriDay.SelectedValue = Convert.ToInt16(result.Split('/')[2]).ToString("00");
             hijriMonth.SelectedValue = Convert.ToInt16(result.Split('/')[1]).ToString("00");
@@ -291,7 +300,7 @@ namespace HijriCalenderUserControl
         /// <summary>
         /// The lists are filled on the first PreLoad, and entries are added with Items.Add onto
         /// whatever the lists already hold. Years run newest first: Gregorian from now+FutureYears
-        /// down to 1900, Hijri from the current Hijri year+FutureYears+3 down to 1318.
+        /// down to 1900, Hijri from the year of the last Gregorian day listed down to 1318.
         /// </summary>
         private void PopulateValues()
         {
@@ -301,7 +310,7 @@ namespace HijriCalenderUserControl
             {
                 gregYear.Items.Add(new ListItem { Text = i.ToString("00"), Value = i.ToString("00") });
             }
-            for (int i = (hj.GetYear(DateTime.Now) + FutureYears + 3); i >= 1318; i--)
+            for (int i = hj.GetYear(new DateTime(DateTime.Now.Year + FutureYears, 12, 31)); i >= 1318; i--)
             {
                 hijriYear.Items.Add(new ListItem { Text = i.ToString("00"), Value = i.ToString("00") });
             }
@@ -340,16 +349,11 @@ namespace HijriCalenderUserControl
             }
             else
                 yr = Convert.ToInt32(gd[2]);
-            if (dy == 30)
-            {
-                dy = 1;
-                mn++;
-            }
             DateTime temp2 = HijriToGregorian(yr, mn, dy);
             // The month is not zero-padded here and the day is padded only to two characters.
             // Callers pass each part through Convert.ToInt16(...).ToString("00") before matching
             // it against list values.
-            string day = (temp2.Day + 1).ToString(CultureInfo.InvariantCulture);
+            string day = (temp2.Day).ToString(CultureInfo.InvariantCulture);
             string month = (temp2.Month).ToString(CultureInfo.InvariantCulture);
             string year = (temp2.Year).ToString(CultureInfo.InvariantCulture);
             if (day.Length < 2) day = "0" + day;
@@ -367,20 +371,15 @@ namespace HijriCalenderUserControl
         }
         /// <summary>
         /// The three arguments are read as Hijri components through the calendar overload of the
-        /// DateTime constructor. The returned DateTime exposes Gregorian Day, Month and Year.
+        /// DateTime constructor, with the Adjustmentdate that WorkOnGregDate applies. The day is
+        /// counted from the 1st, so the 30th of a 29-day month is the 1st of the next month. The
+        /// returned DateTime exposes Gregorian Day, Month and Year.
         /// </summary>
         private DateTime HijriToGregorian(int year, int month, int day)
         {
-            if (day == 30)
-            {
-                day = 1;
-                month++;
-            }
-            CultureInfo ci = new CultureInfo("ar-SA");
-            Thread.CurrentThread.CurrentCulture = ci;
-            ci.DateTimeFormat.Calendar = new HijriCalendar();
-            DateTime hijriDate = new DateTime(year, month, day, ci.DateTimeFormat.Calendar);
-            ci.DateTimeFormat.Calendar = new GregorianCalendar();
+            HijriCalendar hijri = new HijriCalendar();
+            hijri.HijriAdjustment = Adjustmentdate;
+            DateTime hijriDate = new DateTime(year, month, 1, hijri).AddDays(day - 1);
             return hijriDate;
         }
         private string CorrectValue(string number)
@@ -516,7 +515,7 @@ namespace HijriCalenderUserControl
         {
             showpopup();
             navigate();
-            if (MyContainer.Visible == true)
+            if (containerShown)
             {
                 HidePanel();
 

@@ -176,7 +176,7 @@ namespace EmployeePortal.HR
                     case DevExpress.XtraScheduler.Localization.SchedulerStringId.XtraSchedulerUICommandId_ChangeAppointmentTypeMenu:
                         return "حجز جديد متكرر";
                     case DevExpress.XtraScheduler.Localization.SchedulerStringId.XtraSchedulerUICommandId_DeleteAllEvents:
-                        return "حدث جديد متكرر";
+                        return "حذف كل الأحداث";
                     case DevExpress.XtraScheduler.Localization.SchedulerStringId.XtraSchedulerUICommandId_EditAppointments:
                         return "عرض الحجز";
                     case DevExpress.XtraScheduler.Localization.SchedulerStringId.XtraSchedulerUICommandId_ShowDayView:
@@ -391,7 +391,7 @@ namespace EmployeePortal.HR
                     case DevExpress.XtraScheduler.Localization.SchedulerStringId.XtraSchedulerUICommandId_ChangeAppointmentTypeMenu:
                         return "New Duplicated Reservation";
                     case DevExpress.XtraScheduler.Localization.SchedulerStringId.XtraSchedulerUICommandId_DeleteAllEvents:
-                        return "New Duplicated Event";
+                        return "Delete All Events";
                     case DevExpress.XtraScheduler.Localization.SchedulerStringId.XtraSchedulerUICommandId_EditAppointments:
                         return "Display Reservation";
                     case DevExpress.XtraScheduler.Localization.SchedulerStringId.XtraSchedulerUICommandId_ShowDayView:
@@ -443,7 +443,7 @@ namespace EmployeePortal.HR
                     case DevExpress.XtraScheduler.Localization.SchedulerStringId.XtraSchedulerUICommandId_ShowWorkWeekView_Day:
                         return "Work Days";
                     default:
-                        result = "";
+                        result = base.GetLocalizedString(id);
                         break;
                 }
             }

@@ -45,15 +45,15 @@ namespace EmployeePortal.HR
             // Holds the nullable value as it is; the later assignment stores the unwrapped value.
             Session["EmpID"] = CommonClasses.SessionData.Employee_ID;
 
-            // Always built with "ar", so the scheduler core strings use this localizer's Arabic
-            // branch whatever the user's culture.
-            MyLocalizer2 loc = new MyLocalizer2("ar");
+            // Built with the language of the culture that InitializeCulture chose for this request
+            // ("ar" or "en"), so the scheduler core strings follow the user's language.
+            MyLocalizer2 loc = new MyLocalizer2(System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName);
             // The provider wraps this one localizer instance so that it answers scheduler string
             // requests.
             DevExpress.Utils.Localization.Internal.DefaultActiveLocalizerProvider<DevExpress.XtraScheduler.Localization.SchedulerStringId> provider = new DevExpress.Utils.Localization.Internal.DefaultActiveLocalizerProvider<DevExpress.XtraScheduler.Localization.SchedulerStringId>(loc);
 
-            // Sets the provider for the XtraScheduler string set. This is static, so it affects
-            // every request in the application, not only this page.
+            // Sets the provider for the XtraScheduler string set. Each request of this page sets it
+            // anew, in that request's language, before the scheduler renders.
             DevExpress.Utils.Localization.XtraLocalizer<DevExpress.XtraScheduler.Localization.SchedulerStringId>.SetActiveLocalizerProvider(provider);
 
             // Sets the active scheduler localizer to the same instance, so both ways of looking up
@@ -61,8 +61,10 @@ namespace EmployeePortal.HR
             DevExpress.XtraScheduler.Localization.SchedulerLocalizer.Active =
             (DevExpress.Utils.Localization.XtraLocalizer<DevExpress.XtraScheduler.Localization.SchedulerStringId>)loc;
 
-            // .Value throws when the session has no employee ID, which stops the page loading for
-            // a user who isn't identified.
+            // A signed-in user who is not an employee has no employee ID: back to the log-in page,
+            // as the frame does for one that the log-in page marked so.
+            if (CommonClasses.SessionData.Employee_ID == null)
+                Response.Redirect("~/AdminCP/Login.aspx");
             Session["EmpID"] = CommonClasses.SessionData.Employee_ID.Value;
         }
     }

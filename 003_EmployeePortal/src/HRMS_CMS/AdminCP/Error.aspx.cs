@@ -1,6 +1,7 @@
 namespace HRMS_CMS.AdminCP
 {
     using System;
+    using System.Linq;
     using System.Web;
     using System.Web.UI;
     using System.Web.UI.WebControls;
@@ -58,7 +59,8 @@ namespace HRMS_CMS.AdminCP
                     string x = tb_lblStackTrace.Text = error.InnerException.StackTrace;
                     string a = x.Replace(" at ", "-");
                     string[] b = a.Split('-');
-                    tb_lblSourceError.Text = b[2] + "<br>" + b[3] + "<br>" + b[4] + "<br>" + b[5];
+                    // Up to four frames after the first, as many as the trace has.
+                    tb_lblSourceError.Text = string.Join("<br>", b.Skip(2).Take(4));
                     tb_lblSourceFile.Text = error.InnerException.TargetSite.Name;
                     tb_lblStackTrace.Text = error.InnerException.StackTrace;
                     Error_description_area.Visible = false;

@@ -70,22 +70,22 @@ namespace Ixraro.UsersControls
 
         #region private Methods
         /// <summary>
-        /// Expects "day/month/year". Too few parts or non-numeric parts throw. Only day 30 is
-        /// converted from Hijri to a Gregorian DateTime string in the server culture; every other
-        /// input is returned unchanged.
+        /// Expects "day/month/year". Only a Hijri day 30 is converted to its Gregorian date, as
+        /// dd/MM/yyyy (the 30th of a 29-day month is the 1st of the next month); every other
+        /// input, and text that is not day/month/year in numbers, is returned unchanged.
         /// </summary>
         private string GetDate(string txtDate)
         {
              string date = string.Empty;
             string[] arr = Regex.Split(txtDate, "/");
-            int dayp = Convert.ToInt32(arr[0]);
-            int month = Convert.ToInt32(arr[1]);
-            int year = Convert.ToInt32(arr[2]);
-            if (dayp == 30)
+            int dayp, month, year;
+            if (arr.Length != 3 || !int.TryParse(arr[0], out dayp) || !int.TryParse(arr[1], out month) || !int.TryParse(arr[2], out year))
+                return txtDate;
+            if (IsHijri && dayp == 30)
             {
                 HijriCalendar hcal = new HijriCalendar();
-                DateTime dt = hcal.ToDateTime(year, month, dayp, 0, 0, 0, 0);
-                string dstr = Convert.ToString(dt);
+                DateTime dt = hcal.ToDateTime(year, month, 1, 0, 0, 0, 0).AddDays(dayp - 1);
+                string dstr = dt.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
                 return dstr;
             }
             else

@@ -73,23 +73,24 @@ namespace HRMS_CMS.AdminCP.UserControls
         }
 
         /// <summary>
-        /// if the date is '30' then will return the converted date 
-        /// otherwise will return the text date
+        /// if the date is a Hijri '30' then will return the converted date as dd/MM/yyyy
+        /// (the 30th of a 29-day month is the 1st of the next month)
+        /// otherwise, or if the text is not day/month/year in numbers, will return the text date
         /// </summary>
         /// <param name="txtDate"></param>
         /// <returns></returns>
         private string GetDate(string txtDate)
         {
             string[] parts = Regex.Split(txtDate, @"/");
-            int Day = Convert.ToInt32(parts[0]);
-            int Month = Convert.ToInt32(parts[1]);
-            int Year = Convert.ToInt32(parts[2]);
-            if (Day == 30)
+            int Day, Month, Year;
+            if (parts.Length != 3 || !int.TryParse(parts[0], out Day) || !int.TryParse(parts[1], out Month) || !int.TryParse(parts[2], out Year))
+                return txtDate;
+            if (IsHijriDate && Day == 30)
             {
                 HijriCalendar hd = new HijriCalendar();
-                DateTime Date = hd.ToDateTime(Year, Month, Day, 0, 0, 0, 0);
+                DateTime Date = hd.ToDateTime(Year, Month, 1, 0, 0, 0, 0).AddDays(Day - 1);
 
-                return Convert.ToString(Date);
+                return Date.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
 
             }
             else
