@@ -9,6 +9,7 @@ namespace DevExpress.Utils.Localization
     /// <summary>Localized strings by id; the active localizer of T is the one that its provider holds.</summary>
     public class XtraLocalizer<T> where T : struct
     {
+        [System.ThreadStatic] // per thread, so each request renders with the localizer it set
         private static DefaultActiveLocalizerProvider<T> provider;
 
         public static XtraLocalizer<T> Active
@@ -53,6 +54,12 @@ namespace DevExpress.XtraScheduler.Localization
         public static string GetString(SchedulerStringId id)
         {
             return (Active ?? new SchedulerLocalizer()).GetLocalizedString(id);
+        }
+
+        /// <summary>The English caption of the delete command that the scheduler shows; the id's name for the others.</summary>
+        public override string GetLocalizedString(SchedulerStringId id)
+        {
+            return id == SchedulerStringId.DropDownMenu_ActionDelete ? "Delete" : base.GetLocalizedString(id);
         }
     }
 
