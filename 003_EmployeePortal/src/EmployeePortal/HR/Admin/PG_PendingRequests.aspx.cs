@@ -716,7 +716,7 @@ namespace EmployeePortal.HR.Admin
 
             try
             {
-                if (!IsInsideFolder(localpath, System.Web.HttpContext.Current.Server.MapPath(tempDirPath)) || FileNameToDownload != Path.GetFileName(FileNameToDownload))
+                if (!IsInsideFolder(localpath, System.Web.HttpContext.Current.Server.MapPath(tempDirPath)) || Uri.UnescapeDataString(FileNameToDownload).IndexOfAny(new[] { '/', '\\' }) >= 0)
                     return isSuccessed;
 
                 #region Check File if Exist
